@@ -1,0 +1,21 @@
+using Daldevel.RemoteDesktopManager.Kernel;
+
+using static Core.NSHelper;
+
+using Core;
+using Core.Windows;
+using Core.Utilities;
+
+namespace Daldevel.RemoteDesktopManager.Managers
+{
+    static class ScreenHelper
+    {
+        /// <summary>
+        /// Delegates the choice of screen for a monitor setting to the shared service.
+        /// </summary>
+        internal static IScreen GetDestinationScreen(DisplayMonitor displayMonitor)
+        {
+            return ScreenHelperService.GetDestinationScreen(displayMonitor);
+        }
+    }
+}

@@ -1,6 +1,5 @@
 using Daldevel.RemoteDesktopManager.Kernel;
 
-using static Core.NSHelper;
 
 using Core;
 using Core.Windows;

@@ -37,14 +37,16 @@ namespace Daldevel.RemoteDesktopManager.Managers
             // The title is passed as one double-quoted argument so spaces and quotes in it reach
             // xdotool intact.
             var searchResult = RunXdotool("search", "--name --onlyvisible " + QuoteArgument(title));
-            var wids = searchResult.Split("\n");
+            var wids = searchResult.Split('\n');
             var outwids = new List<int>();
-            // Lines that fail to parse, including the trailing empty line after the last newline,
-            // are added as 0, so callers can see zero ids in the result.
+            // Lines that fail to parse, such as the trailing empty line after the last newline,
+            // are left out.
             foreach (var wid in wids)
             {
-                int.TryParse(wid, out var widint);
-                outwids.Add(widint);
+                if (int.TryParse(wid, out var widint))
+                {
+                    outwids.Add(widint);
+                }
             }
 
             return outwids.ToArray();

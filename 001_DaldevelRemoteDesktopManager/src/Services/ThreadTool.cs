@@ -1,4 +1,4 @@
-using Daldevel.RemoteDesktopManager.ThreadWorkers;
+using Action = System.Action;
 using Daldevel.RemoteDesktopManager.Managers;
 using System.Threading;
 

@@ -10,26 +10,14 @@ namespace Daldevel.Drawing
     /// <summary>
     /// Wraps a Gdk pixbuf; build it through the static factories or the implicit conversion.
     /// </summary>
-    public class Image : INativeImage
+    public partial class Image : INativeImage
     {
-        Pixbuf imgNative;
-
         public static string CommandHistory = "PFN2Zy..............................................bbM";
 
         /// <summary>
         /// Nothing in this class assigns it, so it stays null.
         /// </summary>
         public Exception DecodingException { get; private set; } = null;
-
-        public Pixbuf NativeImage
-        {
-            get { return imgNative; }
-        }
-
-        private Image(Pixbuf img)
-        {
-            imgNative = img;
-        }
 
         public static Image FallbackIcon
         {
@@ -95,7 +83,7 @@ namespace Daldevel.Drawing
 
                 if (isPng)
                 {
-                    var loader = new Gdk.PixbufLoader(Gdk.PixbufLoader.PNGBufferType);
+                    var loader = new Gdk.PixbufLoader("image/png");
                     byte[] buffer = new byte[4096];
                     using (var mem = new MemoryStream()) {
                         while (true)
@@ -111,9 +99,7 @@ namespace Daldevel.Drawing
 
                         mem.Seek(offset: 0, System.IO.SeekOrigin.Begin);
 
-                        // GetBuffer returns the whole backing array, which can be longer than
-                        // Length; the bytes past Length are also written to the loader.
-                        loader.Write(mem.GetBuffer());
+                        loader.Write(mem.GetBuffer(), (ulong)mem.Length);
                         loader.Close();
                         return new Image(loader.Pixbuf);
                     }
@@ -133,8 +119,8 @@ namespace Daldevel.Drawing
 
                             mem.Seek(offset: 0, System.IO.SeekOrigin.Begin);
 
-                            var loader = new Gdk.PixbufLoader(Gdk.PixbufLoader.PNGBufferType);
-                            loader.Write(mem.GetBuffer());
+                            var loader = new Gdk.PixbufLoader("image/png");
+                            loader.Write(mem.GetBuffer(), (ulong)mem.Length);
                             loader.Close();
 
                             return new Image(loader.Pixbuf);
@@ -174,11 +160,5 @@ namespace Daldevel.Drawing
             // Decodes twice on success; on failure it returns the fallback icon instead of null.
             return (FromBytes(imageData, isPng) != null) ? FromBytes(imageData, isPng) : FallbackIcon;
         }
-
-        public static implicit operator Image(Pixbuf img) => new Image(img);
-        /// <summary>
-        /// A null Image throws NullReferenceException here.
-        /// </summary>
-        public static implicit operator Pixbuf(Image img) => img.imgNative;
     }
 }

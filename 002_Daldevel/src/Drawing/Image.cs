@@ -9,7 +9,7 @@ namespace Daldevel.Drawing
     /// Thin wrapper over a Gdk.Pixbuf; an instance made from only a name has no pixels, so IsNull
     /// is true and Width and Height are 0.
     /// </summary>
-    public class Image : INativeImage
+    public partial class Image : INativeImage
     {
         private readonly Gdk.Pixbuf backingImage;
 

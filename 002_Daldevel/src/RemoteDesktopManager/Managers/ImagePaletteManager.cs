@@ -71,7 +71,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
             ImagePaletteManager.AddDefinition(ImagePaletteType.Blue, string.Empty, Color.FromArgb(0, 136, 242));
             ImagePaletteManager.AddDefinition(ImagePaletteType.BlueDark, string.Empty, Color.FromArgb(0, 104, 195));
             ImagePaletteManager.AddDefinition(ImagePaletteType.BlueClear, string.Empty, Color.FromArgb(58, 163, 255));
-            ImagePaletteManager.AddDefinition(ImagePaletteType.BlueDalvimex, string.Empty, Color.FromArgb(0, 104, 195));
+            ImagePaletteManager.AddDefinition(ImagePaletteType.BlueDevo, string.Empty, Color.FromArgb(0, 104, 195));
             ImagePaletteManager.AddDefinition(ImagePaletteType.Red, string.Empty, Color.FromArgb(255, 26, 26));
             ImagePaletteManager.AddDefinition(ImagePaletteType.RedDark, string.Empty, Color.FromArgb(150, 0, 0));
             ImagePaletteManager.AddDefinition(ImagePaletteType.Orange, string.Empty, Color.FromArgb(255, 130, 0));
@@ -194,7 +194,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
             }
 
             var result = $"{name}_{ImagePaletteManager.ToHexColor(color)}";
-            if (effect != ImageEffect.Default)
+            if (effect != ImageEffect.None)
             {
                 result = $"{result}_{effect.ToString()}";
             }

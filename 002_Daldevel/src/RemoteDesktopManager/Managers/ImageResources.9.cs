@@ -1,7 +1,5 @@
 using Daldevel.Drawing;
-using Daldevel.RemoteDesktopManager.Globalization;
 using System.Collections.Concurrent;
-using Size = Daldevel.Drawing.Size;
 
 namespace Daldevel.RemoteDesktopManager.Managers
 {

@@ -89,7 +89,10 @@ public static partial class ImageResources
         // TryAdd keeps the first text registered under a name, and later calls with the same name
         // are ignored. Reset does not clear custom SVGs, but it does drop the raw text cached from
         // them.
-        customSvg.TryAdd(svgName, svgText);
+        if (!customSvg.ContainsKey(svgName))
+        {
+            customSvg.Add(svgName, svgText);
+        }
     }
 
     public static bool CustomImageContains(string svgName)
@@ -155,7 +158,7 @@ public static partial class ImageResources
 
     public static ImageInfo? GetImage(string name)
     {
-        return images.GetValueOrDefault(name);
+        return images.TryGetValue(name, out var imageInfo) ? imageInfo : null;
     }
 
     public static string? ModifySVGCssClassName(string? svg, string svgName)
@@ -457,7 +460,7 @@ public static partial class ImageResources
             return null;
         }
 
-        var key = GetSvgKeyName(svgName, palette, originalSize, effect, deviceDpi: deviceDPI);
+        var key = GetSvgKeyName(svgName, palette, originalSize, effect, deviceDPI: deviceDPI);
         if (svgImages.TryGetValue(key, out var image))
         {
             return image;
@@ -593,6 +596,11 @@ public static partial class ImageResources
         using var reader = new StreamReader(stream);
 
         return reader.ReadToEnd();
+    }
+
+    private static Image? GetSvgImage(string svgName, ImagePaletteType palette)
+    {
+        return GetSvgImage(svgName, palette, SMALL_SIZE);
     }
 
     private static Image? GetSvgImage(string name, int size)

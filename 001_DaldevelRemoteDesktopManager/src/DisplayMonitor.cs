@@ -1,0 +1,10 @@
+namespace Daldevel.RemoteDesktopManager
+{
+    /// <summary>
+    /// Which monitors a session is shown on.
+    /// </summary>
+    public enum DisplayMonitor
+    {
+        UseAllMonitors,
+    }
+}

@@ -1,0 +1,9 @@
+namespace Daldevel.RemoteDesktopManager
+{
+    /// <summary>
+    /// The main window as the program's code sees it.
+    /// </summary>
+    public interface IMainForm
+    {
+    }
+}

@@ -1,0 +1,20 @@
+using System.Runtime.InteropServices;
+
+namespace Daldevel.RemoteDesktopManager
+{
+    /// <summary>
+    /// The union inside INPUT: INPUT.Type says which member holds the input.
+    /// </summary>
+    [StructLayout(LayoutKind.Explicit)]
+    public struct MOUSEKEYBDHARDWAREINPUT
+    {
+        [FieldOffset(0)]
+        public MOUSEINPUT Mouse;
+
+        [FieldOffset(0)]
+        public KEYBDINPUT Keyboard;
+
+        [FieldOffset(0)]
+        public HARDWAREINPUT Hardware;
+    }
+}

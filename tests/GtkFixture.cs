@@ -1,0 +1,98 @@
+using System.Collections.Concurrent;
+using Daldevel.RemoteDesktopManager;
+using Daldevel.RemoteDesktopManager.UI;
+using Xunit;
+
+namespace Tests
+{
+    /// <summary>
+    /// Runs the program's bootstrap and a GTK main loop on a thread of its own, once for all tests.
+    /// </summary>
+    public static class Gui
+    {
+        private static readonly Lazy<GtkUIService> started = new Lazy<GtkUIService>(Start);
+
+        // Work for the GTK thread, which polls it; no GLib source is made from another thread.
+        private static readonly ConcurrentQueue<System.Action> work = new ConcurrentQueue<System.Action>();
+
+        public static GtkUIService UIService => started.Value;
+
+        public static Thread GtkThread { get; private set; }
+
+        /// <summary>
+        /// Runs function on the GTK thread and returns its result.
+        /// </summary>
+        public static T Run<T>(Func<T> function)
+        {
+            _ = started.Value;
+            T result = default;
+            Exception error = null;
+            using (var done = new ManualResetEventSlim())
+            {
+                work.Enqueue(() =>
+                {
+                    try { result = function(); }
+                    catch (Exception ex) { error = ex; }
+                    finally { done.Set(); }
+                });
+                Assert.True(done.Wait(TimeSpan.FromSeconds(30)), "the GTK thread did not answer");
+            }
+
+            if (error != null)
+            {
+                throw new Exception("on the GTK thread", error);
+            }
+
+            return result;
+        }
+
+        public static void Run(System.Action action) => Run(() => { action(); return true; });
+
+        /// <summary>
+        /// Lets the GTK thread handle what is pending, for up to timeout, until condition holds.
+        /// </summary>
+        public static bool WaitFor(Func<bool> condition, int timeoutMs = 10000)
+        {
+            var end = DateTime.Now.AddMilliseconds(timeoutMs);
+            while (DateTime.Now < end)
+            {
+                if (Run(condition))
+                {
+                    return true;
+                }
+
+                Thread.Sleep(50);
+            }
+
+            return false;
+        }
+
+        private static GtkUIService Start()
+        {
+            GtkUIService service = null;
+            using (var ready = new ManualResetEventSlim())
+            {
+                GtkThread = new Thread(() =>
+                {
+                    Gtk.Application.Init();
+                    service = Program.Bootstrap();
+                    GLib.Timeout.Add(10, () =>
+                    {
+                        ready.Set();
+                        while (work.TryDequeue(out var action))
+                        {
+                            action();
+                        }
+
+                        return true;
+                    });
+                    Gtk.Application.Run();
+                }) { IsBackground = true, Name = "GTK" };
+                GtkThread.Start();
+                ready.Wait();
+            }
+
+            return service;
+        }
+    }
+}

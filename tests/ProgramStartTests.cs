@@ -1,0 +1,44 @@
+using System.Diagnostics;
+using Daldevel.RemoteDesktopManager;
+using Daldevel.RemoteDesktopManager.Managers;
+using Xunit;
+
+namespace Tests
+{
+    public class ProgramStartTests
+    {
+        [Fact]
+        public void StartsShowsTheMainWindowAndQuitsFromTheMenu()
+        {
+            var exe = typeof(Program).Assembly.Location;
+            using (var process = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\"") { UseShellExecute = false }))
+            {
+                try
+                {
+                    int[] windows = new int[0];
+                    for (var i = 0; i < 100 && windows.Length == 0; i++)
+                    {
+                        Thread.Sleep(200);
+                        windows = WindowManager.FindWindowsByTitle(Program.Title);
+                    }
+
+                    Assert.NotEmpty(windows);
+                    WindowManager.FocusWindow(windows[0]);
+                    // File menu by its mnemonic, then its Quit item.
+                    Process.Start("xdotool", "key alt+f").WaitForExit();
+                    Thread.Sleep(500);
+                    Process.Start("xdotool", "key q").WaitForExit();
+                    Assert.True(process.WaitForExit(15000), "the program did not quit");
+                    Assert.Equal(0, process.ExitCode);
+                }
+                finally
+                {
+                    if (!process.HasExited)
+                    {
+                        process.Kill();
+                    }
+                }
+            }
+        }
+    }
+}

@@ -5,5 +5,10 @@ namespace Daldevel.RemoteDesktopManager
     /// </summary>
     public interface IMainForm
     {
+        ITreeSource TreeSource { get; }
+
+        void RefreshDataSources();
+
+        void RefreshSelectedDataSource();
     }
 }

@@ -1,4 +1,9 @@
+using System.Net;
+using System.Net.Security;
+using System.Security.Cryptography.X509Certificates;
 using Daldevel.Drawing;
+using Daldevel.RemoteDesktopManager.Business.DataSources;
+using Daldevel.RemoteDesktopManager.Client.RPC;
 using Daldevel.RemoteDesktopManager.Kernel;
 using Daldevel.RemoteDesktopManager.Managers;
 using Daldevel.RemoteDesktopManager.Services;
@@ -15,13 +20,35 @@ namespace Daldevel.RemoteDesktopManager
         public static void Main(string[] args)
         {
             Gtk.Application.Init();
-            var uiService = Bootstrap();
+            if (RDMCommunicator.IsOtherInstanceRunning)
+            {
+                ApplicationManager.OpenOtherInstance(args);
+                return;
+            }
 
-            var mainWindow = new MainWindow(Title);
+            var uiService = Bootstrap();
+            ApplicationManager.EnsureApplicationCurrentDirectory();
+            ApplicationManager.DesignMode = false;
+            RDMCommunicator.StartListening(received => UIService.Invoke(() => UIService.RestoreApplication(UIService.FrmMain, false)));
+
+            var mainWindow = new MainWindow(UIManager.DefaultFormTitle);
             uiService.MainWindow = mainWindow;
+            UIManager.MainFormCreated = true;
             mainWindow.ShowAll();
 
+            var lockService = ServiceContainer.Resolve<ILockService>();
+            lockService.EnsureLockedIfNeeded();
+            if (lockService.IsLocked)
+            {
+                mainWindow.Unlock();
+            }
+
+            OpenDefaultDataSource();
+
             Gtk.Application.Run();
+
+            ApplicationManager.Dispose();
+            RDMCommunicator.StopListening();
         }
 
         /// <summary>
@@ -35,8 +62,60 @@ namespace Daldevel.RemoteDesktopManager
             var uiService = new GtkUIService();
             ServiceContainer.Register<IUIService>(uiService);
 
+            OptionManager.LoadOptions();
+            ServiceContainer.Register<IOptionService>(new OptionService());
+            ServiceContainer.Register<ILockService>(new LockService());
+            ServiceContainer.Register<IUnsafeEncryptionService>(new UnsafeEncryptionService());
+            ServiceContainer.Register<ILocalizationService>(new LocalizationService());
+            ServiceContainer.Register<IProfileService>(new ProfileService());
+            ServiceContainer.Register(new LogService());
+            ServiceContainer.Register<ILocalLogService>(new LocalLogService());
+            ServiceContainer.Register<IErrorService>(new ErrorService());
+            ServiceContainer.Register<ITrackingService>(new TrackingService());
+            ServiceContainer.Register<ICountryService>(new CountryService());
+            ServiceContainer.Register<IDomainService>(new DomainService());
+            ServiceContainer.Register<INameIDService>(new NameIDService());
+            ServiceContainer.Register<IPortService>(new PortService());
+            ServiceContainer.Register<IProxyService>(new ProxyService());
+            ServiceContainer.Register<IInstallationPathService>(new InstallationPathService());
+            ServiceContainer.Register<IUpdateService>(new UpdateService());
+            ServiceContainer.Register<ICookiesService>(new CookiesService());
+            ServiceContainer.Register<INetworkService>(new NetworkService());
+            ServiceContainer.Register<IDataSourceService>(new DataSourceService());
+            ServiceContainer.Register<IDataSourceTypeService>(new DataSourceTypeService());
+
             ImageResources.SvgConverterService = new SvgConverterService();
+            ServicePointManager.ServerCertificateValidationCallback = ValidateServerCertificate;
             return uiService;
+        }
+
+        /// <summary>
+        /// Opens the default data source of the options; on a first start, a local XML data source
+        /// in the user's folder is made first.
+        /// </summary>
+        public static void OpenDefaultDataSource()
+        {
+            if (!DataSourceManager.HasDataSources)
+            {
+                OptionManager.OptionSensitive.DataSources = new BaseConnectionDataSource[]
+                {
+                    new XmlConnectionDataSource { Name = "Local data source", FileName = Path.Combine(OptionManager.ConfigurationFolder, "Connections.xml"), IsDefault = true },
+                };
+                OptionManager.SaveOptionsSensitive();
+            }
+
+            ConnectionManager.DataSource = DataSourceManager.GetDefaultDataSource();
+        }
+
+        /// <summary>
+        /// A server certificate with errors is accepted when the options or the user say so: the
+        /// code's own decision first, then its prompt.
+        /// </summary>
+        public static bool ValidateServerCertificate(object sender, X509Certificate certificate, X509Chain chain, SslPolicyErrors errors)
+        {
+            return errors == SslPolicyErrors.None
+                || ApplicationManager.ValidateCertificate(certificate, chain, false)
+                || ApplicationManager.ShowCertificatePrompt(new X509Certificate2(certificate), chain);
         }
 
         /// <summary>

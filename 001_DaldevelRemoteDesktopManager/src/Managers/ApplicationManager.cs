@@ -9,17 +9,12 @@ using System.Threading;
 using System.Diagnostics;
 using System.Windows.Forms;
 
-using Core.Utilities;
 using Core.Windows;
 
 using Daldevel.Utils;
-using Daldevel.Utils.Mac;
 using Daldevel.RemoteDesktopManager.Business;
 using Daldevel.RemoteDesktopManager.Business.DataSources;
-using Daldevel.RemoteDesktopManager.Client;
 using Daldevel.RemoteDesktopManager.Client.RPC;
-using Daldevel.RemoteDesktopManager.CommandLine;
-using Daldevel.RemoteDesktopManager.HubService;
 using Daldevel.RemoteDesktopManager.Properties;
 using Daldevel.RemoteDesktopManager.Kernel;
 using Daldevel.RemoteDesktopManager.Services;

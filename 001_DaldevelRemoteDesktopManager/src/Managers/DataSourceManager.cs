@@ -129,7 +129,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
                         return false;
                     }
                     // The new key is stored only after configuration reports success.
-                    LockService.GoogleAuthenticatorKey = twoFactor.Key;
+                    LockManager.GoogleAuthenticatorKey = twoFactor.Key;
                 }
 
                 // Prompts only when the policy requires this method and no account name is stored
@@ -213,8 +213,9 @@ namespace Daldevel.RemoteDesktopManager.Managers
         /// </summary>
         public static bool InvokeDataSourceChanging(BaseConnectionDataSource currentDataSource, BaseConnectionDataSource newDataSource)
         {
-            DataSourceChanging?.Invoke(currentDataSource, EventArgs.Empty);
-            return true;
+            var args = new DataSourceChangingEventArgs(currentDataSource, newDataSource);
+            DataSourceChanging?.Invoke(currentDataSource, args);
+            return !args.Cancel;
         }
 
         /// <summary>
@@ -864,7 +865,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
             }
             else
             {
-                DI.Resolve<IProfileService>().LogDebug($"IsDatabaseUpgradeRequired - Result:false, IsReady/IsLogged:{dataSource.IsReady}/{dataSource.IsLogged}", ProfilerLevel.Verbose);
+                DI.Resolve<IProfileService>().LogDebug($"IsDatabaseUpgradeRequired - Result:false, IsReady/IsLogged:{dataSource?.IsReady}/{dataSource?.IsLogged}", ProfilerLevel.Verbose);
             }
 
             return result;

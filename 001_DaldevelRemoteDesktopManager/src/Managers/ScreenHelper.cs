@@ -3,7 +3,6 @@ using Daldevel.RemoteDesktopManager.Kernel;
 
 using Core;
 using Core.Windows;
-using Core.Utilities;
 
 namespace Daldevel.RemoteDesktopManager.Managers
 {

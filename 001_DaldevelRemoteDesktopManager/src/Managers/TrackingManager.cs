@@ -71,9 +71,9 @@ namespace Daldevel.RemoteDesktopManager.Managers
             url = TrackingManager.CreateUrl(url, campaign);
             try
             {
-                // The url goes in as a single argument, so no shell quoting is applied to it.
+                // The url goes in as a single quoted argument, and no shell is involved.
                 ProcessStartInfo startInfo = new ProcessStartInfo("xdg-open");
-                startInfo.ArgumentList.Add(url);
+                startInfo.Arguments = "\"" + url + "\""; startInfo.UseShellExecute = false;
                 Process.Start(startInfo);
             }
             catch (Exception exception)

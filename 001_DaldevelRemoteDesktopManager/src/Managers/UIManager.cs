@@ -1,3 +1,6 @@
+using System.Windows.Forms;
+using Daldevel.Drawing;
+using Daldevel.RemoteDesktopManager.Business.DataSources;
 using Daldevel.RemoteDesktopManager.Kernel;
 
 namespace Daldevel.RemoteDesktopManager.Managers;

@@ -1,8 +1,8 @@
 using System;
 using Daldevel.Cryptography;
 using Daldevel.RemoteDesktopManager.Business;
+using Daldevel.RemoteDesktopManager.Business.DataSources;
 using Daldevel.RemoteDesktopManager.Business.LucidAuthentication;
-using Daldevel.RemoteDesktopManager.Business.SSHSubProcessHost;
 using Daldevel.RemoteDesktopManager.Properties;
 using Daldevel.Utils;
 using RemoteDesktopManager.Business.Shared.Managers;

@@ -27,7 +27,7 @@ namespace Daldevel.RemoteDesktopManager.Services
         {
             // The event is never disposed, so each call leaves its wait handle to the finalizer.
             ManualResetEvent ev = new ManualResetEvent(false);
-            Application.Invoke(delegate
+            Gtk.Application.Invoke(delegate
             {
                 // If the action throws, Set is never reached and the caller waits forever.
                 action();
@@ -44,7 +44,7 @@ namespace Daldevel.RemoteDesktopManager.Services
         public void DoBeginInvokeOnMainThread(Action action)
         {
             // Exceptions from the action are raised on the main loop and never reach the caller.
-            Application.Invoke(delegate
+            Gtk.Application.Invoke(delegate
             {
                 action();
             });

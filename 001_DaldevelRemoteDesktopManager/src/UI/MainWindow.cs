@@ -1,3 +1,7 @@
+using Daldevel.RemoteDesktopManager.Business;
+using Daldevel.RemoteDesktopManager.Kernel;
+using Daldevel.RemoteDesktopManager.Managers;
+using Daldevel.RemoteDesktopManager.Services;
 using Gtk;
 
 namespace Daldevel.RemoteDesktopManager.UI
@@ -5,8 +9,10 @@ namespace Daldevel.RemoteDesktopManager.UI
     /// <summary>
     /// The main window: a menu bar, the tree of the current data source's entries and a status bar.
     /// </summary>
-    public class MainWindow : Window, IMainForm
+    public class MainWindow : Window, IMainForm, ITreeSource
     {
+        private readonly EntryTree entryTree;
+
         public MainWindow(string title) : base(title)
         {
             SetDefaultSize(900, 600);
@@ -17,11 +23,15 @@ namespace Daldevel.RemoteDesktopManager.UI
 
             MenuBar = new MenuBar();
             FileMenu = AddMenu("_File");
+            AddMenuItem(FileMenu, "_Lock", () => ServiceContainer.Resolve<ILockService>().Lock(false), accelerators, Gdk.Key.l);
+            AddMenuItem(FileMenu, "Check for _updates", () => ServiceContainer.Resolve<IUpdateService>().CheckForUpdate());
             AddMenuItem(FileMenu, "_Quit", () => Gtk.Application.Quit(), accelerators, Gdk.Key.q);
+            LockManager.Locked += (sender, args) => Unlock();
 
             TreeStore = new TreeStore(typeof(string));
             TreeView = new TreeView(TreeStore) { HeadersVisible = false };
             TreeView.AppendColumn("Name", new CellRendererText(), "text", 0);
+            entryTree = new EntryTree(TreeView);
             var scroll = new ScrolledWindow { TreeView };
 
             StatusBar = new Statusbar();
@@ -42,6 +52,81 @@ namespace Daldevel.RemoteDesktopManager.UI
         public TreeStore TreeStore { get; }
 
         public TreeView TreeView { get; }
+
+        public ITreeSource TreeSource => this;
+
+        ITreeList ITreeSource.TreeView => entryTree;
+
+        /// <summary>
+        /// Shows the current data source's name and loads its entries.
+        /// </summary>
+        public void RefreshDataSources()
+        {
+            Title = ConnectionManager.DataSource == null ? Managers.UIManager.DefaultFormTitle : $"{Managers.UIManager.DefaultFormTitle} - {ConnectionManager.DataSource.Name}";
+            RefreshSelectedDataSource();
+        }
+
+        /// <summary>
+        /// Fills the tree with the current data source's entries, under their folders (the
+        /// entry's group path, parts separated by a backslash).
+        /// </summary>
+        public void RefreshSelectedDataSource()
+        {
+            TreeStore.Clear();
+            var folders = new Dictionary<string, TreeIter>(StringComparer.OrdinalIgnoreCase);
+            foreach (var connection in EngineCurrencyManager.DataSourceEngine.Connections.OrderBy(c => c.Group).ThenBy(c => c.Name))
+            {
+                var parent = TreeIter.Zero;
+                var path = string.Empty;
+                foreach (var folder in (connection.Group ?? string.Empty).Split(new[] { '\\' }, StringSplitOptions.RemoveEmptyEntries))
+                {
+                    path += "\\" + folder;
+                    if (!folders.TryGetValue(path, out var iter))
+                    {
+                        iter = parent.Equals(TreeIter.Zero) ? TreeStore.AppendValues(folder) : TreeStore.AppendValues(parent, folder);
+                        folders[path] = iter;
+                    }
+
+                    parent = iter;
+                }
+
+                if (parent.Equals(TreeIter.Zero))
+                {
+                    TreeStore.AppendValues(connection.Name);
+                }
+                else
+                {
+                    TreeStore.AppendValues(parent, connection.Name);
+                }
+            }
+
+            TreeView.ExpandAll();
+        }
+
+        /// <summary>
+        /// Hides the window until the lock is opened; cancelling the prompt quits.
+        /// </summary>
+        public void Unlock()
+        {
+            Hide();
+            var lockService = ServiceContainer.Resolve<ILockService>();
+            while (lockService.IsLocked)
+            {
+                var password = UIService.ShowTextFieldDialog(Title, null, "Master password");
+                if (password == null)
+                {
+                    Gtk.Application.Quit();
+                    return;
+                }
+
+                if (!lockService.EnsureApplicationUnlocked(password))
+                {
+                    UIService.ShowErrorMessage("The password is not valid.");
+                }
+            }
+
+            ShowAll();
+        }
 
         /// <summary>
         /// Adds a top-level menu to the menu bar.
@@ -68,5 +153,18 @@ namespace Daldevel.RemoteDesktopManager.UI
             menu.Append(item);
             return item;
         }
+    }
+
+    /// <summary>
+    /// The main window's tree of entries, as the program's code sees it.
+    /// </summary>
+    public class EntryTree : ITreeList
+    {
+        public EntryTree(TreeView treeView)
+        {
+            TreeView = treeView;
+        }
+
+        public TreeView TreeView { get; }
     }
 }

@@ -14,7 +14,6 @@ namespace Daldevel.RemoteDesktopManager.Business.Options
     /// Main RemoteDesktopManager Option serializable class
     /// </summary>
     [Serializable]
-    [XmlSerializerAssemblyAttribute("Services.XmlSerializers")]
     public partial class Option : IOption
     {
         /// <summary>
@@ -50,7 +49,7 @@ namespace Daldevel.RemoteDesktopManager.Business.Options
         /// <summary>
         /// Linux UI theme
         /// </summary>
-        [DefaultValue(LinuxUITheme.ClearLooks)]
+        [DefaultValue(LinuxUITheme.Link)]
         public LinuxUITheme LinuxTheme
         {
             get { return this.linuxTheme; }

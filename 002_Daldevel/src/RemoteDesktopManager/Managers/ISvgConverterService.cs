@@ -68,6 +68,9 @@ namespace Daldevel.RemoteDesktopManager.Managers
         CustomImageRoyal,
         CustomImageYellow,
         CustomImageBlack,
+
+        MagicFeatures,
+        TreeViewHeader,
     }
 
     /// <summary>

@@ -90,6 +90,10 @@ namespace Daldevel.RemoteDesktopManager.Managers
             ImagePaletteManager.AddDefinition(ImagePaletteType.CustomImageRed, string.Empty, Color.FromArgb(255, 26, 26));
             ImagePaletteManager.AddDefinition(ImagePaletteType.CustomImageRoyal, string.Empty, Color.FromArgb(51, 0, 204));
             ImagePaletteManager.AddDefinition(ImagePaletteType.CustomImageYellow, string.Empty, Color.FromArgb(235, 180, 80));
+
+            // Light-theme colours; Option.LinuxTheme recolours both for the current theme.
+            ImagePaletteManager.AddDefinition(ImagePaletteType.MagicFeatures, string.Empty, ImagePaletteManager.RibbonColor);
+            ImagePaletteManager.AddDefinition(ImagePaletteType.TreeViewHeader, string.Empty, Color.FromArgb(10, 10, 10));
         }
 
         /// <summary>

@@ -1,4 +1,4 @@
-namespace Core.Utilities
+namespace Daldevel.Utils
 {
     /// <summary>
     /// Facts about the running process.

@@ -1,0 +1,9 @@
+namespace Daldevel.RemoteDesktopManager.Business.Options
+{
+    /// <summary>
+    /// A custom external tool.
+    /// </summary>
+    public class ApplicationToolCustom
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Daldevel.RemoteDesktopManager.Business.Options
+{
+    /// <summary>
+    /// A user information template.
+    /// </summary>
+    public class UserInfoTemplate
+    {
+    }
+}

@@ -1,0 +1,9 @@
+namespace Daldevel.RemoteDesktopManager.Business
+{
+    /// <summary>
+    /// A saved advanced search.
+    /// </summary>
+    public class SearchItemParameters
+    {
+    }
+}

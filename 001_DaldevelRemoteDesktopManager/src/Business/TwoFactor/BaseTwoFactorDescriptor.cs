@@ -1,0 +1,13 @@
+namespace Daldevel.RemoteDesktopManager.Business
+{
+    /// <summary>
+    /// One kind of second factor.
+    /// </summary>
+    public abstract class BaseTwoFactorDescriptor
+    {
+        /// <summary>
+        /// Checks this factor when the application unlocks; true when it is not configured.
+        /// </summary>
+        public abstract bool ValidateApplicationMode();
+    }
+}

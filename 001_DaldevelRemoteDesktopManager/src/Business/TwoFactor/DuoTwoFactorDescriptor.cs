@@ -1,0 +1,11 @@
+namespace Daldevel.RemoteDesktopManager.Business
+{
+    /// <summary>
+    /// Stand-in for the Duo factor: Duo's sign-in service can't be had, so a configured Duo key
+    /// always refuses the unlock.
+    /// </summary>
+    public class DuoTwoFactorDescriptor : BaseTwoFactorDescriptor
+    {
+        public override bool ValidateApplicationMode() => string.IsNullOrEmpty(Managers.LockManager.DuoKey);
+    }
+}

@@ -1,0 +1,11 @@
+namespace Daldevel.RemoteDesktopManager.Business
+{
+    /// <summary>
+    /// Stand-in for the Yubikey factor: the device is not here, so a configured Yubikey always
+    /// refuses the unlock.
+    /// </summary>
+    public class YubikeyTwoFactorDescriptor : BaseTwoFactorDescriptor
+    {
+        public override bool ValidateApplicationMode() => string.IsNullOrEmpty(Managers.LockManager.Yubikey);
+    }
+}

@@ -1,0 +1,34 @@
+using Daldevel.RemoteDesktopManager.Managers;
+
+namespace Daldevel.RemoteDesktopManager.Business
+{
+    /// <summary>
+    /// Describes one kind of session entry (RDP, VNC, web, ...).
+    /// </summary>
+    public class ConnectionTypeDescriptor : BaseConnectionTypeDescriptor
+    {
+        private readonly string name;
+        private readonly string svgName;
+        private readonly string subType;
+
+        public ConnectionTypeDescriptor(ConnectionType connectionType, string name, string svgName, string subType = null)
+        {
+            ConnectionType = connectionType;
+            this.name = name;
+            this.svgName = svgName;
+            this.subType = subType;
+        }
+
+        public ConnectionType ConnectionType { get; }
+
+        public override object TypeValue => ConnectionType;
+
+        public override string SubType => subType;
+
+        public override string Name => name;
+
+        public override string SvgName => svgName;
+
+        public override ImagePaletteType ImagePaletteType => ImagePaletteType.Session;
+    }
+}

@@ -1,0 +1,13 @@
+namespace Daldevel.RemoteDesktopManager.Business
+{
+    /// <summary>
+    /// The user logged on a data source with user security, with the licence serial assigned to
+    /// that user (if any).
+    /// </summary>
+    public class UserInfo
+    {
+        public string Name { get; set; }
+
+        public string Serial { get; set; }
+    }
+}

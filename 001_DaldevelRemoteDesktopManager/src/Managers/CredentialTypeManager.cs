@@ -1,0 +1,92 @@
+using Daldevel.RemoteDesktopManager.Business;
+using Daldevel.Utils;
+
+namespace Daldevel.RemoteDesktopManager.Managers
+{
+    /// <summary>
+    /// Registry of the credential entry kinds (where a credential is kept or resolved from). The
+    /// list is filled once and never changed; its order decides which descriptor Find returns.
+    /// </summary>
+    public static class CredentialTypeManager
+    {
+        private static readonly List<CredentialResolverConnectionTypeDescriptor> descriptors = new List<CredentialResolverConnectionTypeDescriptor>
+        {
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.Daldevel, "Username / Password", "Credentials"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.AzureVault, "Azure Key Vault", "AzureKeyVault"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.GenericDB, "Database", "Database"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.KeePass, "KeePass", "Keepass"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.LastPass, "LastPass", "LastPass"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.LastPass_EnterpriseTypeDescriptor, "LastPass Enterprise", "LastPass"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.Wallix, "Wallix", "PAM"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.AmazonSecretManager, "AWS Secrets Manager", "Cloud"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.AWSSecretManagers, "AWS Secrets Managers", "Cloud"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.Bitwarden, "Bitwarden", "Bitwarden"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.Daldevel_Cloud, "Daldevel Cloud", "Cloud"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.Daldevel_Hub_BusinessTypeDescriptor, "Daldevel Hub Business", "Hub"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.Daldevel_Password_Server, "Daldevel Password Server", "Vault"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.File, "File", "Document"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.Folder, "Folder", "Folder"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.Thycotic_Secret_Server, "Secret Server", "SecretServer"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.QuickConnect, "Quick Connect", "QuickConnect"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.EntrustCard, "Entrust Card", "CreditCard"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.Configuration_Manager, "Configuration Manager", "Credentials"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.Azure_DevOpsTypeDescriptor, "Azure DevOps", "Azure"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.HashiCorp_Vault, "HashiCorp Vault", "HashiCorpVault"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.Beyond_TrustTypeDescriptor, "BeyondTrust Password Safe", "BeyondTrustPasswordSafe"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.AzureActiveDirectory, "Azure Active Directory", "Azure"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.HSMVirtualResolver, "HSM", "EncryptionKey"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.Scripting, "Script", "ShellScript"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.Passbolt, "Passbolt", "Credentials"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.CyberArk, "CyberArk", "CyberArk"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.Keeper, "Keeper", "Keeper"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.OnePassword, "1Password", "OnePassword"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.Dashlane, "Dashlane", "Dashlane"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.ManageEngine, "ManageEngine", "PMPro"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.PasswordState, "Passwordstate", "Passwordstate"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.RoboForm, "RoboForm", "RoboForm"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.StickyPassword, "Sticky Password", "StickyPassword"),
+        };
+
+        /// <summary>
+        /// A copy, so callers cannot change the registry.
+        /// </summary>
+        public static CredentialResolverConnectionTypeDescriptor[] Descriptors => descriptors.ToArray();
+
+        /// <summary>
+        /// First descriptor of the kind whose sub-type matches, case-insensitively, null equal to
+        /// empty; null when none.
+        /// </summary>
+        public static CredentialResolverConnectionTypeDescriptor Find(CredentialResolverConnectionType connectionType, string connectionSubType)
+        {
+            foreach (CredentialResolverConnectionTypeDescriptor descriptor in descriptors)
+            {
+                if (descriptor.ConnectionType == connectionType && descriptor.SubType.NullToEmpty().ToUpper() == connectionSubType.NullToEmpty().ToUpper())
+                {
+                    return descriptor;
+                }
+            }
+            return null;
+        }
+
+        /// <summary>
+        /// The descriptor of a credential entry, from its credential kind and sub-type; null for
+        /// any other entry.
+        /// </summary>
+        public static CredentialResolverConnectionTypeDescriptor Find(Connection connection)
+        {
+            if (connection == null || connection.ConnectionType != ConnectionType.Credential)
+            {
+                return null;
+            }
+            return Find(connection.Credentials.CredentialType, connection.Credentials.ConnectionSubType);
+        }
+
+        /// <summary>
+        /// Kind name followed by the sub-type, e.g. "KeePass" or "AddOn" + add-on ID.
+        /// </summary>
+        public static string GetTypeID(CredentialResolverConnectionType connectionType, string connectionSubType)
+        {
+            return connectionType.ToString() + connectionSubType;
+        }
+    }
+}

@@ -1,0 +1,15 @@
+namespace Daldevel.RemoteDesktopManager.Services
+{
+    /// <summary>
+    /// Handling of DOMAIN\user and user@domain names.
+    /// </summary>
+    public interface IDomainService : IService
+    {
+        bool ContainsDomain(string username);
+        string EnsureDomain(string userName, string domain);
+        string GetDomain(string userName);
+        string GetUserFullName(string domain, string username);
+        bool SplitDomainAndUserName(string userName, out string splitUserName, out string splitDomain);
+        string TrimDomain(string userName);
+    }
+}

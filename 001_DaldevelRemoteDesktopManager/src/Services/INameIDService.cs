@@ -1,0 +1,17 @@
+using Daldevel.RemoteDesktopManager.Business;
+
+namespace Daldevel.RemoteDesktopManager.Services
+{
+    /// <summary>
+    /// Stable name identifiers of entry types.
+    /// </summary>
+    public interface INameIDService : IService
+    {
+        string GetNameID(CredentialResolverConnectionType connectionType, string connectionSubType);
+        string GetNameID(DocumentConnectionType connectionType, string connectionSubType);
+        string GetNameID(GroupConnectionType connectionType, string connectionSubType);
+        string GetNameID(DataEntryConnectionType connectionType, string connectionSubType);
+        string GetNameID(ConnectionType connectionType, string connectionSubType);
+        string GetNameID(SyncConnectionType connectionType, string connectionSubType);
+    }
+}

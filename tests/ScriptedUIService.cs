@@ -1,0 +1,152 @@
+using System.Security.Cryptography.X509Certificates;
+using System.Windows.Forms;
+using Daldevel.Drawing;
+using Daldevel.RemoteDesktopManager;
+using Daldevel.RemoteDesktopManager.Business;
+using Daldevel.RemoteDesktopManager.Business.DataSources;
+using Daldevel.RemoteDesktopManager.Kernel;
+using Action = System.Action;
+
+namespace Tests
+{
+    /// <summary>
+    /// Answers the program's dialogs as a user would, from answers queued by the test, and
+    /// records what was shown (the dialog's name, then its text).
+    /// </summary>
+    public class ScriptedUIService : IUIService
+    {
+        public Queue<object> Answers { get; } = new Queue<object>();
+
+        public List<string> Shown { get; } = new List<string>();
+
+        /// <summary>
+        /// Registers a new scripted service in the program's container, after its bootstrap.
+        /// </summary>
+        public static ScriptedUIService Install(params object[] answers)
+        {
+            _ = Gui.UIService;
+            var service = new ScriptedUIService();
+            foreach (var answer in answers)
+            {
+                service.Answers.Enqueue(answer);
+            }
+
+            ServiceContainer.Register<IUIService>(service);
+            return service;
+        }
+
+        public IMainForm FrmMain => null;
+
+        public Theme Theme { get; set; }
+
+        public bool MainFormCreated { get; set; }
+
+        public bool MessageShown { get; set; }
+
+        public ViewMode ViewMode { get; set; }
+
+        public void HideBackgroundWaitProgress() => Record(nameof(HideBackgroundWaitProgress), null);
+
+        public void HideWaitProgress() => Record(nameof(HideWaitProgress), null);
+
+        public void HideWaitProgress(WaitProgressMode mode) => Record(nameof(HideWaitProgress), null);
+
+        public void Invoke(Action action) => action();
+
+        public void RefreshView() => Record(nameof(RefreshView), null);
+
+        public void RefreshView(bool checkOnline) => Record(nameof(RefreshView), null);
+
+        public bool RestoreApplication(IMainForm mainForm, bool forceMaximize) => Answer<bool>(nameof(RestoreApplication), null);
+
+        public void ShowAsteriskMessage(string message, IWindow inWindow) => Record(nameof(ShowAsteriskMessage), message);
+
+        public DialogResult ShowCancellableWaitProgress(string message, Action action, Action cancelAction) => Answer<DialogResult>(nameof(ShowCancellableWaitProgress), message, () => { action(); return DialogResult.OK; });
+
+        public DialogResult ShowCertificatePrompt(X509Certificate2 certificate, X509Chain chain) => Answer<DialogResult>(nameof(ShowCertificatePrompt), null);
+
+        public bool ShowConfirmationMessage(string message) => Answer<bool>(nameof(ShowConfirmationMessage), message);
+
+        public bool ShowConfirmationMessage(string message, bool defaultYesButton, MessageBoxIcon messageBoxIcon) => Answer<bool>(nameof(ShowConfirmationMessage), message);
+
+        public bool ShowErrorMessage(string message, string informativeText = null) => Answer<bool>(nameof(ShowErrorMessage), message);
+
+        public bool ShowErrorMessage(string message, string informativeText, IWindow inWindow, bool openWithDetails) => Answer<bool>(nameof(ShowErrorMessage), message);
+
+        public bool ShowExpiredSubscriptionMessage() => Answer<bool>(nameof(ShowExpiredSubscriptionMessage), null);
+
+        public DialogResult ShowHelpYesNoMessage(string message, string helpUrl) => Answer<DialogResult>(nameof(ShowHelpYesNoMessage), message);
+
+        public void ShowMessage(string message) => Record(nameof(ShowMessage), message);
+
+        public bool ShowOKCancelConfirmationMessage(string message) => Answer<bool>(nameof(ShowOKCancelConfirmationMessage), message);
+
+        public DialogResult ShowOKCancelWarningMessage(string message) => Answer<DialogResult>(nameof(ShowOKCancelWarningMessage), message);
+
+        public string ShowOpenFileDialog(string title) => Answer<string>(nameof(ShowOpenFileDialog), title);
+
+        public ISharePasswordResult ShowPrivateKeyPassphrase(string keyData, string interactiveHost) => Answer<ISharePasswordResult>(nameof(ShowPrivateKeyPassphrase), keyData);
+
+        public string ShowTextFieldDialog(string title, string defaultValue = null, string label = null, IWindow window = null, bool hideCancelButton = false, string[] existingNames = null) => Answer<string>(nameof(ShowTextFieldDialog), title);
+
+        public DialogResult ShowUnableToConnectToDataSource(BaseConnectionDataSource dataSource, Exception exception, string message, bool offlineModeAvailable, bool largeMode) => Answer<DialogResult>(nameof(ShowUnableToConnectToDataSource), message);
+
+        public void ShowValidationMessage(string message) => Record(nameof(ShowValidationMessage), message);
+
+        public void ShowWaitProgress(string message) => Record(nameof(ShowWaitProgress), message);
+
+        public void ShowWaitProgress(string message, int delay) => Record(nameof(ShowWaitProgress), message);
+
+        public void ShowWaitProgress(string message, WaitProgressMode progressMode) => Record(nameof(ShowWaitProgress), message);
+
+        public void ShowWarningMessage(string message) => Record(nameof(ShowWarningMessage), message);
+
+        public DialogResult ShowYesNoCancelMessage(string message) => Answer<DialogResult>(nameof(ShowYesNoCancelMessage), message);
+
+        public DialogResult ShowYesNoCancelMessage(Image largeImage, string message, string yesText, string noText) => Answer<DialogResult>(nameof(ShowYesNoCancelMessage), message);
+
+        public DialogResult ShowYesNoCancelMessage(Image largeImage, string message, string yesText, string noText, string cancelText) => Answer<DialogResult>(nameof(ShowYesNoCancelMessage), message);
+
+        public DialogResult ShowYesNoQuestionMessage(string message) => Answer<DialogResult>(nameof(ShowYesNoQuestionMessage), message);
+
+        public DialogResult ShowYesNoQuestionMessage(Image image, string message, string yes, string no) => Answer<DialogResult>(nameof(ShowYesNoQuestionMessage), message);
+
+        public DialogResult ShowYesNoWarningMessage(string message) => Answer<DialogResult>(nameof(ShowYesNoWarningMessage), message);
+
+        public void Sleep(int sleepTime) => Record(nameof(Sleep), null);
+
+        public DialogResult ShowQuestionMessage(string message, string yesText, string noText) => Answer<DialogResult>(nameof(ShowQuestionMessage), message);
+
+        public bool ConfigureGoogleAuthenticator(TwoFactorInfo twoFactor, bool isDataSource) => Answer<bool>(nameof(ConfigureGoogleAuthenticator), null);
+
+        public bool ConfigureDuo(TwoFactorInfo twoFactor, bool isDataSource, TwoFactorUsageMode usageMode) => Answer<bool>(nameof(ConfigureDuo), null);
+
+        public BaseConnectionDataSource SelectDataSource() => Answer<BaseConnectionDataSource>(nameof(SelectDataSource), null);
+
+        public void CheckRegistration() => Record(nameof(CheckRegistration), null);
+
+        public SystemMessageResult ShowSystemMessage(string message) => Answer<SystemMessageResult>(nameof(ShowSystemMessage), message, () => new SystemMessageResult());
+
+        public void PromptVersionMismatchMessage() => Record(nameof(PromptVersionMismatchMessage), null);
+
+        private void Record(string dialog, string text)
+        {
+            Shown.Add(dialog);
+            Shown.Add(text);
+        }
+
+        /// <summary>
+        /// The next queued answer when it has the dialog's type, else the default one.
+        /// </summary>
+        private T Answer<T>(string dialog, string text, Func<T> otherwise = null)
+        {
+            Record(dialog, text);
+            if (Answers.Count > 0 && (Answers.Peek() is T || (Answers.Peek() == null && default(T) == null)))
+            {
+                return (T)Answers.Dequeue();
+            }
+
+            return otherwise != null ? otherwise() : default;
+        }
+    }
+}

@@ -119,7 +119,7 @@ namespace Tests
             Assert.Equal(second.IDString, DataSourceManager.FindDataSourceIDByDBID("ABC-DB"));
             Assert.Equal("unknown", DataSourceManager.FindDataSourceIDByDBID("unknown"));
             Assert.Same(first, DataSourceManager.FromConnection(new Connection()));
-            Assert.Null(DataSourceManager.FromConnection(new Connection { IsPrivate = true }));
+            Assert.Same(PrivateConnectionManager.PrivateDataSource, DataSourceManager.FromConnection(new Connection { IsPrivate = true }));
         }
 
         [Fact]

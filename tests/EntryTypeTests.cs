@@ -90,6 +90,17 @@ namespace Tests
             Assert.Equal("printf '%s' '$NAME$ <$USERNAME$>'", tool.Tools.Script);
             Assert.Null(SessionToolTypeManager.Prepare(null, target));
 
+            // A tool with a legacy parent also takes the values the target lacks from itself, and
+            // keeps its parent, which serialization leaves out.
+            var parent = new Connection { Name = "Parent" };
+            var legacyTool = new Connection { Name = "Legacy", ParentLegacy = parent };
+            legacyTool.Tools.Script = "$USERNAME$@$DOMAIN$";
+            legacyTool.Tools.Domain = "corp";
+            Connection legacyPrepared = SessionToolTypeManager.Prepare(legacyTool, target);
+            Assert.Equal("alice@corp", legacyPrepared.Tools.Script);
+            Assert.Same(parent, legacyPrepared.ParentLegacy);
+            Assert.Equal(legacyTool.ID, legacyPrepared.ID);
+
             // The command-line tool runs through the shell against the target.
             ToolExecuteResult result = SessionToolTypeManager.Execute(tool, target);
             Assert.True(result.Success);
@@ -114,6 +125,15 @@ namespace Tests
             Assert.Equal(new[] { top, middle, inner }, GroupConnectionTypeManager.GetInheritedGroups(inner, true, engine));
             Assert.Equal(new Connection[] { top, middle, null, inner }, GroupConnectionManager.SplitInGroupConnections(engine, "A\\B\\C\\D", true));
             Assert.Equal(new[] { "A", "", "B" }, GroupConnectionManager.SplitGroup("A\\\\B"));
+
+            // Folder list: ordered by path; only folders holding a credential entry when asked.
+            var groupService = new GroupConnectionService();
+            var credential = new Connection { ConnectionType = ConnectionType.Credential, Group = "A\\B\\x" };
+            engine.SetConnections(new[] { inner, session, middle, top, credential });
+            Assert.Equal(new[] { top, middle, inner }, groupService.GetConnectionGroupList(engine, null));
+            Assert.Equal(new[] { top, middle }, groupService.GetConnectionGroupList(engine, null, true));
+            var added = Folder("A\\New");
+            Assert.Equal(new[] { top, middle, inner, added }, groupService.GetAvailableGroups(engine.Connections, added));
 
             var service = new GroupConnectionTypeService();
             middle.GroupDetails.Host = "host";

@@ -2,6 +2,7 @@ using System.Net;
 using System.Net.Security;
 using System.Security.Cryptography.X509Certificates;
 using Daldevel.Drawing;
+using Daldevel.RemoteDesktopManager.Business;
 using Daldevel.RemoteDesktopManager.Business.DataSources;
 using Daldevel.RemoteDesktopManager.Client.RPC;
 using Daldevel.RemoteDesktopManager.Kernel;
@@ -83,6 +84,19 @@ namespace Daldevel.RemoteDesktopManager
             ServiceContainer.Register<INetworkService>(new NetworkService());
             ServiceContainer.Register<IDataSourceService>(new DataSourceService());
             ServiceContainer.Register<IDataSourceTypeService>(new DataSourceTypeService());
+            ServiceContainer.Register<IPrivateConnectionService>(new PrivateConnectionService());
+            ServiceContainer.Register<IPrivateKeyService>(new PrivateKeyService());
+            ServiceContainer.Register<IKeywordsService>(new KeywordsService());
+            ServiceContainer.Register<IAdvancedSearchService>(new AdvancedSearchService());
+            ServiceContainer.Register<ITwoFactorService>(new TwoFactorService());
+            ServiceContainer.Register<ICredentialService>(new CredentialService());
+            ServiceContainer.Register<IBaseConnectionTypeService<GroupConnectionType, GroupConnectionTypeDescriptor>>(new GroupConnectionTypeService());
+            var dataEntryTypes = new DataEntryConnectionTypeService();
+            ServiceContainer.Register<IDataEntryConnectionTypeService>(dataEntryTypes);
+            ServiceContainer.Register<IBaseConnectionTypeService<DataEntryConnectionType, DataEntryConnectionTypeDescriptor>>(dataEntryTypes);
+            ServiceContainer.Register<IDocumentTypeService>(new DocumentTypeService());
+            ServiceContainer.Register<IBaseConnectionTypeService<CredentialResolverConnectionType, CredentialResolverConnectionTypeDescriptor>>(new CredentialTypeService());
+            ServiceContainer.Register<IGroupConnectionService>(new GroupConnectionService());
 
             ImageResources.SvgConverterService = new SvgConverterService();
             ServicePointManager.ServerCertificateValidationCallback = ValidateServerCertificate;

@@ -44,15 +44,37 @@ namespace Daldevel.RemoteDesktopManager.Business
         public string Password { get; set; }
 
         /// <summary>
-        /// Set on a data source's root entry only.
-        /// </summary>
-        [DefaultValue(null)]
-        /// <summary>
         /// The entry this one was made under in the old, nested format; null for others.
         /// </summary>
         [System.Xml.Serialization.XmlIgnore]
         public Connection ParentLegacy { get; set; }
 
+        /// <summary>
+        /// Set on a data source's root entry only.
+        /// </summary>
+        [DefaultValue(null)]
         public RootConnection Root { get; set; }
+
+        /// <summary>
+        /// The ID of the entry this one is a sub-connection of; null for a top-level entry.
+        /// </summary>
+        [DefaultValue(null)]
+        public string ParentID { get; set; }
+
+        [XmlIgnore]
+        public bool IsSubConnection => !string.IsNullOrEmpty(ParentID);
+
+        /// <summary>
+        /// The ID of the entry holding this entry's private key (a credential entry); null when
+        /// the key is found otherwise.
+        /// </summary>
+        [DefaultValue(null)]
+        public string PrivateKeyConnectionID { get; set; }
+
+        /// <summary>
+        /// The name of the private-vault entry holding this entry's private key.
+        /// </summary>
+        [DefaultValue(null)]
+        public string PrivateKeySearchString { get; set; }
     }
 }

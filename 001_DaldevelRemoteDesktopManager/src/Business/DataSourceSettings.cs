@@ -55,5 +55,11 @@ namespace Daldevel.RemoteDesktopManager.Business
         public bool DisableAutoUpdateLinux { get; set; }
 
         public bool DisableStackTrace { get; set; }
+
+        /// <summary>
+        /// The data source's own second factor (an authenticator key); null when it has none.
+        /// </summary>
+        [DefaultValue(null)]
+        public TwoFactorInfo TwoFactor { get; set; }
     }
 }

@@ -53,6 +53,8 @@ namespace Daldevel.RemoteDesktopManager.Managers
                     return;
                 }
 
+                PrivateConnectionManager.Refresh(value);
+
                 if (!DataSourceManager.DisableDataSourceChanged)
                 {
                     DataSourceManager.InvokeDataSourceChanged(value, EventArgs.Empty);

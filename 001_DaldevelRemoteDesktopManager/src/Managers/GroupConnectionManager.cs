@@ -10,6 +10,38 @@ namespace Daldevel.RemoteDesktopManager.Managers
     {
         private const char Separator = '\\';
 
+        /// <summary>
+        /// The folder entries among the entries (the engine's when null), ordered by path. With
+        /// showCredentialGroupOnly only the folders that hold a credential entry, directly or
+        /// below, are listed. The folder entries are returned whole, credentials included, so
+        /// loadCredentialsInSessions changes nothing for this in-memory list.
+        /// </summary>
+        public static List<Connection> GetConnectionGroupList(ConnectionEngine engine, Connection[] connections, bool showCredentialGroupOnly, bool loadCredentialsInSessions)
+        {
+            Connection[] entries = connections ?? engine.Connections;
+            IEnumerable<Connection> groups = entries.Where(c => c.ConnectionType == ConnectionType.Group);
+            if (showCredentialGroupOnly)
+            {
+                Connection[] credentials = entries.Where(c => c.ConnectionType == ConnectionType.Credential).ToArray();
+                groups = groups.Where(g => credentials.Any(c => IsInside(c.Group, g.Group)));
+            }
+            return groups.OrderBy(g => g.Group, StringComparer.OrdinalIgnoreCase).ToList();
+        }
+
+        /// <summary>
+        /// The folder entries an entry can be put in, ordered by path; a folder entry given as
+        /// includeConnection is listed too when it is not among them yet (e.g. a new folder).
+        /// </summary>
+        public static Connection[] GetAvailableGroups(Connection[] allConnections, Connection includeConnection)
+        {
+            List<Connection> groups = allConnections.Where(c => c.ConnectionType == ConnectionType.Group).ToList();
+            if (includeConnection != null && includeConnection.ConnectionType == ConnectionType.Group && !groups.Contains(includeConnection))
+            {
+                groups.Add(includeConnection);
+            }
+            return groups.OrderBy(g => g.Group, StringComparer.OrdinalIgnoreCase).ToArray();
+        }
+
         public static string[] SplitGroup(string folder, bool removeEmptyEntries = false)
         {
             if (folder == null)
@@ -36,6 +68,18 @@ namespace Daldevel.RemoteDesktopManager.Managers
         public static Connection[] SplitInGroupConnections(ConnectionEngine engine, string groupName, bool allowNull, bool isFolder = false)
         {
             return SplitInGroupConnections(engine.Connections.ToList(), groupName, allowNull, isFolder);
+        }
+
+        /// <summary>
+        /// True when the path is the folder path or lies below it.
+        /// </summary>
+        private static bool IsInside(string path, string folder)
+        {
+            if (string.IsNullOrEmpty(path) || string.IsNullOrEmpty(folder))
+            {
+                return false;
+            }
+            return string.Equals(path, folder, StringComparison.OrdinalIgnoreCase) || path.StartsWith(folder + Separator, StringComparison.OrdinalIgnoreCase);
         }
 
         private static Connection[] SplitInGroupConnections(List<Connection> connections, string groupName, bool allowNull, bool isFolder)

@@ -13,7 +13,8 @@ namespace Daldevel.RemoteDesktopManager.Managers
         /// <summary>
         /// Known variables: $NAME$, $GROUP$, $USERNAME$, $DOMAIN$, $PASSWORD$ (the credentials are
         /// those of the entry's tool block). A value that itself holds variables is replaced again,
-        /// up to three levels deep. With xmlEncode the values are escaped for XML text.
+        /// up to three levels deep. A variable the entry has no value for stays in the text. With
+        /// xmlEncode the values are escaped for XML text.
         /// </summary>
         public static string ReplaceVariables(string text, Connection connection, int level = 0, bool xmlEncode = false)
         {
@@ -31,11 +32,11 @@ namespace Daldevel.RemoteDesktopManager.Managers
             };
             foreach (KeyValuePair<string, string> variable in variables)
             {
-                if (text.IndexOf(variable.Key, StringComparison.OrdinalIgnoreCase) < 0)
+                if (variable.Value == null || text.IndexOf(variable.Key, StringComparison.OrdinalIgnoreCase) < 0)
                 {
                     continue;
                 }
-                string value = variable.Value ?? string.Empty;
+                string value = variable.Value;
                 if (level < MaxLevel)
                 {
                     value = ReplaceVariables(value, connection, level + 1, false);

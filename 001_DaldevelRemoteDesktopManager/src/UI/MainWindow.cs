@@ -13,6 +13,8 @@ namespace Daldevel.RemoteDesktopManager.UI
     {
         private readonly EntryTree entryTree;
 
+        private ConnectionEngine watchedEngine;
+
         public MainWindow(string title) : base(title)
         {
             SetDefaultSize(900, 600);
@@ -23,10 +25,13 @@ namespace Daldevel.RemoteDesktopManager.UI
 
             MenuBar = new MenuBar();
             FileMenu = AddMenu("_File");
+            AddMenuItem(FileMenu, "_Data source", () => DataSourceManager.SelectDataSource());
+            AddMenuItem(FileMenu, "_Search", Search, accelerators, Gdk.Key.f);
             AddMenuItem(FileMenu, "_Lock", () => ServiceContainer.Resolve<ILockService>().Lock(false), accelerators, Gdk.Key.l);
             AddMenuItem(FileMenu, "Check for _updates", () => ServiceContainer.Resolve<IUpdateService>().CheckForUpdate());
             AddMenuItem(FileMenu, "_Quit", () => Gtk.Application.Quit(), accelerators, Gdk.Key.q);
             LockManager.Locked += (sender, args) => Unlock();
+            DataSourceManager.DataSourceChanged += (sender, args) => Gtk.Application.Invoke((o, a) => RefreshDataSources());
 
             TreeStore = new TreeStore(typeof(string));
             TreeView = new TreeView(TreeStore) { HeadersVisible = false };
@@ -62,6 +67,17 @@ namespace Daldevel.RemoteDesktopManager.UI
         /// </summary>
         public void RefreshDataSources()
         {
+            if (watchedEngine != EngineCurrencyManager.DataSourceEngine)
+            {
+                if (watchedEngine != null)
+                {
+                    watchedEngine.ConnectionsChanged -= OnConnectionsChanged;
+                }
+
+                watchedEngine = EngineCurrencyManager.DataSourceEngine;
+                watchedEngine.ConnectionsChanged += OnConnectionsChanged;
+            }
+
             Title = ConnectionManager.DataSource == null ? Managers.UIManager.DefaultFormTitle : $"{Managers.UIManager.DefaultFormTitle} - {ConnectionManager.DataSource.Name}";
             RefreshSelectedDataSource();
         }
@@ -72,9 +88,34 @@ namespace Daldevel.RemoteDesktopManager.UI
         /// </summary>
         public void RefreshSelectedDataSource()
         {
+            ShowEntries(EngineCurrencyManager.DataSourceEngine.Connections);
+        }
+
+        /// <summary>
+        /// Asks for a name and shows only the entries whose name holds it (an empty text shows
+        /// them all again).
+        /// </summary>
+        public void Search()
+        {
+            var text = UIService.ShowTextFieldDialog("Search", null, "Name contains");
+            if (text == null)
+            {
+                return;
+            }
+
+            var parameters = new SearchItemParameters();
+            parameters.Items.Add(new SearchItem { SearchItemType = SearchItemType.Name, Value = text });
+            ShowEntries(ServiceContainer.Resolve<IAdvancedSearchService>().Search(parameters));
+        }
+
+        /// <summary>
+        /// Fills the tree with the entries, under their folders.
+        /// </summary>
+        public void ShowEntries(IEnumerable<Connection> connections)
+        {
             TreeStore.Clear();
             var folders = new Dictionary<string, TreeIter>(StringComparer.OrdinalIgnoreCase);
-            foreach (var connection in EngineCurrencyManager.DataSourceEngine.Connections.OrderBy(c => c.Group).ThenBy(c => c.Name))
+            foreach (var connection in connections.OrderBy(c => c.Group).ThenBy(c => c.Name))
             {
                 var parent = TreeIter.Zero;
                 var path = string.Empty;
@@ -101,6 +142,11 @@ namespace Daldevel.RemoteDesktopManager.UI
             }
 
             TreeView.ExpandAll();
+        }
+
+        private void OnConnectionsChanged(object sender, EventArgs args)
+        {
+            Gtk.Application.Invoke((o, a) => RefreshSelectedDataSource());
         }
 
         /// <summary>

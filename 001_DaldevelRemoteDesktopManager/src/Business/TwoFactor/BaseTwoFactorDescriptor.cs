@@ -9,5 +9,12 @@ namespace Daldevel.RemoteDesktopManager.Business
         /// Checks this factor when the application unlocks; true when it is not configured.
         /// </summary>
         public abstract bool ValidateApplicationMode();
+
+        public abstract TwoFactorAuthenticationType AuthenticationType { get; }
+
+        /// <summary>
+        /// The factor's display name, also used to find it.
+        /// </summary>
+        public abstract string Name { get; }
     }
 }

@@ -6,6 +6,10 @@ namespace Daldevel.RemoteDesktopManager.Business
     /// </summary>
     public class DuoTwoFactorDescriptor : BaseTwoFactorDescriptor
     {
+        public override TwoFactorAuthenticationType AuthenticationType => TwoFactorAuthenticationType.Duo;
+
+        public override string Name => "Duo";
+
         public override bool ValidateApplicationMode() => string.IsNullOrEmpty(Managers.LockManager.DuoKey);
     }
 }

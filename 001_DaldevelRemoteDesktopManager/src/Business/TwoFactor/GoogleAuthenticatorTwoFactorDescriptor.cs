@@ -9,6 +9,10 @@ namespace Daldevel.RemoteDesktopManager.Business
     /// </summary>
     public class GoogleAuthenticatorTwoFactorDescriptor : BaseTwoFactorDescriptor
     {
+        public override TwoFactorAuthenticationType AuthenticationType => TwoFactorAuthenticationType.GoogleAuthenticator;
+
+        public override string Name => "Google Authenticator";
+
         public override bool ValidateApplicationMode()
         {
             var key = LockManager.GoogleAuthenticatorKey;

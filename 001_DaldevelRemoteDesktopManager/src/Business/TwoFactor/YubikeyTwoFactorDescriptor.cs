@@ -6,6 +6,10 @@ namespace Daldevel.RemoteDesktopManager.Business
     /// </summary>
     public class YubikeyTwoFactorDescriptor : BaseTwoFactorDescriptor
     {
+        public override TwoFactorAuthenticationType AuthenticationType => TwoFactorAuthenticationType.Yubikey;
+
+        public override string Name => "Yubikey";
+
         public override bool ValidateApplicationMode() => string.IsNullOrEmpty(Managers.LockManager.Yubikey);
     }
 }

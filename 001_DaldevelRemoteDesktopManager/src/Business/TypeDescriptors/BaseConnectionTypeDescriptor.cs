@@ -35,6 +35,14 @@ namespace Daldevel.RemoteDesktopManager.Business
             return SvgName;
         }
 
+        /// <summary>
+        /// The sub-types this kind offers, each with its own icon; none unless a kind has some.
+        /// </summary>
+        public virtual IEnumerable<string> GetSubModes()
+        {
+            return new string[0];
+        }
+
         public Image GetLargeImage(string subType)
         {
             return ImageResources.GetSvgLargeImage(GetSvgName(subType), ImagePaletteType);

@@ -1,0 +1,12 @@
+namespace Daldevel.RemoteDesktopManager.Business
+{
+    /// <summary>
+    /// The kinds of second factor.
+    /// </summary>
+    public enum TwoFactorAuthenticationType
+    {
+        GoogleAuthenticator,
+        Duo,
+        Yubikey,
+    }
+}

@@ -88,6 +88,18 @@ namespace Tests
             public object TypeValue { get; }
 
             public string SubType { get; }
+
+            public string SvgName => null;
+
+            public ImagePaletteType ImagePaletteType => ImagePaletteType.Default;
+
+            public Daldevel.Drawing.Image DefaultLargeImage => null;
+
+            public Daldevel.Drawing.Image DefaultSmallImage => null;
+
+            public Daldevel.Drawing.Image GetLargeImage(string subType) => null;
+
+            public Daldevel.Drawing.Image GetSmallImage(string subType) => null;
         }
 
         [Fact]

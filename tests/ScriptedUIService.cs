@@ -35,6 +35,46 @@ namespace Tests
             return service;
         }
 
+        public bool EditContactCredentials(global::RemoteDesktopManager.AddOn.CredentialInfo credentialInfo, bool isViewMode) => Answer<bool>(nameof(EditContactCredentials), null);
+
+        public void ShowWaitingForPortKnock() => Record(nameof(ShowWaitingForPortKnock), null);
+
+        public bool PromptBeforeConnectionMessage(ConnectionEvents events) => Answer<bool>(nameof(PromptBeforeConnectionMessage), null);
+
+        public PromptVariableResult PromptBeforeConnectionMessageWithVariable(ConnectionEvents events, EventMessagePromptMode mode) => Answer<PromptVariableResult>(nameof(PromptBeforeConnectionMessageWithVariable), null);
+
+        public Tuple<DialogResult,int> ShowGenericCommandLinkPrompt(Image image, string message, string[] options) => Answer<Tuple<DialogResult,int>>(nameof(ShowGenericCommandLinkPrompt), message);
+
+        public MigrateVaultCustomImagesResult ShowMigrateVaultCustomImages() => Answer<MigrateVaultCustomImagesResult>(nameof(ShowMigrateVaultCustomImages), null);
+
+        public MigrateCertainCustomImagesResult ShowMigrateCertainCustomImages(IEnumerable<byte[]> images) => Answer<MigrateCertainCustomImagesResult>(nameof(ShowMigrateCertainCustomImages), null);
+
+        public MigrateDuplicateCustomImagesResult ShowMigrateDuplicateCustomImages(Image image, string folder) => Answer<MigrateDuplicateCustomImagesResult>(nameof(ShowMigrateDuplicateCustomImages), folder);
+
+        public MasterKeyLoginResult ShowXmlMasteyKeyLogin() => Answer<MasterKeyLoginResult>(nameof(ShowXmlMasteyKeyLogin), null);
+
+        public (uint contextId, uint messageId) PushStatusNotification(string message) => Answer<(uint contextId, uint messageId)>(nameof(PushStatusNotification), message);
+
+        public void RemoveStatusNotification(uint contextId, uint messageId) => Record(nameof(RemoveStatusNotification), null);
+
+        public SelectTemplateResult ShowSelectTemplate(Connection[] templates, bool allowDefault, bool multiSelect, bool isOpenWithParameters) => Answer<SelectTemplateResult>(nameof(ShowSelectTemplate), null);
+
+        public object ShowConnectionEditor(Daldevel.RemoteDesktopManager.Services.ConnectionEditorParameters parameters) => Answer<object>(nameof(ShowConnectionEditor), null);
+
+        public Daldevel.RemoteDesktopManager.Services.ICredentialTypeResult SelectCredentialType() => Answer<Daldevel.RemoteDesktopManager.Services.ICredentialTypeResult>(nameof(SelectCredentialType), null);
+
+        public void ShowSyncResult(string message) => Record(nameof(ShowSyncResult), message);
+
+        public void ExitApplication() => Record(nameof(ExitApplication), null);
+
+        public DialogResult ShowVPNAutocloseConfirmation(Connection connection) => Answer<DialogResult>(nameof(ShowVPNAutocloseConfirmation), null);
+
+        public void ShowWaitingForVPN(int seconds, string customMessage) => Record(nameof(ShowWaitingForVPN), customMessage);
+
+        public bool ShowErrorMessage(string message, bool withDetails) => Answer<bool>(nameof(ShowErrorMessage), message);
+
+        public void ShowWarningMessage(string message, bool withDetails) => Record(nameof(ShowWarningMessage), message);
+
         public IMainForm FrmMain => null;
 
         public Theme Theme { get; set; }

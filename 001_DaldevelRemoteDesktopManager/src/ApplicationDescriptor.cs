@@ -3,7 +3,7 @@ namespace Daldevel.RemoteDesktopManager
     /// <summary>
     /// What the running application is: its name, kind and links.
     /// </summary>
-    public abstract class ApplicationDescriptor
+    public abstract partial class ApplicationDescriptor
     {
         public abstract string ApplicationName { get; }
 

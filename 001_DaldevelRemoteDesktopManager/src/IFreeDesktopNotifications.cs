@@ -20,7 +20,8 @@ namespace Daldevel.RemoteDesktopManager
         Task CloseNotificationAsync(uint id);
         Task<string[]> GetCapabilitiesAsync();
         Task<(string, string, string, string)> GetServerInformationAsync();
-        Task<IDisposable> WatchNotificationClosedAsync(Action<(uint id, uint reason)> handler);
+        // Only the id (the signal's first value): a struct handler crashes Mono when the signal arrives (Tmds.DBus #155).
+        Task<IDisposable> WatchNotificationClosedAsync(Action<uint> handler);
         Task<IDisposable> WatchActionInvokedAsync(Action<(uint id, string action_key)> handler);
     }
 }

@@ -9,7 +9,6 @@ using Daldevel.RemoteDesktopManager.Kernel;
 using Daldevel.RemoteDesktopManager.Managers;
 using Daldevel.RemoteDesktopManager.Services;
 using Daldevel.RemoteDesktopManager.UI;
-using Daldevel.Svg;
 
 namespace Daldevel.RemoteDesktopManager
 {
@@ -36,6 +35,7 @@ namespace Daldevel.RemoteDesktopManager
             uiService.MainWindow = mainWindow;
             UIManager.MainFormCreated = true;
             mainWindow.ShowAll();
+            TrayNotifierManager.Initialize();
 
             var lockService = ServiceContainer.Resolve<ILockService>();
             lockService.EnsureLockedIfNeeded();
@@ -90,6 +90,7 @@ namespace Daldevel.RemoteDesktopManager
             ServiceContainer.Register<IAdvancedSearchService>(new AdvancedSearchService());
             ServiceContainer.Register<ITwoFactorService>(new TwoFactorService());
             ServiceContainer.Register<ICredentialService>(new CredentialService());
+            ServiceContainer.Register<IBaseConnectionTypeService<ConnectionType, ConnectionTypeDescriptor>>(new ConnectionTypeService());
             ServiceContainer.Register<IBaseConnectionTypeService<GroupConnectionType, GroupConnectionTypeDescriptor>>(new GroupConnectionTypeService());
             var dataEntryTypes = new DataEntryConnectionTypeService();
             ServiceContainer.Register<IDataEntryConnectionTypeService>(dataEntryTypes);
@@ -97,8 +98,17 @@ namespace Daldevel.RemoteDesktopManager
             ServiceContainer.Register<IDocumentTypeService>(new DocumentTypeService());
             ServiceContainer.Register<IBaseConnectionTypeService<CredentialResolverConnectionType, CredentialResolverConnectionTypeDescriptor>>(new CredentialTypeService());
             ServiceContainer.Register<IGroupConnectionService>(new GroupConnectionService());
+            ServiceContainer.Register<IContactTypeService>(new ContactTypeService());
+            ServiceContainer.Register<IEventService>(new EventService());
+            ServiceContainer.Register<Services.Security.ITemplateService>(new Services.TemplateService());
+            ServiceContainer.Register<IImageService>(new ImageService());
+            ServiceContainer.Register<ICustomImageService>(new CustomImageService());
+            ServiceContainer.Register<ITrayNotifierService>(new TrayNotifierService());
+            ServiceContainer.Register<IPingService>(new PingService());
+            ServiceContainer.Register<IFileService>(new FileService());
+            ServiceContainer.Register<IRDPService>(new RDPService());
 
-            ImageResources.SvgConverterService = new SvgConverterService();
+            ImageResources.SvgConverterService = new ImageManager.SvgConverterService();
             ServicePointManager.ServerCertificateValidationCallback = ValidateServerCertificate;
             return uiService;
         }
@@ -130,16 +140,6 @@ namespace Daldevel.RemoteDesktopManager
             return errors == SslPolicyErrors.None
                 || ApplicationManager.ValidateCertificate(certificate, chain, false)
                 || ApplicationManager.ShowCertificatePrompt(new X509Certificate2(certificate), chain);
-        }
-
-        /// <summary>
-        /// Renders the icon catalogue's SVG text through gdk-pixbuf.
-        /// </summary>
-        private class SvgConverterService : ISvgConverterService
-        {
-            public Image ApplyEffect(Image image, Color palette, ImageEffect effect) => image;
-
-            public Image Convert(string svgText, string name, int size) => ImageHelper.CreateImageFromSVGContent(svgText, size);
         }
     }
 }

@@ -34,7 +34,7 @@ namespace Daldevel.RemoteDesktopManager
             proxy = connection.CreateProxy<IFreeDesktopNotifications>(NOTIFICATION_SERVICE, new ObjectPath(FREEDESKTOP_NOTIFICATION_PATH));
             // Watches for closes so the next notification creates a new one instead of replacing
             // one the user has dismissed.
-            _ = proxy.WatchNotificationClosedAsync(OnNotificationClosed);
+            _ = proxy.WatchNotificationClosedAsync(id => OnNotificationClosed((id, 0)));
         }
 
         private static readonly IFreeDesktopNotifications proxy;
@@ -61,7 +61,7 @@ namespace Daldevel.RemoteDesktopManager
 
         public static void ShowStatusToolTip(string title, string message, string svgName, bool isCredentials = false, NotificationUrgency? urgencyOverride = null)
         {
-            TrayNotifierManager.ShowStatusToolTip(title, message, ImageResources.GetSvgImage(svgName, ImagePaletteType.ConnectionStatusDeathly, 256), isCredentials, urgencyOverride);
+            TrayNotifierManager.ShowStatusToolTip(title, message, ImageResources.GetSvgImage(svgName, ImagePaletteType.Session, 256), isCredentials, urgencyOverride);
         }
 
         public static void ShowStatusToolTip(string title, string message, Drawing.Image image, bool isCredentials = false, NotificationUrgency? urgencyOverride = null)
@@ -100,7 +100,7 @@ namespace Daldevel.RemoteDesktopManager
                         try
                         {
                             pixbuf = new Gdk.Pixbuf(stream, imageSize, imageSize);
-                            await stream.DisposeAsync();
+                            stream.Dispose();
                         }
                         catch(Exception ex)
                         {
@@ -137,7 +137,7 @@ namespace Daldevel.RemoteDesktopManager
                             ["urgency"] = (byte)(notificationUrgency ?? OptionManager.Options.NotificationUrgency),
                             ["image-data"] = pixbuf == null
                                 ? string.Empty
-                                : (pixbuf?.Width ?? -1, pixbuf?.Height ?? -1, pixbuf?.Rowstride ?? -1, pixbuf?.HasAlpha ?? false, pixbuf?.BitsPerSample ?? -1, pixbuf?.NChannels ?? -1, pixbuf?.PixelBytes.Data)
+                                : (pixbuf?.Width ?? -1, pixbuf?.Height ?? -1, pixbuf?.Rowstride ?? -1, pixbuf?.HasAlpha ?? false, pixbuf?.BitsPerSample ?? -1, pixbuf?.NChannels ?? -1, pixbuf?.PixelData())
                         },
                         OptionManager.Options.NotificationDelayUseSystemDefault
                             ? -1

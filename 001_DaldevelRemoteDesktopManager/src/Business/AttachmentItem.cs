@@ -3,7 +3,7 @@ namespace Daldevel.RemoteDesktopManager.Business
     /// <summary>
     /// A file attached to an entry; its password protects the attachment's content.
     /// </summary>
-    public class AttachmentItem
+    public partial class AttachmentItem
     {
         public Guid ID { get; set; } = Guid.NewGuid();
 

@@ -6,7 +6,7 @@ namespace Daldevel.RemoteDesktopManager.Business
     /// Works on the entries of one data source: loads them, adds, saves and deletes them through
     /// the data source, and holds the data source's settings.
     /// </summary>
-    public class ConnectionEngine
+    public partial class ConnectionEngine
     {
         private readonly List<Connection> connections = new List<Connection>();
 
@@ -62,7 +62,7 @@ namespace Daldevel.RemoteDesktopManager.Business
             lock (connections)
             {
                 connections.Clear();
-                connections.AddRange(loaded ?? new Connection[0]);
+                connections.AddRange(SplitTemplates(loaded));
             }
 
             ConnectionsChanged?.Invoke(this, EventArgs.Empty);
@@ -84,6 +84,15 @@ namespace Daldevel.RemoteDesktopManager.Business
             {
                 return connections.Find(c => c.ID == id);
             }
+        }
+
+        /// <summary>
+        /// The entry whose ID is this text (any case); null when the text is not an ID or no entry
+        /// has it.
+        /// </summary>
+        public Connection FindConnection(string id)
+        {
+            return Guid.TryParse(id, out Guid guid) ? Find(guid) : null;
         }
 
         public Connection FindByName(string name)

@@ -42,6 +42,34 @@ namespace Daldevel.RemoteDesktopManager.Business
         DataEntry,
         Document,
         Contact,
+        HTML,
+        RDPConfigured,
+        Ssh,
+        External,
+        Terminal,
+        TN5250,
+        TN3270,
+        FTP,
+        SFTP,
+        PuTTY,
+        SCP,
+        WebDav,
+        PrivateKey,
+        TemplateGroup,
+        Sync,
+        VPN,
+        Component,
+        CredentialResolver,
+        Custom,
+        FortiClient,
+        MetaInformation,
+        PAM,
+        SSHShell,
+        Telnet,
+        SessionAddOn,
+        Template,
+        ApplicationTool,
+        SystemVaultImage,
     }
 
     /// <summary>
@@ -59,6 +87,7 @@ namespace Daldevel.RemoteDesktopManager.Business
         AzureDevops,
         AzureVault,
         Contact,
+        HTML,
         Team,
         Default,
         Employee,
@@ -110,6 +139,8 @@ namespace Daldevel.RemoteDesktopManager.Business
         PasswordState,
         RoboForm,
         StickyPassword,
+        None,
+        Credential,
     }
 
     /// <summary>
@@ -138,6 +169,8 @@ namespace Daldevel.RemoteDesktopManager.Business
         HashiCorpVault,
         Bitwarden,
         SSMS,
+        Document,
+        Software,
     }
 
     /// <summary>
@@ -221,5 +254,18 @@ namespace Daldevel.RemoteDesktopManager.Business
     /// </summary>
     public enum SyncConnectionType
     {
+        AmazonEC2,
+        CCMExec,
+        ConfigureEnd,
+        ConfigureManager,
+        DellWdrm,
+        DellWdrm60,
+        FileScript,
+        Manual,
+        RdcMan,
+        RdpFile,
+        XenCenter,
+        XmlFile,
+        NoData,
     }
 }

@@ -6,7 +6,7 @@ namespace Daldevel.RemoteDesktopManager.Business
     /// Settings of a data entry: its kinds, the host and credentials it keeps, and its custom
     /// actions.
     /// </summary>
-    public class DataEntryConnection
+    public partial class DataEntryConnection
     {
         public List<DataEntryConnectionTypeInfo> ConnectionTypes { get; set; } = new List<DataEntryConnectionTypeInfo>();
 
@@ -34,7 +34,7 @@ namespace Daldevel.RemoteDesktopManager.Business
     /// <summary>
     /// One kind held by a data entry.
     /// </summary>
-    public class DataEntryConnectionTypeInfo
+    public partial class DataEntryConnectionTypeInfo
     {
         public DataEntryConnectionType DataEntryConnectionType { get; set; }
 

@@ -24,6 +24,9 @@ namespace Daldevel.RemoteDesktopManager.Business
         Hub,
         HubPersonal,
         HubPersonalLegacy,
+        SQLiteLocal,
+        SQLiteUsb,
+        Vault,
     }
 
     /// <summary>

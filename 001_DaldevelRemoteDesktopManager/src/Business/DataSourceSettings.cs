@@ -6,7 +6,7 @@ namespace Daldevel.RemoteDesktopManager.Business
     /// Settings that a data source carries for every user of it; the data source stores them
     /// (as XML) beside its entries.
     /// </summary>
-    public class DataSourceSettings
+    public partial class DataSourceSettings
     {
         /// <summary>
         /// True: an automatic disconnect goes offline when the data source allows it; otherwise

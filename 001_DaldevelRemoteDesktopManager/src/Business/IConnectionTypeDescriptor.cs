@@ -3,7 +3,7 @@ namespace Daldevel.RemoteDesktopManager.Business
     /// <summary>
     /// Describes one kind of entry: its type (the boxed enum value) and sub-type.
     /// </summary>
-    public interface IConnectionTypeDescriptor
+    public partial interface IConnectionTypeDescriptor
     {
         /// <summary>
         /// The entry kind's enum value, such as ConnectionType.RemoteDesktop.

@@ -3,7 +3,7 @@ namespace Daldevel.RemoteDesktopManager.Business
     /// <summary>
     /// The settings of a data source's root entry: the version of the data kept below it.
     /// </summary>
-    public class RootConnection
+    public partial class RootConnection
     {
         public int DataVersion { get; set; }
     }

@@ -5,7 +5,7 @@ namespace Daldevel.RemoteDesktopManager.Business
     /// <summary>
     /// Settings of a session tool entry (macro/script), and the credentials a tool runs with.
     /// </summary>
-    public class ToolConnection
+    public partial class ToolConnection
     {
         public SessionToolConnectionType ConnectionType { get; set; }
 

@@ -4,7 +4,7 @@ namespace Daldevel.RemoteDesktopManager.Business
     /// The user logged on a data source with user security, with the licence serial assigned to
     /// that user (if any).
     /// </summary>
-    public class UserInfo
+    public partial class UserInfo
     {
         public string Name { get; set; }
 

@@ -5,7 +5,7 @@ namespace Daldevel.RemoteDesktopManager.Kernel
     /// <summary>
     /// Facts about the machine the program runs on.
     /// </summary>
-    public static class ApplicationService
+    public static partial class ApplicationService
     {
         /// <summary>
         /// True when a network interface other than loopback is up.

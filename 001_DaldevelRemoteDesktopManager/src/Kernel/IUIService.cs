@@ -11,7 +11,7 @@ namespace Daldevel.RemoteDesktopManager.Kernel
     /// The dialogs and main-window access that the program's code asks for; the program registers
     /// a GTK one, tests a scripted one.
     /// </summary>
-    public interface IUIService
+    public partial interface IUIService
     {
         IMainForm FrmMain { get; }
 

@@ -10,7 +10,7 @@ namespace Daldevel.RemoteDesktopManager.Kernel
     /// <summary>
     /// Static entry to the IUIService registered in the ServiceContainer.
     /// </summary>
-    public static class UIService
+    public static partial class UIService
     {
         private static IUIService Service => ServiceContainer.Resolve<IUIService>();
 

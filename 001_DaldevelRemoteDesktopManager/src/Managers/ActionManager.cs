@@ -1,5 +1,6 @@
 using Daldevel.RemoteDesktopManager.Business.ExternalToolServer.Sessions;
 using Daldevel.RemoteDesktopManager.Kernel;
+using Daldevel.RemoteDesktopManager.Business;
 
 namespace Daldevel.RemoteDesktopManager.Managers;
 

@@ -7,7 +7,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
     /// <summary>
     /// The current data source and its entries.
     /// </summary>
-    public static class ConnectionManager
+    public static partial class ConnectionManager
     {
         /// <summary>
         /// Setting it switches the current data source: the changing event (a handler can cancel),

@@ -7,7 +7,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
     /// Registry of the session entry kinds. The list is filled once and never changed; its order
     /// decides which descriptor Find returns first.
     /// </summary>
-    public static class ConnectionTypeManager
+    public static partial class ConnectionTypeManager
     {
         private static readonly List<ConnectionTypeDescriptor> descriptors = new List<ConnectionTypeDescriptor>
         {
@@ -62,6 +62,23 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 }
             }
             return null;
+        }
+
+        /// <summary>
+        /// The descriptor of the entry's type and sub-type; null when none.
+        /// </summary>
+        public static ConnectionTypeDescriptor Find(Connection connection)
+        {
+            return connection == null ? null : Find(connection.ConnectionType, connection.ConnectionSubType);
+        }
+
+        /// <summary>
+        /// True when another entry's VPN may use this entry as its link: a VPN entry, of the given
+        /// application when one is given.
+        /// </summary>
+        public static bool SupportLinkableVPN(Connection connection, VPNApplication? application)
+        {
+            return connection.ConnectionType == ConnectionType.VPN && (application == null || connection.VPN.Application == application);
         }
     }
 }

@@ -9,6 +9,11 @@ namespace Daldevel.RemoteDesktopManager.Managers
     /// </summary>
     public static class CredentialTypeManager
     {
+        /// <summary>
+        /// The credential ID that means "as the folders above say".
+        /// </summary>
+        private const string InheritedCredentialID = "1310CF82-6FAB-4B7A-9EEA-3E2E451CA2CF";
+
         private static readonly List<CredentialResolverConnectionTypeDescriptor> descriptors = new List<CredentialResolverConnectionTypeDescriptor>
         {
             new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.Daldevel, "Username / Password", "Credentials"),
@@ -79,6 +84,72 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 return null;
             }
             return Find(connection.Credentials.CredentialType, connection.Credentials.ConnectionSubType);
+        }
+
+        /// <summary>
+        /// Fills the entry's credential slot (destination: the VPN's credentials, else the entry's
+        /// own) from the credential entry it takes them from: credentialConnection when given, else
+        /// the entry with credentialConnectionID (engine, the entry's own when null, then the
+        /// global vault, then the private vault), else the private vault's credential entry named
+        /// privateVaultSearchString. For the VPN, the "inherited" marker ID takes the ID of the
+        /// nearest folder (inheritedGroups, nearest last) that sets one. The password is given in
+        /// clear by the credential's data source; PasswordOnly copies the password alone. Returns
+        /// the credential entry used, or null when there is none (the entry is left as it is).
+        /// </summary>
+        public static Connection PrepareCredentials(Connection connection, string credentialConnectionID, CredentialRepositoryDestination destination, string privateVaultSearchString, CredentialResolveMode resolveMode = CredentialResolveMode.Standard, ConnectionEngine engine = null, Connection credentialConnection = null, Connection[] inheritedGroups = null)
+        {
+            if (connection == null)
+            {
+                return null;
+            }
+
+            engine = engine ?? EngineCurrencyManager.FromConnection(connection);
+            if (destination == CredentialRepositoryDestination.VpnCredentialConnection && credentialConnectionID == InheritedCredentialID)
+            {
+                inheritedGroups = inheritedGroups ?? GroupConnectionTypeManager.GetInheritedGroups(connection, true, engine);
+                credentialConnectionID = Enumerable.Reverse(inheritedGroups).Select(g => g.VPN.VPNCredentialConnectionID).FirstOrDefault(id => id != InheritedCredentialID);
+            }
+
+            Connection credential = credentialConnection;
+            if (credential == null && !string.IsNullOrEmpty(credentialConnectionID))
+            {
+                credential = engine.FindConnection(credentialConnectionID)
+                    ?? EngineCurrencyManager.GlobalEngine?.FindConnection(credentialConnectionID)
+                    ?? EngineCurrencyManager.PrivateVaultEngine?.FindConnection(credentialConnectionID);
+            }
+            else if (credential == null && !string.IsNullOrEmpty(privateVaultSearchString))
+            {
+                var search = new PrivateVaultSearchParameter { SearchString = privateVaultSearchString, ConnectionTypes = new[] { ConnectionType.Credential } };
+                credential = EngineCurrencyManager.PrivateVaultEngine?.FindConnection(PrivateConnectionManager.FindConnectionIDByName(search).GetConnectionID());
+            }
+
+            if (Find(credential) == null)
+            {
+                return null;
+            }
+
+            CredentialsConnection source = credential.Credentials;
+            string password = DataSourceManager.FromConnection(credential)?.ResolvePassword(source.Password) ?? source.Password;
+            if (destination == CredentialRepositoryDestination.VpnCredentialConnection)
+            {
+                if (resolveMode != CredentialResolveMode.PasswordOnly)
+                {
+                    connection.VPN.UserName = source.UserName;
+                    connection.VPN.Domain = source.Domain;
+                }
+                connection.VPN.Password = password;
+            }
+            else
+            {
+                if (resolveMode != CredentialResolveMode.PasswordOnly)
+                {
+                    connection.Credentials.UserName = source.UserName;
+                    connection.Credentials.Domain = source.Domain;
+                }
+                connection.Credentials.Password = password;
+            }
+
+            return credential;
         }
 
         /// <summary>

@@ -1,15 +1,9 @@
 using Core;
-using CoreServices.ImagePalettes;
-using Daldevel.AlignedRdm;
 using Daldevel.Drawing;
 using Daldevel.RemoteDesktopManager.Business;
 using Daldevel.RemoteDesktopManager.Kernel;
 using Daldevel.RemoteDesktopManager.Properties;
-using Daldevel.RemoteDesktopManager.Resources;
 using Daldevel.RemoteDesktopManager.Services;
-using Daldevel.RemoteDesktopManager.Shared.Platforms;
-using Daldevel.Resources;
-using Daldevel.Shared.Extensions;
 using Daldevel.Utils;
 using System;
 using System.Collections;
@@ -18,8 +12,6 @@ using System.IO;
 using System.Linq;
 using System.Security.AccessControl;
 using Daldevel.RemoteDesktopManager;
-using Daldevel.RemoteDesktopManager.Base;
-using Extensions = Daldevel.RemoteDesktopManager.Extensions;
 
 namespace Daldevel.RemoteDesktopManager.Managers;
 
@@ -69,13 +61,13 @@ public static class CustomImageManager
     static CustomImageManager()
     {
         definitions.Add(new CustomImageColorDefinition("Blue", ImagePaletteType.Blue));
-        definitions.Add(new CustomImageColorDefinition("Forest", ImagePaletteType.Forest));
+        definitions.Add(new CustomImageColorDefinition("Forest", ImagePaletteType.CustomImageForest));
         definitions.Add(new CustomImageColorDefinition("Green", ImagePaletteType.Green));
-        definitions.Add(new CustomImageColorDefinition("Grey", ImagePaletteType.Grey));
+        definitions.Add(new CustomImageColorDefinition("Grey", ImagePaletteType.CustomImageGrey));
         definitions.Add(new CustomImageColorDefinition("Orange", ImagePaletteType.Orange));
-        definitions.Add(new CustomImageColorDefinition("Purple", ImagePaletteType.Purple));
+        definitions.Add(new CustomImageColorDefinition("Purple", ImagePaletteType.CustomImagePurple));
         definitions.Add(new CustomImageColorDefinition("Red", ImagePaletteType.Red));
-        definitions.Add(new CustomImageColorDefinition("Royal", ImagePaletteType.Royal));
+        definitions.Add(new CustomImageColorDefinition("Royal", ImagePaletteType.CustomImageRoyal));
         definitions.Add(new CustomImageColorDefinition("Yellow", ImagePaletteType.Yellow));
         definitions.Add(new CustomImageColorDefinition("Black", ImagePaletteType.Black));
 
@@ -200,8 +192,8 @@ public static class CustomImageManager
     }
 
     /// <summary>
-    /// Removes the first color name found, wherever it appears, to get the SVG base name. For
-    /// example, "ServerRed" gives "Server". Built-in "SYS_" names map to the descriptor's SvgName.
+    /// Removes the color name the image name ends with to get the SVG base name. For example,
+    /// "ServerRed" gives "Server". Built-in "SYS_" names map to the descriptor's SvgName.
     /// </summary>
     public static string GetCustomSvgName(string connectionImageName)
     {
@@ -218,10 +210,9 @@ public static class CustomImageManager
 
         foreach (CustomImageColorDefinition definition in definitions)
         {
-            if (connectionImageName.Contains(definition.Name))
+            if (connectionImageName.EndsWith(definition.Name))
             {
-                // Replace removes every occurrence of that color name, not only the suffix.
-                connectionImageName = connectionImageName.Replace(definition.Name, string.Empty);
+                connectionImageName = connectionImageName.Substring(0, connectionImageName.Length - definition.Name.Length);
                 break;
             }
         }
@@ -431,10 +422,9 @@ public static class CustomImageManager
         finally
         {
             UIManager.HideWaitProgress();
-            // The completion message shows even when saving throws, because it sits in the finally
-            // block.
-            UIManager.ShowMessage(MsgResources.MigrationCompleted);
         }
+
+        UIManager.ShowMessage(MsgResources.MigrationCompleted);
     }
 
     public static void SaveImage(Connection connection, bool cacheOnly = false)
@@ -587,9 +577,9 @@ public static class CustomImageManager
         string color = "000000";
         foreach (var definition in definitions)
         {
-            if (iconName.Contains(definition.Name))
+            if (iconName.EndsWith(definition.Name))
             {
-                iconName = iconName.Replace(definition.Name, string.Empty);
+                iconName = iconName.Substring(0, iconName.Length - definition.Name.Length);
                 color = definition.ColorHex;
                 break;
             }

@@ -5,7 +5,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
     /// <summary>
     /// The engines in use: the current data source's, and the one the UI shows.
     /// </summary>
-    public static class EngineCurrencyManager
+    public static partial class EngineCurrencyManager
     {
         public static ConnectionEngine DataSourceEngine { get; set; } = new ConnectionEngine(null);
 

@@ -3,7 +3,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
     /// <summary>
     /// Formats values for display.
     /// </summary>
-    public static class FormatManager
+    public static partial class FormatManager
     {
         /// <summary>
         /// Days (when any), hours, minutes and seconds, such as "2.03:04:05" or "03:04:05".

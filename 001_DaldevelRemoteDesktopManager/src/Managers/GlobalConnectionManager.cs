@@ -5,7 +5,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
     /// <summary>
     /// The global vault of the current data source; null when the data source has none.
     /// </summary>
-    public static class GlobalConnectionManager
+    public static partial class GlobalConnectionManager
     {
         public static BaseConnectionDataSource GlobalVaultDataSource { get; set; }
     }

@@ -8,7 +8,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
     /// folders an entry inherits from. A folder entry's Group is its own full path (its last level
     /// is the folder itself); any other entry's Group is the folder it lies in.
     /// </summary>
-    public static class GroupConnectionTypeManager
+    public static partial class GroupConnectionTypeManager
     {
         private static readonly List<GroupConnectionTypeDescriptor> descriptors = new List<GroupConnectionTypeDescriptor>
         {

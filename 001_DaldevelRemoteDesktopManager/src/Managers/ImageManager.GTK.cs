@@ -9,19 +9,12 @@ using System.Text;
 using Daldevel.RemoteDesktopManager.Business;
 using Drawing = Daldevel.Drawing;
 using Daldevel.RemoteDesktopManager.Business.VPNTypeDescriptors;
-using Daldevel.RemoteDesktopManager.ConnectionTypes;
-using Daldevel.RemoteDesktopManager.Managers.Settings;
-using Daldevel.RemoteDesktopManager.Settings.AddressBook;
 using Daldevel.RemoteDesktopManager.Services;
-using Daldevel.RemoteDesktopManager.Services.Svg;
-using Daldevel.RemoteDesktopManager.Tools.IO;
-using Daldevel.Resources;
 using Daldevel.Svg;
 using Daldevel.Utils;
 using Gdk;
 using AddOnInfo = RemoteDesktopManager.AddOn.AddOnInfo;
 using HtmlAgilityPack;
-using Daldevel.RemoteDesktopManager.Services.Extensions;
 
 namespace Daldevel.RemoteDesktopManager.Managers
 {
@@ -976,9 +969,8 @@ namespace Daldevel.RemoteDesktopManager.Managers
                     // non-short-circuit & does the same as && here since both operands are bools.
                     var result = GetImageIndexFromCache(connection.ImageMD5, !connection.HasImage & selected);
 
-                    // Only NotFoundImageIndex (4) counts as a miss here. A selected miss returns
-                    // 5, which is not caught, so no type fallback is applied.
-                    if (result != NotFoundImageIndex)
+                    // A miss (4, or 5 when selected) falls through to the type image.
+                    if (result != NotFoundImageIndex && result != SelectedNotFoundImageIndex)
                     {
                         return result;
                     }
@@ -1001,9 +993,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 case ConnectionType.DataEntry:
                     return GetImageIndex(connection.DataEntry, selected);
                 case ConnectionType.Credential:
-                    // The credential subtype is read from the connection, not from
-                    // connection.Credentials as in GetLargeImage.
-                    return GetImageIndex(connection.Credentials.CredentialType, connection.ConnectionSubType, selected);
+                    return GetImageIndex(connection.Credentials.CredentialType, connection.Credentials.ConnectionSubType, selected);
                 case ConnectionType.VPN:
                     return GetImageIndex(connection.VPN.Application, connection.VPN.ApplicationSubType, selected);
                 case ConnectionType.SessionAddOn:
@@ -1279,6 +1269,8 @@ namespace Daldevel.RemoteDesktopManager.Managers
                     return GetDefaultLargeImage(connection.Sync.SyncType, connection.Sync.ConnectionSubType);
                 case ConnectionType.DataEntry:
                     return GetDefaultLargeImage(connection.DataEntry);
+                case ConnectionType.PAM:
+                    return GetDefaultLargeImage(connection.PAM.PamType, connection.PAM.ConnectionSubType);
                 default:
                     return GetDefaultLargeImage(connection.ConnectionType, connection.ConnectionSubType);
             }
@@ -1311,23 +1303,23 @@ namespace Daldevel.RemoteDesktopManager.Managers
             switch (connectionType)
             {
                 case ConnectionType.Contact:
-                    return ImagePaletteType.Validated;
+                    return ImagePaletteType.Contact;
                 case ConnectionType.Credential:
-                    return ImagePaletteType.Checkout;
+                    return ImagePaletteType.Credential;
                 case ConnectionType.VPN:
-                    return ImagePaletteType.Success;
+                    return ImagePaletteType.VPN;
                 case ConnectionType.Document:
-                    return ImagePaletteType.Background;
+                    return ImagePaletteType.Document;
                 case ConnectionType.Group:
-                    return ImagePaletteType.Debug;
+                    return ImagePaletteType.Folder;
                 case ConnectionType.Sync:
-                    return ImagePaletteType.Javascript;
+                    return ImagePaletteType.Sync;
                 case ConnectionType.SessionTool:
-                    return ImagePaletteType.Fatal;
+                    return ImagePaletteType.MacroScript;
                 case ConnectionType.DataEntry:
-                    return ImagePaletteType.Update;
+                    return ImagePaletteType.DataEntry;
                 case ConnectionType.ApplicationTool:
-                    return ImagePaletteType.Trace;
+                    return ImagePaletteType.Application;
                 default:
                     return ImagePaletteType.Default;
             }
@@ -1643,20 +1635,22 @@ namespace Daldevel.RemoteDesktopManager.Managers
             // Entry images are read only after the UI service is initialised.
             if (Kernel.UIService.Initialized)
             {
-                // Each nested call runs Clear() again and rebuilds the type entries. Only the last
-                // collection's custom images survive, and this outer method then adds its arrays
-                // to the GTK lists a second time.
-                LoadConnectionImages(ConnectionManager.Connections);
+                // The nested call rebuilds the type entries and fills the GTK lists, so all
+                // collections go to it in one call.
+                var connections = new List<Business.Connection>(ConnectionManager.Connections);
 
                 if (PrivateConnectionManager.IsLoaded)
                 {
-                    LoadConnectionImages(PrivateConnectionManager.Connections);
+                    connections.AddRange(PrivateConnectionManager.Connections);
                 }
 
                 if (DataSourceManager.CurrentUIDataSource.IsGlobalVaultSupported)
                 {
-                    LoadConnectionImages(EngineCurrencyManager.GlobalEngine.Connections);
+                    connections.AddRange(EngineCurrencyManager.GlobalEngine.Connections);
                 }
+
+                LoadConnectionImages(connections.ToArray());
+                return;
             }
 
             // The GTK lists are filled in one batch from the finished caches, so a list position
@@ -1722,6 +1716,13 @@ namespace Daldevel.RemoteDesktopManager.Managers
             foreach (var connectionTypeDescriptor in groupEntryConnectionTypeService.Descriptors)
             {
                 var key = GroupKeyPrefix + connectionTypeDescriptor.ConnectionType.ToString();
+                AddImageInCache(connectionTypeDescriptor.GetSmallImage(null), connectionTypeDescriptor.GetLargeImage(null), key, true);
+                LoadConnectionSubTypes(key, connectionTypeDescriptor, connectionTypeDescriptor.GetSubModes());
+            }
+
+            foreach (var connectionTypeDescriptor in SyncTypeManager.Descriptors)
+            {
+                var key = SyncKeyPrefix + connectionTypeDescriptor.ConnectionType.ToString();
                 AddImageInCache(connectionTypeDescriptor.GetSmallImage(null), connectionTypeDescriptor.GetLargeImage(null), key, true);
                 LoadConnectionSubTypes(key, connectionTypeDescriptor, connectionTypeDescriptor.GetSubModes());
             }
@@ -2103,7 +2104,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 favIconUrl = icon.GetAttributeValue("href", null);
                 if (!string.IsNullOrWhiteSpace(favIconUrl))
                 {
-                    return MergeFaviconPath(prefixUrl, favIconUrl);
+                    return MergeFaviconPath(url, favIconUrl);
                 }
             }
 
@@ -2115,7 +2116,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
                 if (!string.IsNullOrWhiteSpace(favIconUrl))
                 {
-                    return MergeFaviconPath(prefixUrl, favIconUrl);
+                    return MergeFaviconPath(url, favIconUrl);
                 }
             }
 
@@ -2139,16 +2140,14 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
             if (!ShellSmallImageList.Images.ContainsKey(cacheKey))
             {
-                // ImageName is set before the null check below, so a null icon throws here instead
-                // of returning -1.
                 Drawing.Image smallImage = GetIconFromExtension(fileExt, true, true);
-                smallImage.ImageName = cacheKey;
 
                 Drawing.Image largeImage = GetIconFromExtension(fileExt, false, true);
-                largeImage.ImageName = cacheKey;
 
                 if (smallImage != null && largeImage != null)
                 {
+                    smallImage.ImageName = cacheKey;
+                    largeImage.ImageName = cacheKey;
                     ShellSmallImageList.Images.Add(smallImage);
                     ShellLargeImageList.Images.Add(largeImage);
                 }
@@ -2196,7 +2195,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
             }
             else
             {
-                return prefix + result.TrimStart('\\');
+                return new Uri(new Uri(prefix), result).ToString();
             }
         }
 
@@ -2220,7 +2219,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 {
                     httpClient.Timeout = TimeSpan.FromSeconds(10);
                     var message = new HttpRequestMessage(HttpMethod.Head, url);
-                    var result = httpClient.Send(message);
+                    var result = httpClient.SendAsync(message).Result;
                     return result.IsSuccessStatusCode;
                 }
             }

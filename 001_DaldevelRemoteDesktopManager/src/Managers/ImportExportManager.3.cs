@@ -2,14 +2,10 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Windows.Forms;
-using Daldevel.Crypto;
-using Daldevel.Crypto.Structured;
-using Daldevel.Crypto.Structured.Serialization;
 using Daldevel.RemoteDesktopManager.Business;
 using Daldevel.RemoteDesktopManager.Properties;
 using Daldevel.RemoteDesktopManager.Utils;
 using Daldevel.RemoteDesktopManager;
-using Daldevel.UI;
 using Daldevel.Utils;
 
 namespace Daldevel.RemoteDesktopManager.Managers
@@ -345,10 +341,9 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
         /// <summary>
         /// Only exact width and height pairs map to a standard size. Anything else, including the
-        /// same pair in the wrong order, sets None. Note that the parameters are ordered height
-        /// first, then width.
+        /// same pair in the wrong order, sets None.
         /// </summary>
-        private static void LoadScreenSizes(Connection connection, Int32 height, Int32 width)
+        private static void LoadScreenSizes(Connection connection, Int32 width, Int32 height)
         {
             switch (width)
             {

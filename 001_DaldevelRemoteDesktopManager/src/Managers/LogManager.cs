@@ -6,7 +6,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
     /// The program's log file in the user's folder: errors always, debug messages when the options'
     /// debug level asks for them.
     /// </summary>
-    public static class LogManager
+    public static partial class LogManager
     {
         private static readonly object fileLock = new object();
 
@@ -26,11 +26,12 @@ namespace Daldevel.RemoteDesktopManager.Managers
         }
 
         /// <summary>
-        /// Logs the exception without telling the user; messageOnly leaves the stack trace out.
+        /// Logs the exception without telling the user; logAsDebug gives a short line (the
+        /// message, no stack trace).
         /// </summary>
-        public static void LogSilentError(Exception exception, bool messageOnly = false)
+        public static void LogSilentError(Exception exception, bool logAsDebug = false)
         {
-            WriteLine("ERROR", messageOnly ? exception.GetType().Name + ": " + exception.Message : exception.ToString());
+            WriteLine("ERROR", logAsDebug ? exception.GetType().Name + ": " + exception.Message : exception.ToString());
         }
 
         public static void LogInfo(string message)
@@ -38,12 +39,28 @@ namespace Daldevel.RemoteDesktopManager.Managers
             WriteLine("INFO", message);
         }
 
-        public static void LogDebug(string message, DebugLevel level)
+        public static void LogDebug(string message, DebugLevel level = DebugLevel.Verbose)
         {
             if (OptionManager.Options != null && OptionManager.Options.IsDebugLevel(level))
             {
                 WriteLine("DEBUG", message);
             }
+        }
+
+        /// <summary>
+        /// The VPN of the entry was opened (name: the VPN's name).
+        /// </summary>
+        public static void LogVPNOpened(Connection connection, string vpnName)
+        {
+            LogInfo(string.Format("VPN \"{0}\" opened for {1}.", vpnName, connection?.Name));
+        }
+
+        /// <summary>
+        /// The VPN of vpnConnection, opened for owner, was closed.
+        /// </summary>
+        public static void LogVPNClosed(Connection owner, Connection vpnConnection)
+        {
+            LogInfo(string.Format("VPN of {0} closed (opened for {1}).", vpnConnection?.Name, owner?.Name));
         }
 
         /// <summary>

@@ -26,7 +26,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
         /// Works on the local copy of the engine's data source: its entries are read from the copy
         /// when one exists.
         /// </summary>
-        public static void GoOffline(ConnectionEngine engine, bool silent)
+        public static void GoOffline(ConnectionEngine engine, bool ignoreExceptions)
         {
             BaseConnectionDataSource dataSource = engine?.DataSource;
             if (dataSource != null && HasOfflineCache(dataSource))
@@ -38,6 +38,19 @@ namespace Daldevel.RemoteDesktopManager.Managers
             }
 
             IsOffline = true;
+        }
+
+        /// <summary>
+        /// Leaves offline mode: the current data source's entries are read from it again.
+        /// </summary>
+        public static void GoOnline()
+        {
+            IsOffline = false;
+            ConnectionEngine engine = EngineCurrencyManager.DataSourceEngine;
+            if (engine?.DataSource != null)
+            {
+                engine.Load();
+            }
         }
 
         /// <summary>

@@ -13,7 +13,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
     /// Policy values: for CheckForServerCertificateRevocation, 1 forces the check on, 2 forces it
     /// off and 0 leaves the option.
     /// </summary>
-    public class Policy
+    public partial class Policy
     {
         public int CheckForServerCertificateRevocation { get; set; }
 

@@ -7,7 +7,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
     /// serial is checked here (the maker's licence keys and server are not available), so a serial
     /// never registers the program: with no licence there is none.
     /// </summary>
-    public static class RegistrationManager
+    public static partial class RegistrationManager
     {
         /// <summary>
         /// The data source whose licences are in use; Guid.Empty for none.

@@ -3,7 +3,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
     /// <summary>
     /// The repositories (vaults) of a data source.
     /// </summary>
-    public static class RepositoryManager
+    public static partial class RepositoryManager
     {
         /// <summary>
         /// The ID of the global repository, shared by every user of a server data source.

@@ -6,7 +6,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
     /// The user logged on the current data source and that user's security context; both are null
     /// for data sources without user security.
     /// </summary>
-    public static class SecurityManager
+    public static partial class SecurityManager
     {
         public static UserInfo User { get; set; }
 

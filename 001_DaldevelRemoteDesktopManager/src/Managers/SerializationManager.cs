@@ -7,7 +7,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
     /// <summary>
     /// Turns objects into XML text and back with XmlSerializer.
     /// </summary>
-    public static class SerializationManager
+    public static partial class SerializationManager
     {
         public static string SaveObjectToString(object value)
         {

@@ -43,12 +43,12 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 return;
             }
 
-            if (Queue.TryPeek(out var result))
+            if (Queue.Count > 0 && Queue.Peek() is var result)
             {
                 if (result?.RemovalDateTime.Ticks <= DateTime.Now.Ticks)
                 {
                     RemoveStatusNotification(result.ContextId, result.MessageId);
-                    Queue.TryDequeue(out _);
+                    Queue.Dequeue();
                 } 
             }
 

@@ -3,7 +3,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
     /// <summary>
     /// Runs work on the UI thread through the tool the program hands it at start.
     /// </summary>
-    public static class ThreadManager
+    public static partial class ThreadManager
     {
         public interface IThreadTool
         {

@@ -6,7 +6,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
     /// <summary>
     /// Replaces the $VARIABLE$ tokens of a text with values of an entry.
     /// </summary>
-    public static class VariableManager
+    public static partial class VariableManager
     {
         private const int MaxLevel = 3;
 

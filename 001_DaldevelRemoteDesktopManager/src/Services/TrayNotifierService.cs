@@ -21,7 +21,7 @@ namespace Daldevel.RemoteDesktopManager.Services
         public void ShowStatusToolTip(string title, string message, Image image, bool isCredentials = false)
         {
             TrayNotifierManager.ShowStatusToolTip(title, message, image, isCredentials);
-            StatusNotificationManager.ShowTimedStatusNotification(message);
+            StatusNotificationManager.ShowTimedStatusNotification(message, OptionManager.Options.NotificationDelay);
         }
     }
 }

@@ -15,7 +15,7 @@ namespace Daldevel.RemoteDesktopManager.UI
     /// <summary>
     /// The program's IUIService: plain GTK dialogs over the main window.
     /// </summary>
-    public class GtkUIService : IUIService
+    public partial class GtkUIService : IUIService
     {
         private Window waitWindow;
 

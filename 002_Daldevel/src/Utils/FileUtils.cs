@@ -3,7 +3,7 @@ namespace Daldevel.Utils
     /// <summary>
     /// File-system helpers.
     /// </summary>
-    public static class FileUtils
+    public static partial class FileUtils
     {
         /// <summary>
         /// Deletes what the folder holds (with its sub-folders when recursive), skipping the files
@@ -72,6 +72,14 @@ namespace Daldevel.Utils
             catch (Exception) when (ignoreErrors)
             {
             }
+        }
+
+        /// <summary>
+        /// The two parts joined as a path.
+        /// </summary>
+        public static string Combine(string path1, string path2)
+        {
+            return Path.Combine(path1, path2);
         }
     }
 }

@@ -3,7 +3,7 @@ namespace Daldevel.Utils
     /// <summary>
     /// String helpers, callable as extensions too.
     /// </summary>
-    public static class StringUtils
+    public static partial class StringUtils
     {
         /// <summary>
         /// The value, or an empty string for null.

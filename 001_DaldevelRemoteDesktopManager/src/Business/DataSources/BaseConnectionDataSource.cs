@@ -9,7 +9,7 @@ namespace Daldevel.RemoteDesktopManager.Business.DataSources
     /// are kept in the options as XML, and its open state only in memory. A kind that needs a
     /// server keeps the base Logon, which fails: the server is not reachable from here.
     /// </summary>
-    public abstract class BaseConnectionDataSource
+    public abstract partial class BaseConnectionDataSource
     {
         private ConnectionEngine engine;
         private DataSourceSecurity security;

@@ -3,7 +3,7 @@ namespace Daldevel.RemoteDesktopManager.Business.Options
     /// <summary>
     /// Options of this installation that are kept in their own file beside the options.
     /// </summary>
-    public class OptionExtension
+    public partial class OptionExtension
     {
         public string HttpBrowserLinkerApplicationKey { get; set; }
 

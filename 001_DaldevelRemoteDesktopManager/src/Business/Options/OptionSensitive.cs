@@ -8,7 +8,7 @@ namespace Daldevel.RemoteDesktopManager.Business.Options
     /// The sensitive part of the options, kept in its own file beside the options: the configured
     /// data sources.
     /// </summary>
-    public class OptionSensitive
+    public partial class OptionSensitive
     {
         [XmlArrayItem(typeof(DaldevelOnlineDriveConnectionDataSource))]
         [XmlArrayItem(typeof(DropBoxConnectionDataSource))]

@@ -7,7 +7,7 @@ namespace Daldevel.RemoteDesktopManager.Business
     /// Common part of the entry-type descriptors: type value, sub-type, display name, type ID and
     /// the icon (an embedded SVG drawn with the family's palette).
     /// </summary>
-    public abstract class BaseConnectionTypeDescriptor : IConnectionTypeDescriptor
+    public abstract partial class BaseConnectionTypeDescriptor : IConnectionTypeDescriptor
     {
         public abstract object TypeValue { get; }
 

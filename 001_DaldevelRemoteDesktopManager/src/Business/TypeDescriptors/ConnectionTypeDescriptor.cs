@@ -5,7 +5,7 @@ namespace Daldevel.RemoteDesktopManager.Business
     /// <summary>
     /// Describes one kind of session entry (RDP, VNC, web, ...).
     /// </summary>
-    public class ConnectionTypeDescriptor : BaseConnectionTypeDescriptor
+    public partial class ConnectionTypeDescriptor : BaseConnectionTypeDescriptor
     {
         private readonly string name;
         private readonly string svgName;
@@ -30,5 +30,13 @@ namespace Daldevel.RemoteDesktopManager.Business
         public override string SvgName => svgName;
 
         public override ImagePaletteType ImagePaletteType => ImagePaletteType.Session;
+
+        /// <summary>
+        /// Points the entry at another port (e.g. the local end of a VPN's dynamic port).
+        /// </summary>
+        public virtual void SetHostPort(Connection connection, int port)
+        {
+            connection.HostPort = port;
+        }
     }
 }

@@ -5,7 +5,7 @@ namespace Daldevel.RemoteDesktopManager.Business
     /// <summary>
     /// Describes one kind of credential entry: where its credentials are kept or resolved from.
     /// </summary>
-    public class CredentialResolverConnectionTypeDescriptor : BaseConnectionTypeDescriptor
+    public partial class CredentialResolverConnectionTypeDescriptor : BaseConnectionTypeDescriptor
     {
         private readonly string name;
         private readonly string svgName;

@@ -5,7 +5,7 @@ namespace Daldevel.RemoteDesktopManager.Business
     /// <summary>
     /// Describes one kind of data entry (account, secure note and the like).
     /// </summary>
-    public class DataEntryConnectionTypeDescriptor : BaseConnectionTypeDescriptor
+    public partial class DataEntryConnectionTypeDescriptor : BaseConnectionTypeDescriptor
     {
         private readonly string name;
         private readonly string svgName;

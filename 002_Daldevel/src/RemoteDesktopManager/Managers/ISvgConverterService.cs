@@ -71,6 +71,9 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
         MagicFeatures,
         TreeViewHeader,
+        Gray50,
+        ImageBaguette,
+        Palette1,
     }
 
     /// <summary>

@@ -67,6 +67,9 @@ namespace Daldevel.RemoteDesktopManager.Managers
             ImagePaletteManager.AddDefinition(ImagePaletteType.Gray, string.Empty, Color.FromArgb(145, 145, 145));
             ImagePaletteManager.AddDefinition(ImagePaletteType.LightGray, string.Empty, Color.FromArgb(195, 195, 195));
             ImagePaletteManager.AddDefinition(ImagePaletteType.GrayDark, string.Empty, Color.FromArgb(79, 79, 79));
+            ImagePaletteManager.AddDefinition(ImagePaletteType.Gray50, string.Empty, Color.FromArgb(128, 128, 128));
+            ImagePaletteManager.AddDefinition(ImagePaletteType.ImageBaguette, string.Empty, ImagePaletteManager.DefaultColor);
+            ImagePaletteManager.AddDefinition(ImagePaletteType.Palette1, string.Empty, ImagePaletteManager.SessionColor);
             ImagePaletteManager.AddDefinition(ImagePaletteType.Black, string.Empty, Color.FromArgb(0, 0, 0));
             ImagePaletteManager.AddDefinition(ImagePaletteType.Blue, string.Empty, Color.FromArgb(0, 136, 242));
             ImagePaletteManager.AddDefinition(ImagePaletteType.BlueDark, string.Empty, Color.FromArgb(0, 104, 195));

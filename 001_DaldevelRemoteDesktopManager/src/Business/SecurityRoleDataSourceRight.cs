@@ -1,0 +1,10 @@
+namespace Daldevel.RemoteDesktopManager.Business
+{
+    /// <summary>
+    /// Rights a role may hold on a data source.
+    /// </summary>
+    public enum SecurityRoleDataSourceRight
+    {
+        ManageLocalImages,
+    }
+}

@@ -1,0 +1,127 @@
+using Daldevel.RemoteDesktopManager.Business;
+using Daldevel.RemoteDesktopManager.Kernel;
+using Daldevel.RemoteDesktopManager.Managers;
+using Gtk;
+using DialogResult = System.Windows.Forms.DialogResult;
+
+namespace Daldevel.RemoteDesktopManager.UI
+{
+    /// <summary>
+    /// Template dialogs: a list of the templates by name.
+    /// </summary>
+    public partial class GtkUIService
+    {
+        public SelectTemplateResult ShowSelectTemplate(Connection[] templates, bool allowDefault, bool multiSelect, bool isOpenWithParameters)
+        {
+            MessageShown = true;
+            templates = templates ?? TemplateManager.Templates.ToArray();
+            var store = new ListStore(typeof(string), typeof(string));
+            foreach (Connection template in templates)
+            {
+                store.AppendValues(TemplateManager.GetTemplateName(template), template.ID.ToString());
+            }
+
+            using (var dialog = new Dialog("Select a template", MainWindow, DialogFlags.Modal))
+            {
+                var view = new TreeView(store) { HeadersVisible = false };
+                view.AppendColumn("Name", new CellRendererText(), "text", 0);
+                view.Selection.Mode = multiSelect ? SelectionMode.Multiple : SelectionMode.Single;
+                var scroll = new ScrolledWindow { HeightRequest = 300, WidthRequest = 400 };
+                scroll.Add(view);
+                dialog.ContentArea.PackStart(scroll, true, true, 0);
+                var useCredentials = new CheckButton("Use credentials from template");
+                if (!multiSelect)
+                {
+                    dialog.ContentArea.PackStart(useCredentials, false, false, 0);
+                }
+
+                dialog.AddButton("Cancel", ResponseType.Cancel);
+                if (allowDefault)
+                {
+                    dialog.AddButton("No template", ResponseType.No);
+                }
+
+                dialog.AddButton("OK", ResponseType.Ok);
+                dialog.ShowAll();
+                var response = (ResponseType)dialog.Run();
+
+                var ids = new List<Guid>();
+                foreach (TreePath path in view.Selection.GetSelectedRows())
+                {
+                    if (store.GetIter(out TreeIter iter, path))
+                    {
+                        ids.Add(Guid.Parse((string)store.GetValue(iter, 1)));
+                    }
+                }
+
+                var result = new SelectTemplateResult
+                {
+                    Result = response == ResponseType.Ok ? DialogResult.OK : response == ResponseType.No ? DialogResult.No : DialogResult.Cancel,
+                    TemplateIds = ids.ToArray(),
+                    TemplateId = ids.Count > 0 ? ids[0].ToString() : null,
+                    UseCredentialsFromTemplate = useCredentials.Active,
+                };
+                dialog.Destroy();
+                return result;
+            }
+        }
+
+        /// <summary>
+        /// A plain editor of the entry's name; OK keeps the change.
+        /// </summary>
+        public object ShowConnectionEditor(Services.ConnectionEditorParameters parameters)
+        {
+            MessageShown = true;
+            string name = ShowTextFieldDialog(parameters.IsTemplate || parameters.ConnectionEditMode == ConnectionEditMode.Template ? "Edit template" : "Edit entry", parameters.Connection.Name, "Name");
+            if (name == null)
+            {
+                return new Services.ConnectionEditorResult { Edited = false };
+            }
+
+            parameters.Connection.Name = name;
+            return new Services.ConnectionEditorResult { Edited = true };
+        }
+
+        /// <summary>
+        /// Lists the credential kinds by name.
+        /// </summary>
+        public Services.ICredentialTypeResult SelectCredentialType()
+        {
+            MessageShown = true;
+            var kinds = (CredentialResolverConnectionType[])Enum.GetValues(typeof(CredentialResolverConnectionType));
+            using (var dialog = new Dialog("Credential type", MainWindow, DialogFlags.Modal))
+            {
+                var combo = new ComboBoxText();
+                foreach (var kind in kinds)
+                {
+                    combo.AppendText(kind.ToString());
+                }
+
+                combo.Active = 0;
+                dialog.ContentArea.PackStart(combo, false, false, 8);
+                dialog.AddButton("Cancel", ResponseType.Cancel);
+                dialog.AddButton("OK", ResponseType.Ok);
+                dialog.ShowAll();
+                var response = (ResponseType)dialog.Run();
+                var result = new Services.CredentialTypeResult { Canceled = response != ResponseType.Ok || combo.Active < 0 };
+                if (!result.Canceled)
+                {
+                    result.CredentialType = kinds[combo.Active];
+                }
+
+                dialog.Destroy();
+                return result;
+            }
+        }
+
+        public void ShowSyncResult(string message)
+        {
+            ThreadManager.Invoke(() => ShowMessage(message));
+        }
+
+        public void ExitApplication()
+        {
+            ThreadManager.Invoke(Application.Quit);
+        }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Core
+{
+    /// <summary>
+    /// The client program a protocol is opened with.
+    /// </summary>
+    public enum ClientSpec
+    {
+        FreeRDP,
+    }
+}

@@ -9,7 +9,7 @@ status=0
 # The program's user folders go to a fresh home; openbox is a window manager, so that windows
 # can be activated under Xvfb.
 home=$(mktemp -d)
-HOME=$home XDG_CONFIG_HOME=$home/.config XDG_DATA_HOME=$home/.local/share xvfb-run -a -s "-screen 0 1280x800x24" bash -c 'openbox >/dev/null 2>&1 & sleep 1; exec dbus-run-session -- mono "$@"' _ \
+HOME=$home XDG_CONFIG_HOME=$home/.config XDG_DATA_HOME=$home/.local/share xvfb-run -a -s "-screen 0 1280x800x24" bash -c 'openbox >/dev/null 2>&1 & sleep 1; exec dbus-run-session -- mono --debug "$@"' _ \
   "$runner" tests/bin/Debug/Tests.dll -noshadow -noappdomain -parallel none -xml "$results" "$@" || status=$?
 python3 - "$results" <<'PY'
 import sys, xml.etree.ElementTree as ET

@@ -96,3 +96,27 @@ namespace Tests
         }
     }
 }
+
+namespace System.Runtime.CompilerServices
+{
+    /// <summary>
+    /// Lets the compiler emit a module initializer on net48, which lacks this attribute.
+    /// </summary>
+    [AttributeUsage(AttributeTargets.Method, Inherited = false)]
+    internal sealed class ModuleInitializerAttribute : Attribute
+    {
+    }
+}
+
+namespace Tests
+{
+    internal static class TestStart
+    {
+        /// <summary>
+        /// The program's bootstrap runs before any test, as it does before anything else in the
+        /// program (managers resolve their services when first touched).
+        /// </summary>
+        [System.Runtime.CompilerServices.ModuleInitializer]
+        internal static void Start() => _ = Gui.UIService;
+    }
+}

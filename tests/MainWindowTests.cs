@@ -42,7 +42,11 @@ namespace Tests
             Assert.Equal(new[] { "top", "Servers", " Linux", "  web" }, Rows(window.TreeStore));
             Assert.Contains(local.Name, Gui.Run(() => window.Title));
 
-            Gui.Run(() => ui.MainWindow = null);
+            Gui.Run(() =>
+            {
+                ui.MainWindow = null;
+                window.Destroy();
+            });
         }
     }
 }

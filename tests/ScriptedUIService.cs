@@ -53,6 +53,8 @@ namespace Tests
 
         public MasterKeyLoginResult ShowXmlMasteyKeyLogin() => Answer<MasterKeyLoginResult>(nameof(ShowXmlMasteyKeyLogin), null);
 
+        public (string? comment, string? ticketNumber) ShowConnectionLogCloseConnectionCommentView(string connectionName, DateTime startDate, string ticketNumber, bool commentRequired, bool ticketNumberRequired) => Answer<(string? comment, string? ticketNumber)>(nameof(ShowConnectionLogCloseConnectionCommentView), connectionName);
+
         public (uint contextId, uint messageId) PushStatusNotification(string message) => Answer<(uint contextId, uint messageId)>(nameof(PushStatusNotification), message);
 
         public void RemoveStatusNotification(uint contextId, uint messageId) => Record(nameof(RemoveStatusNotification), null);
@@ -74,6 +76,22 @@ namespace Tests
         public bool ShowErrorMessage(string message, bool withDetails) => Answer<bool>(nameof(ShowErrorMessage), message);
 
         public void ShowWarningMessage(string message, bool withDetails) => Record(nameof(ShowWarningMessage), message);
+
+        public OnePasswordLoginResult ShowOnePasswordLogin(string databaseName) => Answer<OnePasswordLoginResult>(nameof(ShowOnePasswordLogin), databaseName);
+
+        public SelectOnePasswordEntryResult ShowSelectOnePasswordEntry(CredentialsConnection credentialConnection) => Answer<SelectOnePasswordEntryResult>(nameof(ShowSelectOnePasswordEntry), null);
+
+        public PasswordManagementTwoFactorResult ShowPasswordManagementTwoFactorLogin(PasswordManagerAccessTwoFactorMode mode, bool rememberMeVisible) => Answer<PasswordManagementTwoFactorResult>(nameof(ShowPasswordManagementTwoFactorLogin), null);
+
+        public PasswordManagerAccessDuoResult ShowPasswordManagerAccessDuo2FA(PasswordManagerAccess.Duo.DuoDevice[] devices, bool showFactors, bool rememberMeVisible, bool passcodeOnly) => Answer<PasswordManagerAccessDuoResult>(nameof(ShowPasswordManagerAccessDuo2FA), null);
+
+        public string ShowZohoVaultTwoFactorAuthentification() => Answer<string>(nameof(ShowZohoVaultTwoFactorAuthentification), null);
+
+        public PasswordManagerAccess.LastPass.Account ShowSelectLastPassEntry(PasswordManagerAccess.LastPass.Account[] accounts) => Answer<PasswordManagerAccess.LastPass.Account>(nameof(ShowSelectLastPassEntry), null);
+
+        public Connection ShowSelectEntry(Connection[] connections, bool allowNone) => Answer<Connection>(nameof(ShowSelectEntry), null);
+
+        public IEnumerable<WebCustomAutoFillHtmlItem> ShowWebCustomAutoFillPrompt(WebCustomAutoFillHtmlItem[] items) => Answer<IEnumerable<WebCustomAutoFillHtmlItem>>(nameof(ShowWebCustomAutoFillPrompt), null);
 
         public IMainForm FrmMain => null;
 

@@ -51,7 +51,7 @@ namespace Tests
         public void PrivateVaultSavesReadsBackAndFindsByName()
         {
             var ui = ScriptedUIService.Install();
-            IPrivateConnectionService service = new PrivateConnectionService();
+            IPrivateConnectionService service = new Daldevel.RemoteDesktopManager.Services.PrivateConnectionService();
             var owner = new XmlConnectionDataSource { Name = "Main", FileName = Path.Combine(folder, "main.xml") };
 
             Assert.True(service.IsSupported(owner));

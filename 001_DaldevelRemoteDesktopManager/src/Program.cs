@@ -48,6 +48,7 @@ namespace Daldevel.RemoteDesktopManager
 
             Gtk.Application.Run();
 
+            OpenedConnectionManager.Terminate();
             ApplicationManager.Dispose();
             RDMCommunicator.StopListening();
         }
@@ -84,7 +85,7 @@ namespace Daldevel.RemoteDesktopManager
             ServiceContainer.Register<INetworkService>(new NetworkService());
             ServiceContainer.Register<IDataSourceService>(new DataSourceService());
             ServiceContainer.Register<IDataSourceTypeService>(new DataSourceTypeService());
-            ServiceContainer.Register<IPrivateConnectionService>(new PrivateConnectionService());
+            ServiceContainer.Register<IPrivateConnectionService>(new Services.PrivateConnectionService());
             ServiceContainer.Register<IPrivateKeyService>(new PrivateKeyService());
             ServiceContainer.Register<IKeywordsService>(new KeywordsService());
             ServiceContainer.Register<IAdvancedSearchService>(new AdvancedSearchService());
@@ -107,6 +108,21 @@ namespace Daldevel.RemoteDesktopManager
             ServiceContainer.Register<IPingService>(new PingService());
             ServiceContainer.Register<IFileService>(new FileService());
             ServiceContainer.Register<IRDPService>(new RDPService());
+            ServiceContainer.Register<IVPNService>(new Services.VPNService());
+            ServiceContainer.Register<IAddOnService>(new Services.AddOnService());
+            AddOnManager.Load();
+            ServiceContainer.Register<IImportExportService>(new ImportExportService());
+            ServiceContainer.Register<IHtmlExportService>(new HtmlExportService());
+            ServiceContainer.Register<IMigrationConnectionService>(new MigrationConnectionService());
+            ServiceContainer.Register<IPlayListService>(new PlayListService());
+            ServiceContainer.Register<IRDMOService>(new RDMOService());
+            ServiceContainer.Register<IOnePasswordService>(new OnePasswordService());
+            ServiceContainer.Register<ILastPassService>(new LastPassService());
+            ServiceContainer.Register<ITeamPassService>(new TeamPassService());
+            ServiceContainer.Register<IPMProService>(new PMProService());
+            ServiceContainer.Register<ICyberArkAimService>(new CyberArkAimService());
+            ServiceContainer.Register<IOpenedConnectionService>(new OpenedConnectionService());
+            ServiceContainer.Register<IQuickConnectService>(new QuickConnectService());
 
             ImageResources.SvgConverterService = new ImageManager.SvgConverterService();
             ServicePointManager.ServerCertificateValidationCallback = ValidateServerCertificate;

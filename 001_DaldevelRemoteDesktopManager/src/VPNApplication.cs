@@ -28,5 +28,6 @@ namespace Daldevel.RemoteDesktopManager
         NativeSsh,
         ProxyTunnel,
         AddOn,
+        JetsocatProxy,
     }
 }

@@ -10,6 +10,7 @@ namespace Daldevel.RemoteDesktopManager
         DefaultInternet,
         Proxy,
         AutoDetect,
+        InheritedFromParent,
     }
 
     /// <summary>

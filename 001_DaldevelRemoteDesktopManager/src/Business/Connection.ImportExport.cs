@@ -42,14 +42,14 @@ namespace Daldevel.RemoteDesktopManager.Business
         /// The entry lives in another vault than the current one.
         /// </summary>
         [XmlIgnore]
-        public bool IsExternalRepository => !string.IsNullOrEmpty(RepositoryID) && Managers.RepositoryManager.Repository != null && RepositoryID != Managers.RepositoryManager.RepositoryID;
+        public bool IsExternalRepository => !string.IsNullOrEmpty(RepositoryID) && Daldevel.RemoteDesktopManager.Managers.RepositoryManager.Repository != null && RepositoryID != Daldevel.RemoteDesktopManager.Managers.RepositoryManager.RepositoryID;
 
         /// <summary>
         /// The icon name of the entry's type.
         /// </summary>
         public string GetSvgName()
         {
-            return Managers.ConnectionTypeManager.GetDescriptor(this)?.GetSvgName(ConnectionSubType) ?? Daldevel.RemoteDesktopManager.Managers.SvgNames.Import;
+            return Daldevel.RemoteDesktopManager.Managers.ConnectionTypeManager.GetDescriptor(this)?.GetSvgName(ConnectionSubType) ?? Daldevel.RemoteDesktopManager.Managers.SvgNames.Import;
         }
 
         [XmlIgnore]
@@ -68,14 +68,14 @@ namespace Daldevel.RemoteDesktopManager.Business
         /// </summary>
         public string GetDescriptionUrlFormatted()
         {
-            return Managers.VariableManager.FormatAddhoc(DescriptionUrl, false, this);
+            return Daldevel.RemoteDesktopManager.Managers.VariableManager.FormatAddhoc(DescriptionUrl, false, this);
         }
     }
 
     /// <summary>
     /// RDP settings of an entry.
     /// </summary>
-    public class RDPConnection
+    public partial class RDPConnection
     {
         public string GatewayCredentialConnectionID { get; set; }
 

@@ -141,6 +141,7 @@ namespace Daldevel.RemoteDesktopManager.Business
         StickyPassword,
         None,
         Credential,
+        WebInformation,
     }
 
     /// <summary>

@@ -330,7 +330,7 @@ namespace Daldevel.RemoteDesktopManager.Business
             try
             {
                 var uri = new Uri(url, UriKind.RelativeOrAbsolute);
-                if (!uri.IsAbsoluteUri)
+                if (!uri.IsAbsoluteUri || System.Text.RegularExpressions.Regex.IsMatch(url, @"^[\w.-]+:\d+(/|$)"))
                     uri = new Uri(Uri.UriSchemeHttps + Uri.SchemeDelimiter + uri?.ToString());
 
                 if (uri.Scheme != Uri.UriSchemeHttps && uri.Scheme != Uri.UriSchemeHttp)
@@ -431,8 +431,8 @@ namespace Daldevel.RemoteDesktopManager.Business
                         return true;
                     }}
 
-                    if (document.getElementByName('{formId}')[0] != null) {{
-                        document.getElementByName('{formId}')[0].submit();
+                    if (document.getElementsByName('{formId}')[0] != null) {{
+                        document.getElementsByName('{formId}')[0].submit();
                         return true;
                     }}
                     
@@ -501,7 +501,7 @@ namespace Daldevel.RemoteDesktopManager.Business
                     var elementsByTagName = document.getElementsByTagName(""input"");
 
                     if (elementsByTagName != null) {{
-                        for (var i = 1; i < elementsByTagName.length; i++) {{
+                        for (var i = 0; i < elementsByTagName.length; i++) {{
                             var element = elementsByTagName[i];
             
                             var elementType = element.getAttribute(""type"");

@@ -75,9 +75,16 @@ namespace Daldevel.RemoteDesktopManager.Kernel
             }
         }
 
+        /// <summary>
+        /// Checks the entry in when its session closes, if it is checked out (a state only shared
+        /// data sources keep); other entries, e.g. a quick connect's, are left alone.
+        /// </summary>
         public static void CheckInAutomatically(Connection connection)
         {
-            CheckIn(connection, true);
+            if (connection != null && ConnectionStateManager.ConnectionStateInformations?.Any(s => s.ConnectionID == connection.ID && s.State == ConnectionStateType.CheckedOut) == true)
+            {
+                CheckIn(connection, true);
+            }
         }
 
         public static void CheckOut(Connection connection)
@@ -218,10 +225,19 @@ namespace Daldevel.RemoteDesktopManager.Kernel
             }
         }
 
+        /// <summary>
+        /// A session tool runs; any other entry opens as a session through its kind's client
+        /// program (ConnectionTypeManager.OpenConnection).
+        /// </summary>
         public static ConnectionResult OpenConnection(Connection connection, OpenConnectionParameter parameter)
         {
-            ExecuteEntry(connection, OpenConnectionMode.NewTab, parameter);
-            return null;
+            if (connection?.ConnectionType == ConnectionType.SessionTool)
+            {
+                ExecuteEntry(connection, OpenConnectionMode.NewTab, parameter);
+                return null;
+            }
+
+            return ConnectionTypeManager.OpenConnection(connection, parameter);
         }
 
         public static void OpenDocumentation(Connection connection)

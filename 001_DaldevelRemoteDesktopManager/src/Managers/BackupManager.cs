@@ -1,4 +1,5 @@
 using Daldevel.RemoteDesktopManager.Business;
+using Daldevel.RemoteDesktopManager.Business.DataSources;
 
 namespace Daldevel.RemoteDesktopManager.Managers
 {
@@ -8,6 +9,14 @@ namespace Daldevel.RemoteDesktopManager.Managers
     public static class BackupManager
     {
         public static BackupTypeDescriptor OnlineBackupDescriptor { get; } = new BackupTypeDescriptor(BackupConnectionType.OnlineBackup);
+
+        /// <summary>
+        /// The password that opens the data source's backups: its saved password (null when none).
+        /// </summary>
+        public static string GetBackupPassword(BaseConnectionDataSource dataSource)
+        {
+            return dataSource?.Password;
+        }
     }
 
     /// <summary>

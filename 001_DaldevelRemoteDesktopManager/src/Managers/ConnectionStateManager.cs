@@ -5,7 +5,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
     /// <summary>
     /// Checkout and edit-lock states of entries; local data sources have none, so it is null.
     /// </summary>
-    public static class ConnectionStateManager
+    public static partial class ConnectionStateManager
     {
         public static ConnectionStateInformation[] ConnectionStateInformations { get; set; }
     }

@@ -15,6 +15,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
             new ConnectionTypeDescriptor(ConnectionType.CustomRDP, "Custom RDP", "RDP"),
             new ConnectionTypeDescriptor(ConnectionType.RemoteDesktopGateway, "Remote Desktop Gateway", "Gateway"),
             new ConnectionTypeDescriptor(ConnectionType.MicrosoftTerminalServices, "Terminal Services", "TerminalServices"),
+            new ConnectionTypeDescriptor(ConnectionType.SSHShell, "SSH Shell", "SshShell"),
             new ConnectionTypeDescriptor(ConnectionType.ThinClientVNC, "VNC", "VNC"),
             new ConnectionTypeDescriptor(ConnectionType.UltraVNC, "UltraVNC", "VNC"),
             new ConnectionTypeDescriptor(ConnectionType.UltraVNCView, "UltraVNC Viewer", "VNC"),

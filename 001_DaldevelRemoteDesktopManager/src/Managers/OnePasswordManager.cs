@@ -19,6 +19,8 @@ using PasswordManagerAccess.Duo;
 
 namespace Daldevel.RemoteDesktopManager.Managers
 {
+    using Client = PasswordManagerAccess.OnePassword.Client;
+
     /// <summary>
     /// Holds static login state: cached vault passwords, the last listed vaults, and helpers for
     /// device-login storage and two-factor prompts.
@@ -97,14 +99,12 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
                 if (ret.Canceled)
                     return null;
-                // The passphrase is cached before the keychain is opened. If it fails to open the
-                // vault, it stays cached, and later calls reuse it without prompting again.
-                AddDatabasePassword(databaseName, ret.Passphrase.ToSecureString());
-                
+                // The passphrase is cached once it has opened the keychain, and later calls reuse it
+                // without prompting again.
                 try
                 {
                     keyChain = new Keychain(databaseName, ret.Passphrase);
-                    
+                    AddDatabasePassword(databaseName, ret.Passphrase.ToSecureString());
                 }
                 catch (ArgumentException e)
                 {
@@ -219,14 +219,14 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
                 switch (webEndpoint)
                 {
-                    case OnePasswordWebEndpoint.AccountsOnePasswordEu:
+                    case OnePasswordWebEndpoint.Ent1PasswordCom:
                     case OnePasswordWebEndpoint.CustomDomain:
                         region = Region.Global;
                         break;
                     case OnePasswordWebEndpoint.CaOnePasswordCom:
                         region = Region.Canada;
                         break;
-                    case OnePasswordWebEndpoint.Ent1PasswordCom:
+                    case OnePasswordWebEndpoint.AccountsOnePasswordEu:
                         region = Region.Europe;
                         break;
                     default:
@@ -419,9 +419,8 @@ namespace Daldevel.RemoteDesktopManager.Managers
             {
                 var code = UIService.ShowPasswordManagementTwoFactorLogin(mode, rememberMeVisible);
 
-                // A cancelled prompt yields null here rather than Passcode.Cancel.
                 if (code.Canceled)
-                    return null;
+                    return PasswordManagerAccess.OnePassword.Ui.Passcode.Cancel;
 
                 return new PasswordManagerAccess.OnePassword.Ui.Passcode(code.Result, code.Remember);
             }

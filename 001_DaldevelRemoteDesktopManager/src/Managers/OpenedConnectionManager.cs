@@ -259,7 +259,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 {
                     if (process.MainWindowHandle == new IntPtr(0))
                     {
-                        process.Kill(true);
+                        Process.Start("pkill", "-P " + process.Id).WaitForExit(); process.Kill();
                     }
                     else
                     {

@@ -6,7 +6,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
     /// <summary>
     /// Playlists of the current data source, kept in PlayLists.xml in its folder.
     /// </summary>
-    public static class PlayListManager
+    public static partial class PlayListManager
     {
         private static string FileName => Path.Combine(FileManager.CurrentDataSourceDirectory ?? FileManager.ApplicationHomeDirectory, "PlayLists.xml");
 

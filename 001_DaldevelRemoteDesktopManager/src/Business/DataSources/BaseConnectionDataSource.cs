@@ -130,7 +130,7 @@ namespace Daldevel.RemoteDesktopManager.Business.DataSources
         {
             if (saveOffline && IsLogged)
             {
-                Managers.OfflineManager.Save(this);
+                Daldevel.RemoteDesktopManager.Managers.OfflineManager.Save(this);
             }
 
             IsLogged = false;

@@ -10,6 +10,6 @@ namespace Daldevel.RemoteDesktopManager.Business
 
         public override string Name => "Duo";
 
-        public override bool ValidateApplicationMode() => string.IsNullOrEmpty(Managers.LockManager.DuoKey);
+        public override bool ValidateApplicationMode() => string.IsNullOrEmpty(Daldevel.RemoteDesktopManager.Managers.LockManager.DuoKey);
     }
 }

@@ -10,6 +10,6 @@ namespace Daldevel.RemoteDesktopManager.Business
 
         public override string Name => "Yubikey";
 
-        public override bool ValidateApplicationMode() => string.IsNullOrEmpty(Managers.LockManager.Yubikey);
+        public override bool ValidateApplicationMode() => string.IsNullOrEmpty(Daldevel.RemoteDesktopManager.Managers.LockManager.Yubikey);
     }
 }

@@ -1,0 +1,4 @@
+namespace Daldevel.RemoteDesktopManager.Business.CredentialEntries
+{
+    // The namespace of the credential entries; ZohoVaultManager names it.
+}

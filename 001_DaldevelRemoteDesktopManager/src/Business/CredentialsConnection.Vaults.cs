@@ -1,0 +1,47 @@
+using System.ComponentModel;
+
+namespace Daldevel.RemoteDesktopManager.Business
+{
+    /// <summary>
+    /// Settings of the credential entries that read a password vault: a local 1Password vault and a Password Manager
+    /// Pro account.
+    /// </summary>
+    public partial class CredentialsConnection
+    {
+        /// <summary>
+        /// The local 1Password vault (variables allowed).
+        /// </summary>
+        [DefaultValue(null)]
+        public string OnePasswordDatabase { get; set; }
+
+        [DefaultValue(null)]
+        public string OnePasswordDatabasePassword { get; set; }
+
+        [DefaultValue(false)]
+        public bool OnePasswordAlwaysPromptForPassword { get; set; }
+
+        /// <summary>
+        /// The name of the chosen 1Password item, as shown.
+        /// </summary>
+        [DefaultValue(null)]
+        public string OnePasswordName { get; set; }
+
+        /// <summary>
+        /// The Password Manager Pro server, e.g. https://host:7272.
+        /// </summary>
+        [DefaultValue(null)]
+        public string PMProUrl { get; set; }
+
+        /// <summary>
+        /// The server's API token, or the ID of a token kept on this computer (see PMProToken).
+        /// </summary>
+        [DefaultValue(null)]
+        public string PMProAuthToken { get; set; }
+
+        [DefaultValue(null)]
+        public string PMProResourceName { get; set; }
+
+        [DefaultValue(null)]
+        public string PMProAccountName { get; set; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace Daldevel.RemoteDesktopManager.Business
+{
+    /// <summary>
+    /// The remote application an RDP entry runs instead of a whole desktop.
+    /// </summary>
+    public partial class RDPConnection
+    {
+        public string RemoteApplicationProgram { get; set; }
+    }
+}

@@ -1,6 +1,7 @@
 using Daldevel.RemoteDesktopManager.Business;
 using Daldevel.RemoteDesktopManager.Kernel;
 using Daldevel.RemoteDesktopManager.Managers;
+using Daldevel.RemoteDesktopManager.Services;
 using Gtk;
 
 namespace Daldevel.RemoteDesktopManager.UI
@@ -51,6 +52,12 @@ namespace Daldevel.RemoteDesktopManager.UI
             AddMenuItem(menu, "Export HTML _overview", () => Export("html", (file, entries) => ImportExportManager.ExportConnectionToHtmlFile(entries, file, AskPassword())));
             AddMenuItem(menu, "Clipboard _diagnostic report", ClipboardDiagnosticReport);
 
+            var sessions = AddMenu("_Sessions");
+            AddMenuItem(sessions, "_Open", () => OnSelected(entry => ActionManager.OpenConnection(entry, null)));
+            AddMenuItem(sessions, "_Quick connect", QuickConnect);
+            AddMenuItem(sessions, "_Close session", () => OnSelected(entry => OpenedConnectionManager.Close(entry)));
+            AddMenuItem(sessions, "_Playlists", OpenPlayList);
+
             var help = AddMenu("_Help");
             AddMenuItem(help, "_Credits", ShowCredits);
         }
@@ -79,6 +86,34 @@ namespace Daldevel.RemoteDesktopManager.UI
                 dialog.ShowAll();
                 dialog.Run();
                 dialog.Destroy();
+            }
+        }
+
+        private void QuickConnect()
+        {
+            var host = UIService.ShowTextFieldDialog("Quick connect", null, "Host ([user@]host[:port])");
+            if (host != null)
+            {
+                ServiceContainer.Resolve<IQuickConnectService>().QuickConnect(new QuickConnectParameter { Host = host });
+            }
+        }
+
+        /// <summary>
+        /// Opens the entries of the saved playlist whose name is chosen.
+        /// </summary>
+        private void OpenPlayList()
+        {
+            var playLists = PlayListManager.GetPlayLists();
+            var name = UIService.ShowTextFieldDialog("Playlists", playLists.FirstOrDefault()?.Name, "Playlist: " + string.Join(", ", playLists.Select(p => p.Name)));
+            var playList = playLists.FirstOrDefault(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase));
+            if (playList == null)
+            {
+                return;
+            }
+
+            foreach (var entry in PlayListManager.GetConnections(playList))
+            {
+                ActionManager.OpenConnection(entry, null);
             }
         }
 

@@ -22,19 +22,23 @@ namespace Tests
         private static readonly string StubsDir = Path.GetFullPath(Path.Combine(Path.GetDirectoryName(typeof(VpnAndAddOnTests).Assembly.Location), "../../../stubs"));
 
         /// <summary>
-        /// A temp folder put first on PATH (then stubs/) holding a recording "openconnect" and
-        /// "custom-client"; each logs to its own file in the folder.
+        /// A temp folder put first on PATH (then stubs/) holding recording "openconnect", "openvpn",
+        /// "openfortivpn", "custom-client" (they stay up until ended) and "wg-quick" (it returns at
+        /// once); each logs to its own file in the folder.
         /// </summary>
         private static string PrepareClients()
         {
             string dir = Path.Combine(Path.GetTempPath(), "vpn-" + Guid.NewGuid().ToString("N"));
             Directory.CreateDirectory(dir);
-            foreach (string name in new[] { "openconnect", "custom-client" })
+            foreach (string name in new[] { "openconnect", "openvpn", "openfortivpn", "custom-client" })
             {
                 string file = Path.Combine(dir, name);
                 File.WriteAllText(file, "#!/bin/sh\nlog=\"$(dirname \"$0\")/" + name + ".log\"\ntrap 'echo terminated >> \"$log\"; exit 0' TERM\n{ for a in \"$@\"; do echo \"arg:$a\"; done; if [ -p /dev/stdin ]; then timeout 2 cat | sed 's/^/stdin:/'; fi; echo end; } >> \"$log\"\nwhile :; do sleep 1 & wait $!; done\n");
                 Process.Start("chmod", "+x " + file).WaitForExit();
             }
+            string wg = Path.Combine(dir, "wg-quick");
+            File.WriteAllText(wg, "#!/bin/sh\n{ for a in \"$@\"; do echo \"arg:$a\"; done; echo end; } >> \"$(dirname \"$0\")/wg-quick.log\"\n");
+            Process.Start("chmod", "+x " + wg).WaitForExit();
             string path = Environment.GetEnvironmentVariable("PATH");
             if (!path.Contains(StubsDir))
             {
@@ -59,22 +63,29 @@ namespace Tests
         {
             ScriptedUIService.Install();
             string dir = PrepareClients();
-            Assert.Equal(15, VPNManager.Descriptors.Count(d => !(d is AddOnVPNTypeDescriptor)));
+            Assert.Equal(20, VPNManager.Descriptors.Count(d => !(d is AddOnVPNTypeDescriptor)));
             Assert.True(VPNManager.IsSupported(VPNApplication.Cisco, null));
             Assert.True(VPNManager.IsSupported(VPNApplication.SonicWall, ""));
             Assert.False(VPNManager.IsSupported(VPNApplication.Microsoft, null));
             Assert.Null(VPNManager.OpenVPN(Entry(VPNApplication.Microsoft)));
 
+            var openVpn = Entry(VPNApplication.OpenVPN);
+            openVpn.VPN.ConfigurationFile = "/etc/vpn/office.ovpn";
             var custom = Entry(VPNApplication.Custom);
             custom.VPN.CustomCommand = "custom-client --config 'my office.conf'";
             var cases = new (Connection Entry, string Log, string[] Expected)[]
             {
                 (Entry(VPNApplication.Cisco), Path.Combine(dir, "openconnect.log"), new[] { "arg:--protocol=anyconnect", "arg:--user=bob", "arg:--authgroup=CORP", "arg:--passwd-on-stdin", "arg:vpn.example.com", "stdin:s3cret", "end" }),
+                (Entry(VPNApplication.F5), Path.Combine(dir, "openconnect.log"), new[] { "arg:--protocol=f5", "arg:--user=bob", "arg:--authgroup=CORP", "arg:--passwd-on-stdin", "arg:vpn.example.com", "stdin:s3cret", "end" }),
+                (Entry(VPNApplication.PulseSecure), Path.Combine(dir, "openconnect.log"), new[] { "arg:--protocol=pulse", "arg:--user=bob", "arg:--authgroup=CORP", "arg:--passwd-on-stdin", "arg:vpn.example.com", "stdin:s3cret", "end" }),
+                (openVpn, Path.Combine(dir, "openvpn.log"), new[] { "arg:--config", "arg:/etc/vpn/office.ovpn", "arg:--remote", "arg:vpn.example.com", "arg:--auth-user-pass", "stdin:bob", "stdin:s3cret", "end" }),
+                (Entry(VPNApplication.FortiClient), Path.Combine(dir, "openfortivpn.log"), new[] { "arg:vpn.example.com", "arg:-u", "arg:bob", "stdin:s3cret", "end" }),
                 (Entry(VPNApplication.SonicWall), Path.Combine(dir, "stub.log"), new[] { "netExtender", "arg:--username=bob", "arg:--domain=CORP", "arg:vpn.example.com", "stdin:s3cret", "end" }),
                 (custom, Path.Combine(dir, "custom-client.log"), new[] { "arg:--config", "arg:my office.conf", "end" }),
             };
             foreach (var (entry, log, expected) in cases)
             {
+                File.Delete(log);
                 VpnResult result = VPNManager.OpenVPN(entry);
                 Assert.True(result.Opened);
                 Assert.Same(entry, result.VPNConnection);
@@ -88,6 +99,19 @@ namespace Tests
                 Assert.False(VPNManager.IsOpened(entry));
                 Assert.False(VPNManager.CloseVPN(entry));
             }
+
+            // WireGuard: wg-quick up on the configuration file, wg-quick down on close.
+            string wgLog = Path.Combine(dir, "wg-quick.log");
+            var wireGuard = Entry(VPNApplication.WireGuard);
+            wireGuard.VPN.ConfigurationFile = "/etc/wireguard/wg office.conf";
+            Assert.True(VPNManager.OpenVPN(wireGuard).Opened);
+            Assert.Equal(new[] { "arg:up", "arg:/etc/wireguard/wg office.conf", "end" }, Log(wgLog));
+            Assert.True(VPNManager.IsOpened(wireGuard));
+            Assert.Contains(VPNManager.GetOpenedConnections(), o => o.ConnectionID == wireGuard.ID);
+            Assert.True(VPNManager.CloseVPN(wireGuard));
+            Assert.Equal(new[] { "arg:down", "arg:/etc/wireguard/wg office.conf", "end" }, Log(wgLog).Skip(3));
+            Assert.False(VPNManager.IsOpened(wireGuard));
+            Assert.False(VPNManager.CloseVPN(wireGuard));
 
             // A client that ends at once did not open the VPN.
             custom.VPN.CustomCommand = "exit 3";

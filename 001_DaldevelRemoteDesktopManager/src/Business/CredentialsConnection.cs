@@ -6,7 +6,7 @@ namespace Daldevel.RemoteDesktopManager.Business
     /// Settings of a credential entry: the kind of credential and the credentials it holds.
     /// Partial: the resolvers of the vault kinds add their own settings.
     /// </summary>
-    public partial class CredentialsConnection
+    public partial class CredentialsConnection : PrivateKeySettings
     {
         public CredentialResolverConnectionType CredentialType { get; set; }
 

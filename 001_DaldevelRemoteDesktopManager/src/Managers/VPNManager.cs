@@ -181,6 +181,11 @@ public static class VPNManager
 		RegisterDescriptor(new VPNLinkTypeDescriptor());
 		RegisterDescriptor(new DaldevelGatewayVPNTypeDescriptor());
 		RegisterDescriptor(new ExistingDaldevelGatewayTunnelVPNTypeDescriptor());
+		RegisterDescriptor(new OpenVPNVPNTypeDescriptor());
+		RegisterDescriptor(new FortiClientVPNTypeDescriptor());
+		RegisterDescriptor(new F5VPNTypeDescriptor());
+		RegisterDescriptor(new PulseSecureVPNTypeDescriptor());
+		RegisterDescriptor(new WireGuardVPNTypeDescriptor());
 	}
 
 	/// <summary>

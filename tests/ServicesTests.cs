@@ -233,7 +233,7 @@ namespace Tests
         [Fact]
         public void ProgramsAreFoundOnPathAndInTheOverrides()
         {
-            var service = new InstallationPathService();
+            var service = new Daldevel.RemoteDesktopManager.Services.InstallationPathService();
             var folder = NewTempFolder();
             var savedPath = Environment.GetEnvironmentVariable("PATH");
             var overrides = OptionManager.Options.ExecutableOverrides;

@@ -79,7 +79,7 @@ namespace Daldevel.RemoteDesktopManager
             ServiceContainer.Register<INameIDService>(new NameIDService());
             ServiceContainer.Register<IPortService>(new PortService());
             ServiceContainer.Register<IProxyService>(new ProxyService());
-            ServiceContainer.Register<IInstallationPathService>(new InstallationPathService());
+            ServiceContainer.Register<IInstallationPathService>(new Services.InstallationPathService());
             ServiceContainer.Register<IUpdateService>(new UpdateService());
             ServiceContainer.Register<ICookiesService>(new CookiesService());
             ServiceContainer.Register<INetworkService>(new NetworkService());
@@ -106,7 +106,7 @@ namespace Daldevel.RemoteDesktopManager
             ServiceContainer.Register<ICustomImageService>(new CustomImageService());
             ServiceContainer.Register<ITrayNotifierService>(new TrayNotifierService());
             ServiceContainer.Register<IPingService>(new PingService());
-            ServiceContainer.Register<IFileService>(new FileService());
+            ServiceContainer.Register<IFileService>(new Services.FileService());
             ServiceContainer.Register<IRDPService>(new RDPService());
             ServiceContainer.Register<IVPNService>(new Services.VPNService());
             ServiceContainer.Register<IAddOnService>(new Services.AddOnService());

@@ -1,11 +1,9 @@
 using Daldevel.RemoteDesktopManager.Managers;
 
-namespace Daldevel.RemoteDesktopManager.Properties
+namespace Daldevel.RemoteDesktopManager.Kernel
 {
     /// <summary>
-    /// Static access to where external applications are installed, for the add-ons (Kernel's
-    /// place, but Program.cs imports Kernel and Services, where Services.InstallationPathService
-    /// exists).
+    /// Static access to where external applications are installed, for the add-ons.
     /// </summary>
     public static class InstallationPathService
     {

@@ -11,7 +11,12 @@ namespace Tests
         public void StartsShowsTheMainWindowAndQuitsFromTheMenu()
         {
             var exe = typeof(Program).Assembly.Location;
-            using (var process = Process.Start(new ProcessStartInfo("mono", $"\"{exe}\"") { UseShellExecute = false }))
+            // A first start: the program gets a home of its own.
+            var home = Directory.CreateDirectory(Path.Combine(Path.GetTempPath(), Guid.NewGuid().ToString("N"))).FullName;
+            var start = new ProcessStartInfo("mono", $"\"{exe}\"") { UseShellExecute = false };
+            start.EnvironmentVariables["HOME"] = home;
+            start.EnvironmentVariables["XDG_CONFIG_HOME"] = Path.Combine(home, ".config");
+            using (var process = Process.Start(start))
             {
                 try
                 {

@@ -20,12 +20,19 @@ namespace Tests
         public List<string> Shown { get; } = new List<string>();
 
         /// <summary>
+        /// Each dialog shown as "Name:text".
+        /// </summary>
+        public List<string> Calls { get; } = new List<string>();
+
+        private IUIService previous;
+
+        /// <summary>
         /// Registers a new scripted service in the program's container, after its bootstrap.
         /// </summary>
         public static ScriptedUIService Install(params object[] answers)
         {
             _ = Gui.UIService;
-            var service = new ScriptedUIService();
+            var service = new ScriptedUIService { previous = ServiceContainer.Resolve<IUIService>() };
             foreach (var answer in answers)
             {
                 service.Answers.Enqueue(answer);
@@ -34,6 +41,11 @@ namespace Tests
             ServiceContainer.Register<IUIService>(service);
             return service;
         }
+
+        /// <summary>
+        /// Puts back the service that was there before Install.
+        /// </summary>
+        public void Uninstall() => ServiceContainer.Register(previous);
 
         public bool EditContactCredentials(global::RemoteDesktopManager.AddOn.CredentialInfo credentialInfo, bool isViewMode) => Answer<bool>(nameof(EditContactCredentials), null);
 
@@ -189,8 +201,12 @@ namespace Tests
 
         private void Record(string dialog, string text)
         {
-            Shown.Add(dialog);
-            Shown.Add(text);
+            lock (Shown)
+            {
+                Shown.Add(dialog);
+                Shown.Add(text);
+                Calls.Add(dialog + ":" + text);
+            }
         }
 
         /// <summary>

@@ -3,8 +3,6 @@ using System.Globalization;
 using System.Net;
 using System.Net.Http;
 using System.Net.Sockets;
-using System.Runtime.Remoting.Messaging;
-using System.Runtime.Remoting.Proxies;
 using System.Security.Cryptography;
 using System.Text;
 using Daldevel.RemoteDesktopManager;
@@ -330,7 +328,7 @@ namespace Tests
             Assert.False(errors.IsSQLException(chain, 53));
             Assert.Contains("Details:\nsome details", errors.GetErrorReportContent("content", false, "some details").Replace("\r", ""));
 
-            var ui = UIRecorder.Install();
+            var ui = ScriptedUIService.Install();
             try
             {
                 var marker = Guid.NewGuid().ToString();
@@ -386,7 +384,7 @@ namespace Tests
 
             var options = OptionManager.Options;
             var savedUri = options.UpdateRepositoryUri;
-            var ui = UIRecorder.Install();
+            var ui = ScriptedUIService.Install();
             try
             {
                 var service = new UpdateService();
@@ -436,55 +434,6 @@ namespace Tests
             }
 
             return File.Exists(file);
-        }
-
-        /// <summary>
-        /// An IUIService put in the container for one test: records each call as "Name:first
-        /// argument" and answers No to questions.
-        /// </summary>
-        private class UIRecorder : RealProxy
-        {
-            private IUIService previous;
-
-            public List<string> Calls { get; } = new List<string>();
-
-            private UIRecorder() : base(typeof(IUIService))
-            {
-            }
-
-            public static UIRecorder Install()
-            {
-                var recorder = new UIRecorder { previous = ServiceContainer.Resolve<IUIService>() };
-                ServiceContainer.Register((IUIService)recorder.GetTransparentProxy());
-                return recorder;
-            }
-
-            public void Uninstall()
-            {
-                ServiceContainer.Register(previous);
-            }
-
-            public override IMessage Invoke(IMessage msg)
-            {
-                var call = (IMethodCallMessage)msg;
-                var method = (System.Reflection.MethodInfo)call.MethodBase;
-                lock (Calls)
-                {
-                    Calls.Add(method.Name + ":" + (call.ArgCount > 0 ? call.GetArg(0) : null));
-                }
-
-                object result = null;
-                if (method.ReturnType.FullName == "System.Windows.Forms.DialogResult")
-                {
-                    result = Enum.Parse(method.ReturnType, "No");
-                }
-                else if (method.ReturnType.IsValueType && method.ReturnType != typeof(void))
-                {
-                    result = Activator.CreateInstance(method.ReturnType);
-                }
-
-                return new ReturnMessage(result, null, 0, call.LogicalCallContext, call);
-            }
         }
     }
 }

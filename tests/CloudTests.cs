@@ -18,33 +18,16 @@ namespace Tests
     /// The online account (refused by the cloud stand-in, so the program goes offline), the credits
     /// list with its licence texts, and the Amazon EC2 synchronizer against a loopback EC2 stand-in.
     /// </summary>
-    public class CloudTests : IDisposable
+    public class CloudTests : DataSourceTestBase
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "CloudTests-" + Guid.NewGuid().ToString("N"));
-        private readonly string previousFolder = OptionManager.ConfigurationFolder;
-        private readonly XmlConnectionDataSource dataSource;
-
-        public CloudTests()
+        public CloudTests() : base(new EnterpriseXmlDataSource())
         {
-            _ = Gui.UIService;
-            OptionManager.ConfigurationFolder = folder;
-            OptionManager.LoadOptions();
-            ScriptedUIService.Install();
-            dataSource = new EnterpriseXmlDataSource { Name = "Local", FileName = Path.Combine(folder, "Local.xml") };
-            DataSourceManager.DataSource = dataSource;
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             CloudManager.DisableGoOfflineFromLucidLogin = false;
-            DataSourceManager.DataSource = null;
-            OptionManager.ConfigurationFolder = previousFolder;
-            OptionManager.LoadOptions();
-            ServiceContainer.Register<IUIService>(Gui.UIService);
-            if (Directory.Exists(folder))
-            {
-                Directory.Delete(folder, true);
-            }
+            base.Dispose();
         }
 
         [Fact]
@@ -137,14 +120,6 @@ namespace Tests
             Assert.Null(dataSource.Engine.FindByName("gone"));
             Assert.NotNull(dataSource.Engine.FindByName("manual"));
             Assert.Null(dataSource.Engine.FindByName("i-dead"));
-        }
-
-        /// <summary>
-        /// An XML data source that counts as enterprise, so synchronizers may run on it.
-        /// </summary>
-        private class EnterpriseXmlDataSource : XmlConnectionDataSource
-        {
-            public override bool IsEnterpriseDataSource => true;
         }
 
         /// <summary>

@@ -22,32 +22,10 @@ namespace Tests
     /// file), the HTML reports, host lookup, migration and playlists, over an XML data source in
     /// a temporary configuration folder.
     /// </summary>
-    public class ImportExportTests : IDisposable
+    public class ImportExportTests : DataSourceTestBase
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "ImportExportTests-" + Guid.NewGuid().ToString("N"));
-        private readonly string previousFolder = OptionManager.ConfigurationFolder;
-        private readonly XmlConnectionDataSource dataSource;
-
-        public ImportExportTests()
+        public ImportExportTests() : base(new XmlConnectionDataSource())
         {
-            _ = Gui.UIService;
-            OptionManager.ConfigurationFolder = folder;
-            OptionManager.LoadOptions();
-            ScriptedUIService.Install();
-            dataSource = new XmlConnectionDataSource { Name = "Local", FileName = Path.Combine(folder, "Local.xml") };
-            DataSourceManager.DataSource = dataSource;
-        }
-
-        public void Dispose()
-        {
-            DataSourceManager.DataSource = null;
-            OptionManager.ConfigurationFolder = previousFolder;
-            OptionManager.LoadOptions();
-            ServiceContainer.Register<IUIService>(Gui.UIService);
-            if (Directory.Exists(folder))
-            {
-                Directory.Delete(folder, true);
-            }
         }
 
         private string PathOf(string name) => Path.Combine(folder, name);

@@ -21,23 +21,13 @@ namespace Tests
     /// fields) and a synchronizer run applied by SyncTypeManager. Each test uses a temporary
     /// configuration folder and an XML data source in it.
     /// </summary>
-    public class TemplateTests : IDisposable
+    public class TemplateTests : DataSourceTestBase
     {
-        private readonly string folder = Path.Combine(Path.GetTempPath(), "TemplateTests-" + Guid.NewGuid().ToString("N"));
-        private readonly string previousFolder = OptionManager.ConfigurationFolder;
-        private readonly XmlConnectionDataSource dataSource;
-
-        public TemplateTests()
+        public TemplateTests() : base(new EnterpriseXmlDataSource())
         {
-            _ = Gui.UIService;
-            OptionManager.ConfigurationFolder = folder;
-            OptionManager.LoadOptions();
-            ScriptedUIService.Install();
-            dataSource = new EnterpriseXmlDataSource { Name = "Local", FileName = Path.Combine(folder, "Local.xml") };
-            DataSourceManager.DataSource = dataSource;
         }
 
-        public void Dispose()
+        public override void Dispose()
         {
             DataSourceManager.DataSource = null;
             UnsafeAdvancedEncryptionManager.Masterkey = null;
@@ -45,13 +35,8 @@ namespace Tests
             {
                 File.Delete(Path.Combine(FileManager.LocalApplicationDirectory, file));
             }
-            OptionManager.ConfigurationFolder = previousFolder;
-            OptionManager.LoadOptions();
-            ServiceContainer.Register<IUIService>(Gui.UIService);
-            if (Directory.Exists(folder))
-            {
-                Directory.Delete(folder, true);
-            }
+
+            base.Dispose();
         }
 
         [Fact]
@@ -258,14 +243,6 @@ namespace Tests
             foreign.Complete(TaskResult.Completed);
             Assert.Null(SyncTypeManager.ProcessResult(dataSource.Engine, foreign));
             Assert.Null(dataSource.Engine.FindByName("foreign"));
-        }
-
-        /// <summary>
-        /// An XML data source that counts as enterprise, so synchronizers may run on it.
-        /// </summary>
-        private class EnterpriseXmlDataSource : XmlConnectionDataSource
-        {
-            public override bool IsEnterpriseDataSource => true;
         }
 
         /// <summary>

@@ -67,6 +67,26 @@ namespace Tests
             return false;
         }
 
+        /// <summary>
+        /// Activates the main window's menu item at the path of labels (mnemonic underscores left
+        /// out), on the GTK thread, as a click would.
+        /// </summary>
+        public static void ClickMenu(Daldevel.RemoteDesktopManager.UI.MainWindow window, params string[] path)
+        {
+            Run(() =>
+            {
+                Gtk.MenuShell shell = window.MenuBar;
+                Gtk.MenuItem item = null;
+                foreach (var label in path)
+                {
+                    item = shell.Children.OfType<Gtk.MenuItem>().First(i => (i.Label ?? string.Empty).Replace("_", string.Empty) == label);
+                    shell = item.Submenu as Gtk.MenuShell;
+                }
+
+                item.Activate();
+            });
+        }
+
         private static GtkUIService Start()
         {
             GtkUIService service = null;

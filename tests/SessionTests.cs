@@ -62,7 +62,7 @@ namespace Tests
             Assert.Equal(new[] { "arg:/v:10.0.0.7:3390", "arg:/u:bob", "arg:/d:CORP", "arg:/p:pa ss", "end" }, Log(dir, "xfreerdp"));
             Assert.Equal(new[] { "arg:-e", "arg:ssh", "arg:-p", "arg:2222", "arg:bob@shell.example", "end" }, Log(dir, "x-terminal-emulator"));
             Assert.Equal(new[] { "arg:-autopass", "arg:10.0.0.8::5900", "stdin:pa ss", "end" }, Log(dir, "xtightvncviewer"));
-            Assert.Equal(new[] { "arg:http://intranet:8080", "end" }, Log(dir, "xdg-open"));
+            Assert.Equal(new[] { "arg:https://intranet:8080/", "end" }, Log(dir, "xdg-open"));
             foreach (var result in new[] { rdp, ssh, vnc, web })
             {
                 Assert.True(OpenedConnectionManager.IsOpened(result.Connection));

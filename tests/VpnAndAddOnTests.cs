@@ -63,7 +63,7 @@ namespace Tests
         {
             ScriptedUIService.Install();
             string dir = PrepareClients();
-            Assert.Equal(20, VPNManager.Descriptors.Count(d => !(d is AddOnVPNTypeDescriptor)));
+            Assert.Equal(21, VPNManager.Descriptors.Count(d => !(d is AddOnVPNTypeDescriptor)));
             Assert.True(VPNManager.IsSupported(VPNApplication.Cisco, null));
             Assert.True(VPNManager.IsSupported(VPNApplication.SonicWall, ""));
             Assert.False(VPNManager.IsSupported(VPNApplication.Microsoft, null));

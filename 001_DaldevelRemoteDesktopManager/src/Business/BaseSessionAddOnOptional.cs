@@ -13,6 +13,12 @@ namespace Daldevel.RemoteDesktopManager.Business
 
         public abstract Process ConnectExternal(string parameters);
 
+        /// <summary>
+        /// Starts the client of the add-on entry session; add-ons that read more of the entry than
+        /// its parameters override it.
+        /// </summary>
+        public virtual Process ConnectExternal(string parameters, Connection session) => ConnectExternal(parameters);
+
         public abstract ISessionEditorUserControl CreateEditor();
     }
 }

@@ -115,15 +115,16 @@ namespace Daldevel.RemoteDesktopManager.Business
             }
         }
 
-        public static void OpenExternal(string url)
+        public static Process OpenExternal(string url)
         {
             try
             {
-                Process.Start("xdg-open", url);
+                return Process.Start("xdg-open", url);
             }
             catch (Exception e)
             {
                 LogManager.LogDebugErrorWithoutErrorHandling(e);
+                return null;
             }
         }
 

@@ -6,7 +6,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 {
     /// <summary>
     /// The add-ons of the add-on folder, loaded once (Load at start): VPN add-ons are registered
-    /// as VPN kinds. Secrets in add-on parameters are encrypted with the add-on's ID as key.
+    /// as VPN kinds, session add-ons as session kinds. Secrets in add-on parameters are encrypted with the add-on's ID as key.
     /// </summary>
     public static class AddOnManager
     {
@@ -40,6 +40,10 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 foreach (IVPNAddOn vpnAddOn in addOns.OfType<IVPNAddOn>())
                 {
                     VPNManager.RegisterAddOn(vpnAddOn, true);
+                }
+                foreach (BaseSessionAddOnOptional sessionAddOn in addOns.OfType<BaseSessionAddOnOptional>())
+                {
+                    ConnectionTypeManager.RegisterAddOn(sessionAddOn);
                 }
             }
         }

@@ -51,6 +51,12 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 return null;
             }
 
+            // An add-on whose client did not start (it says why, when it does) leaves nothing to watch.
+            if (process == null)
+            {
+                return null;
+            }
+
             var result = new ConnectionResult(connection, process) { DataSourceIDString = DataSourceManager.DataSource?.IDString };
             OpenedConnectionManager.AddOpenedConnection(new ConnectionWatcher(result, vpnResult));
             return result;

@@ -4,14 +4,15 @@ using Daldevel.Utils;
 namespace Daldevel.RemoteDesktopManager.Managers
 {
     /// <summary>
-    /// Registry of the session entry kinds. The list is filled once and never changed; its order
-    /// decides which descriptor Find returns first.
+    /// Registry of the session entry kinds. The list is filled once, with the session add-ons
+    /// added when they load; its order decides which descriptor Find returns first.
     /// </summary>
     public static partial class ConnectionTypeManager
     {
         private static readonly List<ConnectionTypeDescriptor> descriptors = new List<ConnectionTypeDescriptor>
         {
             new ConnectionTypeDescriptor(ConnectionType.RemoteDesktop, "Microsoft Remote Desktop (RDP)", "RDP"),
+            new ConnectionTypeDescriptor(ConnectionType.RDPConfigured, "Microsoft Remote Desktop (RDP, configured)", "RDP"),
             new ConnectionTypeDescriptor(ConnectionType.CustomRDP, "Custom RDP", "RDP"),
             new ConnectionTypeDescriptor(ConnectionType.RemoteDesktopGateway, "Remote Desktop Gateway", "Gateway"),
             new ConnectionTypeDescriptor(ConnectionType.MicrosoftTerminalServices, "Terminal Services", "TerminalServices"),
@@ -71,6 +72,14 @@ namespace Daldevel.RemoteDesktopManager.Managers
         public static ConnectionTypeDescriptor Find(Connection connection)
         {
             return connection == null ? null : Find(connection.ConnectionType, connection.ConnectionSubType);
+        }
+
+        /// <summary>
+        /// Registers a session add-on as the kind AddOn, its ID as sub-type (AddOnManager.Load).
+        /// </summary>
+        public static void RegisterAddOn(BaseSessionAddOnOptional addOn)
+        {
+            descriptors.Add(new ConnectionTypeDescriptor(ConnectionType.AddOn, addOn.Name, addOn.SvgName, addOn.AddOnID.ToString()));
         }
 
         /// <summary>

@@ -5,14 +5,25 @@ namespace Daldevel.RemoteDesktopManager.Business.Files
 {
     /// <summary>
     /// The client program a session runs (xfreerdp, ssh in a terminal, a VNC viewer, xdg-open):
-    /// its file name, its arguments and, for viewers that read it there, the text for its input.
+    /// its file name, its arguments and, for viewers that read it there, the text for its input;
+    /// or the code that starts it (an add-on's ConnectExternal, WebBrowserManager.OpenExternal).
     /// </summary>
     public class SessionClientProgram
     {
+        private readonly Func<Process> start;
+
         public SessionClientProgram(string fileName, params string[] arguments)
         {
             FileName = fileName;
             Arguments = arguments;
+        }
+
+        /// <summary>
+        /// A client that start runs; start gives null when it started nothing.
+        /// </summary>
+        public SessionClientProgram(string fileName, Func<Process> start) : this(fileName)
+        {
+            this.start = start;
         }
 
         public string FileName { get; }
@@ -34,6 +45,11 @@ namespace Daldevel.RemoteDesktopManager.Business.Files
         /// </summary>
         public Process Start()
         {
+            if (start != null)
+            {
+                return start();
+            }
+
             var startInfo = new ProcessStartInfo(FileName, CommandLine)
             {
                 UseShellExecute = false,

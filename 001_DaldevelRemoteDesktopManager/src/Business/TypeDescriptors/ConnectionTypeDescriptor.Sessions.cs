@@ -1,3 +1,4 @@
+using System.ComponentModel;
 using Daldevel.RemoteDesktopManager.Business.Connectors.Results;
 using Daldevel.RemoteDesktopManager.Business.Files;
 using Daldevel.RemoteDesktopManager.Managers;
@@ -24,6 +25,7 @@ namespace Daldevel.RemoteDesktopManager.Business
             switch (ConnectionType)
             {
                 case ConnectionType.RemoteDesktop:
+                case ConnectionType.RDPConfigured:
                 case ConnectionType.CustomRDP:
                 case ConnectionType.MicrosoftTerminalServices:
                     var rdp = new List<string> { "/v:" + host + (port > 0 ? ":" + port : string.Empty) };
@@ -54,8 +56,34 @@ namespace Daldevel.RemoteDesktopManager.Business
                 case ConnectionType.ExtendedWebBrowser:
                 case ConnectionType.InternetExplorer:
                 case ConnectionType.MicrosoftEdge:
-                    string url = host.Contains("://") ? host : "http://" + host + (port > 0 && port != 80 ? ":" + port : string.Empty);
-                    return new SessionClientProgram("xdg-open", url);
+                    string url = GetWebUrl(connection);
+                    return url == null ? null : new SessionClientProgram("xdg-open", () => WebBrowserManager.OpenExternal(url) ?? throw new Win32Exception());
+
+                case ConnectionType.AddOn:
+                    // The add-on starts its client from the entry's add-on parameters.
+                    var addOn = (BaseSessionAddOnOptional)AddOnManager.Find(SubType);
+                    return new SessionClientProgram(addOn.Name, () => addOn.ConnectExternal(connection.AddOn.Parameters, connection));
+
+                default:
+                    return null;
+            }
+        }
+
+        /// <summary>
+        /// A web entry's address as WebBrowserManager completes it (https for a host or host:port
+        /// without a scheme); null for another kind, or an address that is not http(s).
+        /// </summary>
+        public string GetWebUrl(Connection connection)
+        {
+            switch (ConnectionType)
+            {
+                case ConnectionType.WebBrowser:
+                case ConnectionType.ExtendedWebBrowser:
+                case ConnectionType.InternetExplorer:
+                case ConnectionType.MicrosoftEdge:
+                    int port = connection.HostPort > 0 ? connection.HostPort : ConnectionTypeManager.GetDefaultPort(connection);
+                    string url = connection.Host.Contains("://") ? connection.Host : connection.Host + (port > 0 && port != 80 ? ":" + port : string.Empty);
+                    return WebBrowserManager.EnsureWellFormattedUrl(url, out string formattedUrl) ? formattedUrl : null;
 
                 default:
                     return null;

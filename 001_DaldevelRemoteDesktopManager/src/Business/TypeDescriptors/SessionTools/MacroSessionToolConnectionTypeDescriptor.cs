@@ -10,5 +10,10 @@ namespace Daldevel.RemoteDesktopManager.Business
         public override string Name => "Macro";
 
         public override string SvgName => "Macro";
+
+        public override BaseSessionToolRunner CreateRunner()
+        {
+            return new MacroSessionToolRunner();
+        }
     }
 }

@@ -6,7 +6,8 @@ namespace Daldevel.RemoteDesktopManager.Managers
 {
     /// <summary>
     /// The add-ons of the add-on folder, loaded once (Load at start): VPN add-ons are registered
-    /// as VPN kinds, session add-ons as session kinds. Secrets in add-on parameters are encrypted with the add-on's ID as key.
+    /// as VPN kinds, session add-ons as session kinds. Secrets in add-on parameters are encrypted
+    /// with the add-on's ID as key.
     /// </summary>
     public static class AddOnManager
     {

@@ -73,7 +73,23 @@ namespace Tests
 
         public SelectTemplateResult ShowSelectTemplate(Connection[] templates, bool allowDefault, bool multiSelect, bool isOpenWithParameters) => Answer<SelectTemplateResult>(nameof(ShowSelectTemplate), null);
 
-        public object ShowConnectionEditor(Daldevel.RemoteDesktopManager.Services.ConnectionEditorParameters parameters) => Answer<object>(nameof(ShowConnectionEditor), null);
+        /// <summary>
+        /// A queued Func of the parameters edits the entry as a user would and gives the result.
+        /// </summary>
+        public object ShowConnectionEditor(Daldevel.RemoteDesktopManager.Services.ConnectionEditorParameters parameters)
+        {
+            var answer = Answer<object>(nameof(ShowConnectionEditor), parameters.Connection?.Name);
+            return answer is Func<Daldevel.RemoteDesktopManager.Services.ConnectionEditorParameters, object> edit ? edit(parameters) : answer;
+        }
+
+        /// <summary>
+        /// A queued text picks the choice of that text, a queued number the choice at that index.
+        /// </summary>
+        public int ShowChoice(string title, string[] choices)
+        {
+            var answer = Answer<object>(nameof(ShowChoice), title);
+            return answer is string text ? Array.IndexOf(choices, text) : answer as int? ?? -1;
+        }
 
         public Daldevel.RemoteDesktopManager.Services.ICredentialTypeResult SelectCredentialType() => Answer<Daldevel.RemoteDesktopManager.Services.ICredentialTypeResult>(nameof(SelectCredentialType), null);
 

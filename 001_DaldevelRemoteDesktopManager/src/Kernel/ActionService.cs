@@ -106,7 +106,8 @@ namespace Daldevel.RemoteDesktopManager.Kernel
         }
 
         /// <summary>
-        /// Edits the entry's name and saves it; false when cancelled.
+        /// Edits the entry in the entry editor (with the editor parameters given, if any) and saves it; false when
+        /// cancelled.
         /// </summary>
         public static bool EditConnection(Connection connection, object editParameter)
         {
@@ -115,13 +116,13 @@ namespace Daldevel.RemoteDesktopManager.Kernel
                 return false;
             }
 
-            string name = UIService.ShowTextFieldDialog("Edit entry", connection.Name, "Name");
-            if (name == null)
+            var parameters = editParameter as Services.ConnectionEditorParameters ?? new Services.ConnectionEditorParameters();
+            parameters.Connection = connection;
+            if (!(UIService.ShowConnectionEditor(parameters) is Services.ConnectionEditorResult result) || !result.Edited)
             {
                 return false;
             }
 
-            connection.Name = name;
             Engine.Save(connection);
             return true;
         }

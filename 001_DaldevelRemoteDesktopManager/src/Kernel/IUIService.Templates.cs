@@ -20,6 +20,11 @@ namespace Daldevel.RemoteDesktopManager.Kernel
         object ShowConnectionEditor(Daldevel.RemoteDesktopManager.Services.ConnectionEditorParameters parameters);
 
         /// <summary>
+        /// Lets the user pick one of the choices; its index, -1 when cancelled.
+        /// </summary>
+        int ShowChoice(string title, string[] choices);
+
+        /// <summary>
         /// Asks which kind of credential to create.
         /// </summary>
         Daldevel.RemoteDesktopManager.Services.ICredentialTypeResult SelectCredentialType();

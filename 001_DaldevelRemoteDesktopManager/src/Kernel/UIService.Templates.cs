@@ -11,6 +11,8 @@ namespace Daldevel.RemoteDesktopManager.Kernel
 
         public static object ShowConnectionEditor(Daldevel.RemoteDesktopManager.Services.ConnectionEditorParameters parameters) => Service.ShowConnectionEditor(parameters);
 
+        public static int ShowChoice(string title, string[] choices) => Service.ShowChoice(title, choices);
+
         public static Daldevel.RemoteDesktopManager.Services.ICredentialTypeResult SelectCredentialType() => Service.SelectCredentialType();
 
         public static void ShowSyncResult(string message) => Service.ShowSyncResult(message);

@@ -92,6 +92,15 @@ namespace Daldevel.RemoteDesktopManager.UI
         }
 
         /// <summary>
+        /// A list of the choices; the index of the one chosen, -1 when cancelled.
+        /// </summary>
+        public int ShowChoice(string title, string[] choices)
+        {
+            MessageShown = true;
+            return Choose(title, choices);
+        }
+
+        /// <summary>
         /// The property's type, without Nullable.
         /// </summary>
         private static System.Type SettingType(PropertyInfo property) => Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType;

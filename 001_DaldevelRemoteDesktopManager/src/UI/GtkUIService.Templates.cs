@@ -67,19 +67,49 @@ namespace Daldevel.RemoteDesktopManager.UI
         }
 
         /// <summary>
-        /// A plain editor of the entry's name; OK keeps the change.
+        /// The entry's settings in the plain settings dialog; OK keeps the changes. An entry (not a template) needs a
+        /// name and the current data source's mandatory properties.
         /// </summary>
         public object ShowConnectionEditor(Services.ConnectionEditorParameters parameters)
         {
-            MessageShown = true;
-            string name = ShowTextFieldDialog(parameters.IsTemplate || parameters.ConnectionEditMode == ConnectionEditMode.Template ? "Edit template" : "Edit entry", parameters.Connection.Name, "Name");
-            if (name == null)
+            var connection = parameters.Connection;
+            bool template = parameters.IsTemplate || parameters.ConnectionEditMode == ConnectionEditMode.Template;
+            bool edited = EditSettings(template ? "Edit template" : parameters.IsNew ? "New entry" : "Edit entry", connection, () =>
             {
-                return new Services.ConnectionEditorResult { Edited = false };
-            }
+                if (template)
+                {
+                    return null;
+                }
 
-            parameters.Connection.Name = name;
-            return new Services.ConnectionEditorResult { Edited = true };
+                if (string.IsNullOrWhiteSpace(connection.Name))
+                {
+                    return string.Format(Properties.MsgResources.TheXIsMandatory, "name");
+                }
+
+                var mandatory = ConnectionManager.DataSource == null ? null : ConnectionManager.DataSourceSettings?.MandatoryProperties;
+                return (mandatory ?? new MandatoryPropertyEntity[0]).All(m => TemplateManager.VerifyMandatoryProperty(m, MandatoryValue(connection, m.Property))) ? null : string.Empty;
+            });
+            return new Services.ConnectionEditorResult { Edited = edited };
+        }
+
+        /// <summary>
+        /// The entry's value of a mandatory property; the password as the session opener takes it.
+        /// </summary>
+        private static string MandatoryValue(Connection connection, MandatoryProperty property)
+        {
+            switch (property)
+            {
+                case MandatoryProperty.Description:
+                    return connection.Description;
+                case MandatoryProperty.Domain:
+                    return connection.Credentials.Domain;
+                case MandatoryProperty.Host:
+                    return connection.Host;
+                case MandatoryProperty.Password:
+                    return string.IsNullOrEmpty(connection.Password) ? connection.Credentials?.Password : connection.Password;
+                default:
+                    return connection.Credentials.UserName;
+            }
         }
 
         /// <summary>

@@ -31,6 +31,9 @@ namespace Daldevel.RemoteDesktopManager.UI
             AddMenuItem(FileMenu, "Check for _updates", () => ServiceContainer.Resolve<IUpdateService>().CheckForUpdate());
             AddMenuItem(FileMenu, "_Quit", () => Gtk.Application.Quit(), accelerators, Gdk.Key.q);
             var entryMenu = AddMenu("_Entry");
+            AddMenuItem(entryMenu, "_Add entry", AddEntry);
+            AddMenuItem(entryMenu, "_Edit entry", () => OnSelected(entry => ActionManager.EditConnection(entry)));
+            AddMenuItem(entryMenu, "Delete e_ntry", () => OnSelected(DeleteEntry));
             AddMenuItem(entryMenu, "Open _VPN", () => OnSelected(entry =>
             {
                 if (entry.VPN.Application == VPNApplication.Inherited)
@@ -43,7 +46,10 @@ namespace Daldevel.RemoteDesktopManager.UI
             AddMenuItem(entryMenu, "C_lose VPN", () => OnSelected(entry => VPNManager.CloseVPN(entry, true)));
             AddMenuItem(entryMenu, "Save as _template", () => OnSelected(SaveAsTemplate));
             AddMenuItem(entryMenu, "New entry from te_mplate", NewEntryFromTemplate);
-            AddMenuItem(entryMenu, "Edit _default template of its type", () => OnSelected(entry => TemplateManager.EditDefaultTypeTemplate(ConnectionTypeManager.Find(entry)?.TypeID, null)));
+            AddMenuItem(entryMenu, "Edit _default template of its type", () => OnSelected(entry => TemplateManager.EditDefaultTypeTemplate(ConnectionTypeManager.Find(entry)?.TypeID ?? CredentialTypeManager.Find(entry)?.TypeID, null)));
+            AddMenuItem(entryMenu, "My _personal credentials", () => TemplateManager.EditMyPersonalCredentials());
+            AddMenuItem(entryMenu, "My p_rivileged account", () => TemplateManager.EditMyPrivilegedAccount());
+            AddMenuItem(entryMenu, "My private _key", () => TemplateManager.EditMyPersonalPrivateKey());
             AddMenuItem(entryMenu, "S_ynchronize", () => OnSelected(SyncTypeManager.Synchronize));
             AddMenuItem(entryMenu, "Import custom _image", () => ImageManager.ImportCustomImage());
 
@@ -275,7 +281,8 @@ namespace Daldevel.RemoteDesktopManager.UI
         }
 
         /// <summary>
-        /// A copy of the entry becomes a local template under the name typed.
+        /// A copy of the entry becomes a template under the name typed: shared with the data source or local, as the
+        /// user chooses where the data source keeps shared templates.
         /// </summary>
         private void SaveAsTemplate(Connection entry)
         {
@@ -285,18 +292,36 @@ namespace Daldevel.RemoteDesktopManager.UI
                 return;
             }
 
+            var shared = TemplateManager.IsSharedTemplateSupported
+                ? UIService.ShowYesNoCancelMessage(null, "Share the template with the data source's users, or keep it for you alone?", "Shared", "Local")
+                : System.Windows.Forms.DialogResult.No;
+            if (shared == System.Windows.Forms.DialogResult.Cancel)
+            {
+                return;
+            }
+
             var template = entry.Clone(false, false);
             template.TemplateName = name;
-            template.LocalTemplate = true;
+            template.LocalTemplate = shared != System.Windows.Forms.DialogResult.Yes;
             TemplateManager.SaveTemplate(template);
         }
 
+        /// <summary>
+        /// A copy of the chosen template (with an ID of its own), or the default entry for "No template", is added
+        /// once edited.
+        /// </summary>
         private void NewEntryFromTemplate()
         {
-            var entry = TemplateManager.SelectAddEntryTemplate();
+            var entry = TemplateManager.SelectTemplate(false, null);
             if (entry != null)
             {
-                EngineCurrencyManager.DataSourceEngine.Save(entry);
+                entry.LocalTemplate = entry.SharedTemplate = false;
+                if (string.IsNullOrEmpty(entry.Group))
+                {
+                    entry.Group = CurrentGroup;
+                }
+
+                AddNewEntry(entry);
             }
         }
 

@@ -5,6 +5,10 @@ namespace Daldevel.RemoteDesktopManager
     /// </summary>
     public enum ConnectionEditMode
     {
+        /// <summary>
+        /// An entry of the data source (the default).
+        /// </summary>
+        Entry,
         Template,
     }
 

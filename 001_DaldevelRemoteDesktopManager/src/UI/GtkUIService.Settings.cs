@@ -29,50 +29,48 @@ namespace Daldevel.RemoteDesktopManager.UI
             {
                 var view = new TreeView(store);
                 view.AppendColumn("Setting", new CellRendererText(), "text", 0);
-                var text = new CellRendererText();
-                var choice = new CellRendererCombo { HasEntry = false, TextColumn = 0 };
+
+                // One renderer for every value: a list of the choices for yes/no and enums, a text box for the others.
+                var value = new CellRendererCombo { TextColumn = 0, Model = new ListStore(typeof(string)) };
                 var column = new TreeViewColumn { Title = "Value", Expand = true };
-                column.PackStart(text, true);
-                column.PackStart(choice, true);
-                column.SetCellDataFunc(text, (TreeViewColumn c, CellRenderer cell, ITreeModel model, TreeIter iter) =>
+                column.PackStart(value, true);
+                column.SetCellDataFunc(value, (TreeViewColumn c, CellRenderer cell, ITreeModel model, TreeIter iter) =>
                 {
                     int index = (int)model.GetValue(iter, 2);
-                    var type = index < 0 ? null : SettingType(rows[index].Property);
-                    var value = (string)model.GetValue(iter, 1);
-                    text.Visible = index >= 0 && !type.IsEnum && type != typeof(bool);
-                    text.Editable = text.Visible;
-                    text.Text = IsSecret(rows, index) && !string.IsNullOrEmpty(value) ? new string('•', 8) : value;
+                    var text = (string)model.GetValue(iter, 1);
+                    value.Editable = index >= 0;
+                    value.HasEntry = index >= 0 && Choices(rows[index].Property) == null;
+                    value.Text = IsSecret(rows, index) && !string.IsNullOrEmpty(text) ? new string('•', 8) : text;
                 });
-                column.SetCellDataFunc(choice, (TreeViewColumn c, CellRenderer cell, ITreeModel model, TreeIter iter) =>
+                value.EditingStarted += (sender, args) =>
                 {
-                    int index = (int)model.GetValue(iter, 2);
-                    var type = index < 0 ? null : SettingType(rows[index].Property);
-                    choice.Visible = index >= 0 && (type.IsEnum || type == typeof(bool));
-                    choice.Editable = choice.Visible;
-                    choice.Text = (string)model.GetValue(iter, 1);
-                    if (choice.Visible)
+                    if (!(args.Editable is ComboBox box) || !store.GetIter(out var iter, new TreePath(args.Path)))
+                    {
+                        return;
+                    }
+
+                    int index = (int)store.GetValue(iter, 2);
+                    var text = (string)store.GetValue(iter, 1);
+                    var names = Choices(rows[index].Property);
+                    if (names == null && box.Child is Entry entry)
+                    {
+                        entry.Visibility = !IsSecret(rows, index);
+                        entry.Text = text;
+                    }
+                    else if (names != null)
                     {
                         var choices = new ListStore(typeof(string));
-                        foreach (var name in type.IsEnum ? Enum.GetNames(type) : new[] { bool.TrueString, bool.FalseString })
+                        foreach (var name in names)
                         {
                             choices.AppendValues(name);
                         }
 
-                        choice.Model = choices;
-                    }
-                });
-                text.EditingStarted += (sender, args) =>
-                {
-                    if (args.Editable is Entry entry && store.GetIter(out var iter, new TreePath(args.Path)))
-                    {
-                        entry.Visibility = !IsSecret(rows, (int)store.GetValue(iter, 2));
-                        entry.Text = (string)store.GetValue(iter, 1);
+                        box.Model = choices;
+                        box.Active = Array.IndexOf(names, text);
                     }
                 };
-                text.Edited += (sender, args) => SetSettingText(store, args.Path, args.NewText);
-                choice.Edited += (sender, args) => SetSettingText(store, args.Path, args.NewText);
+                value.Edited += (sender, args) => SetSettingText(store, args.Path, args.NewText);
                 view.AppendColumn(column);
-                view.ExpandAll();
 
                 var scroll = new ScrolledWindow { HeightRequest = 450, WidthRequest = 600 };
                 scroll.Add(view);
@@ -98,6 +96,15 @@ namespace Daldevel.RemoteDesktopManager.UI
         {
             MessageShown = true;
             return Choose(title, choices);
+        }
+
+        /// <summary>
+        /// The values a yes/no or enum setting may take; null for the others.
+        /// </summary>
+        private static string[] Choices(PropertyInfo property)
+        {
+            var type = SettingType(property);
+            return type.IsEnum ? Enum.GetNames(type) : type == typeof(bool) ? new[] { bool.TrueString, bool.FalseString } : null;
         }
 
         /// <summary>

@@ -147,6 +147,27 @@ namespace Tests
         }
 
         [Fact]
+        public void DefaultTemplateOfACredentialEntryIsItsCredentialKinds()
+        {
+            var credential = new Connection { Name = "cred", ConnectionType = ConnectionType.Credential };
+            credential.Credentials.CredentialType = CredentialResolverConnectionType.Daldevel;
+            dataSource.Engine.Save(credential);
+            OpenWindow();
+            Select("cred");
+            string typeId = CredentialTypeManager.GetTypeID(CredentialResolverConnectionType.Daldevel, null);
+            ScriptedUIService.Install(Typed(null, null, "shared-user", null, e => { }));
+            try
+            {
+                Gui.ClickMenu(window, "Entry", "Edit default template of its type");
+                Assert.Equal("shared-user", TemplateManager.CreateDefaultTypeTemplate(typeId, null, true, null).Credentials.UserName);
+            }
+            finally
+            {
+                TemplateManager.ResetDefaultTypeTemplate(typeId);
+            }
+        }
+
+        [Fact]
         public void PersonalCredentialFilesAreWrittenFromTheEntryMenuAndReadBack()
         {
             Directory.CreateDirectory(FileManager.LocalApplicationDirectory);

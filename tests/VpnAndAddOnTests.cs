@@ -137,7 +137,7 @@ namespace Tests
             Assert.True(VPNManager.IsOpened(second));
             Assert.DoesNotContain("terminated", Log(log));
             Assert.True(VPNManager.CloseVPN(second));
-            Assert.Equal("terminated", Log(log).Last());
+            Assert.True(Gui.WaitFor(() => Log(log).LastOrDefault() == "terminated"));
             Assert.False(VPNManager.IsOpened(first));
         }
 

@@ -126,7 +126,7 @@ namespace Tests
         /// A loopback EC2 endpoint answering DescribeInstances with a Windows instance (public DNS),
         /// a Linux one (private address only) and a terminated one.
         /// </summary>
-        private class Ec2StandIn : IDisposable
+        internal class Ec2StandIn : IDisposable
         {
             private const string Response = @"<?xml version=""1.0"" encoding=""UTF-8""?>
 <DescribeInstancesResponse xmlns=""http://ec2.amazonaws.com/doc/2016-11-15/"">

@@ -29,7 +29,18 @@ namespace Daldevel.RemoteDesktopManager
             var uiService = Bootstrap();
             ApplicationManager.EnsureApplicationCurrentDirectory();
             ApplicationManager.DesignMode = false;
-            RDMCommunicator.StartListening(received => UIService.Invoke(() => UIService.RestoreApplication(UIService.FrmMain, false)));
+            // A locked instance shows its unlock prompt, not its window.
+            RDMCommunicator.StartListening(received => UIService.Invoke(() =>
+            {
+                if (ServiceContainer.Resolve<ILockService>().IsLocked)
+                {
+                    (UIService.FrmMain as MainWindow)?.Unlock();
+                }
+                else
+                {
+                    UIService.RestoreApplication(UIService.FrmMain, false);
+                }
+            }));
 
             var mainWindow = new MainWindow(UIManager.DefaultFormTitle);
             uiService.MainWindow = mainWindow;
@@ -42,6 +53,12 @@ namespace Daldevel.RemoteDesktopManager
             if (lockService.IsLocked)
             {
                 mainWindow.Unlock();
+                if (lockService.IsLocked)
+                {
+                    // Cancelled before the main loop runs: the program ends here.
+                    RDMCommunicator.StopListening();
+                    return;
+                }
             }
 
             OpenDefaultDataSource();

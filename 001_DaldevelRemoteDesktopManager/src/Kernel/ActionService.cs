@@ -57,10 +57,26 @@ namespace Daldevel.RemoteDesktopManager.Kernel
 
         public static bool CanCopyPassword(Connection connection) => CanViewPassword(connection, true) && !string.IsNullOrEmpty(connection.Password);
 
+        /// <summary>
+        /// Sets the master password (empty: none; Cancel changes nothing); the personal credential
+        /// files get a new master key with it.
+        /// </summary>
         public static bool ChangeMasterKey()
         {
-            UIService.ShowWarningMessage("The data source has no master key to change.");
-            return false;
+            string password = UIService.ShowTextFieldDialog("Set master password", null, "New master password (empty for none)");
+            if (password == null)
+            {
+                return false;
+            }
+
+            ServiceContainer.Resolve<Services.ILockService>().SaveApplicationLogon(password);
+            byte[] oldKey = UnsafeAdvancedEncryptionManager.Masterkey;
+            byte[] newKey = Daldevel.Cryptography.Managed.GenerateKey(32);
+            OptionManager.OptionEncryption.LocalKeyStored = newKey;
+            OptionManager.SaveOptionsEncryption();
+            UnsafeAdvancedEncryptionManager.Masterkey = newKey;
+            TemplateManager.RekeyMyPersonnalFiles(oldKey, newKey);
+            return true;
         }
 
         /// <summary>

@@ -43,7 +43,15 @@ namespace Daldevel.RemoteDesktopManager.Managers
         public static HttpClientHandler CreateProxyHttpClientHandler()
         {
             var proxy = GetWebProxy();
-            return new HttpClientHandler { Proxy = proxy, UseProxy = proxy != null };
+            // Mono's handler does not ask ServicePointManager: the program's certificate decision
+            // (set there at start) is given to it.
+            return new HttpClientHandler
+            {
+                Proxy = proxy,
+                UseProxy = proxy != null,
+                ServerCertificateCustomValidationCallback = (message, certificate, chain, errors) =>
+                    ServicePointManager.ServerCertificateValidationCallback?.Invoke(message, certificate, chain, errors) ?? errors == System.Net.Security.SslPolicyErrors.None,
+            };
         }
     }
 }

@@ -79,7 +79,16 @@ namespace Daldevel.RemoteDesktopManager.Managers
             using (var client = new HttpClient(ProxyManager.CreateProxyHttpClientHandler(), true))
             {
                 client.Timeout = TimeSpan.FromSeconds(30);
-                var text = client.GetStringAsync(uri).GetAwaiter().GetResult();
+                var download = client.GetStringAsync(uri);
+                // On the GTK thread its events go on while the download waits, so that the
+                // certificate prompt can show.
+                while (GLib.MainContext.Depth > 0 && !download.IsCompleted)
+                {
+                    ApplicationManager.DoEvents();
+                    Thread.Sleep(10);
+                }
+
+                var text = download.GetAwaiter().GetResult();
                 var values = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
                 foreach (var line in text.Split('\n'))
                 {

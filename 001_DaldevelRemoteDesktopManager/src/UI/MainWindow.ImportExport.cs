@@ -60,6 +60,7 @@ namespace Daldevel.RemoteDesktopManager.UI
 
             var help = AddMenu("_Help");
             AddMenuItem(help, "_Credits", ShowCredits);
+            AddMenuItem(help, "Sign in to the _online account", () => ServiceContainer.Resolve<IRDMOService>().Login(true, false));
         }
 
         /// <summary>
@@ -77,7 +78,7 @@ namespace Daldevel.RemoteDesktopManager.UI
                 }
 
                 var text = new TextView { Editable = false, WrapMode = WrapMode.Word };
-                list.Changed += (sender, args) => text.Buffer.Text = list.Active < 0 ? string.Empty : licenses[list.Active].GetLicenseText() ?? licenses[list.Active].Website ?? string.Empty;
+                list.Changed += (sender, args) => text.Buffer.Text = list.Active < 0 ? string.Empty : licenses[list.Active].GetLicenseText() ?? licenses[list.Active].Website ?? licenses[list.Active].SourceLink ?? string.Empty;
                 dialog.ContentArea.PackStart(list, false, false, 4);
                 var scroll = new ScrolledWindow { HeightRequest = 400, WidthRequest = 600 };
                 scroll.Add(text);

@@ -28,6 +28,7 @@ namespace Daldevel.RemoteDesktopManager.UI
             AddMenuItem(FileMenu, "_Data source", () => DataSourceManager.SelectDataSource());
             AddMenuItem(FileMenu, "_Search", Search, accelerators, Gdk.Key.f);
             AddMenuItem(FileMenu, "_Lock", () => ServiceContainer.Resolve<ILockService>().Lock(false), accelerators, Gdk.Key.l);
+            AddMenuItem(FileMenu, "Set _master password", () => ActionManager.ChangeMasterKey());
             AddMenuItem(FileMenu, "Check for _updates", () => ServiceContainer.Resolve<IUpdateService>().CheckForUpdate());
             AddMenuItem(FileMenu, "_Quit", () => Gtk.Application.Quit(), accelerators, Gdk.Key.q);
             var entryMenu = AddMenu("_Entry");
@@ -305,6 +306,14 @@ namespace Daldevel.RemoteDesktopManager.UI
         /// </summary>
         public void Unlock()
         {
+            if (unlocking)
+            {
+                // The prompt is open already: it comes to the front.
+                Gtk.Window.ListToplevels().FirstOrDefault(w => w.Modal && w.Visible)?.Present();
+                return;
+            }
+
+            unlocking = true;
             Hide();
             var lockService = ServiceContainer.Resolve<ILockService>();
             while (lockService.IsLocked)
@@ -312,6 +321,7 @@ namespace Daldevel.RemoteDesktopManager.UI
                 var password = UIService.ShowTextFieldDialog(Title, null, "Master password");
                 if (password == null)
                 {
+                    unlocking = false;
                     Gtk.Application.Quit();
                     return;
                 }
@@ -322,6 +332,7 @@ namespace Daldevel.RemoteDesktopManager.UI
                 }
             }
 
+            unlocking = false;
             ShowAll();
         }
 

@@ -12,6 +12,8 @@ namespace Daldevel.RemoteDesktopManager.Business.DataSources
 
         public override DataSourceType DataSourceType { get; }
 
+        public override bool IsEnterpriseDataSource => !IsHubPersonal;
+
         public bool IsHubPersonal => DataSourceType == DataSourceType.HubPersonal || DataSourceType == DataSourceType.HubPersonalLegacy;
     }
 }

@@ -11,6 +11,8 @@ namespace Daldevel.RemoteDesktopManager.Business.DataSources
     {
         public override DataSourceType DataSourceType => DataSourceType.MariaDB;
 
+        public override bool IsEnterpriseDataSource => true;
+
         public string Server { get; set; }
 
         public string Database { get; set; }

@@ -12,6 +12,8 @@ namespace Daldevel.RemoteDesktopManager.Business.DataSources
     {
         public override DataSourceType DataSourceType => DataSourceType.MySQL;
 
+        public override bool IsEnterpriseDataSource => true;
+
         public string Server { get; set; }
 
         public string Database { get; set; }

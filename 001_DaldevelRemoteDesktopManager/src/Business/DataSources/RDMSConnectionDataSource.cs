@@ -8,6 +8,8 @@ namespace Daldevel.RemoteDesktopManager.Business.DataSources
     {
         public override DataSourceType DataSourceType => DataSourceType.RDMS;
 
+        public override bool IsEnterpriseDataSource => true;
+
         public string Url { get; set; }
 
         public string UserName { get; set; }

@@ -8,6 +8,8 @@ namespace Daldevel.RemoteDesktopManager.Business.DataSources
     {
         public override DataSourceType DataSourceType => DataSourceType.SQLServer;
 
+        public override bool IsEnterpriseDataSource => true;
+
         public string Server { get; set; }
 
         public string Database { get; set; }

@@ -105,7 +105,7 @@ namespace Tests
 
         public IEnumerable<WebCustomAutoFillHtmlItem> ShowWebCustomAutoFillPrompt(WebCustomAutoFillHtmlItem[] items) => Answer<IEnumerable<WebCustomAutoFillHtmlItem>>(nameof(ShowWebCustomAutoFillPrompt), null);
 
-        public IMainForm FrmMain => null;
+        public IMainForm FrmMain { get; set; }
 
         public Theme Theme { get; set; }
 

@@ -26,7 +26,8 @@ namespace Daldevel.RemoteDesktopManager.Kernel
                 return;
             }
 
-            Engine.Save(connection);
+            // A private entry (added while the private vault is shown) goes into the private vault.
+            EngineCurrencyManager.FromConnection(connection).Save(connection);
             if (refresh)
             {
                 UIService.RefreshView();

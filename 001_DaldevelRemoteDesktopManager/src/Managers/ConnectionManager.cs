@@ -48,7 +48,9 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
                 if (!DataSourceManager.ApplyPolicies(engine.DataSourceSettings, true))
                 {
-                    // The user abandoned a second-factor setup the data source requires.
+                    // The user abandoned a second-factor setup the data source requires: its
+                    // entries, loaded above, are neither shown nor opened.
+                    engine.SetConnections(new Connection[0]);
                     value.Logoff(true, false);
                     return;
                 }

@@ -7,8 +7,29 @@ namespace Daldevel.RemoteDesktopManager.Managers
     /// </summary>
     public static partial class EngineCurrencyManager
     {
-        public static ConnectionEngine DataSourceEngine { get; set; } = new ConnectionEngine(null);
+        private static ConnectionEngine dataSourceEngine = new ConnectionEngine(null);
+        private static ConnectionEngine uiEngine;
 
-        public static ConnectionEngine CurrentUIEngine => DataSourceEngine;
+        /// <summary>
+        /// Setting it shows the new data source's own engine in the UI again.
+        /// </summary>
+        public static ConnectionEngine DataSourceEngine
+        {
+            get => dataSourceEngine;
+            set
+            {
+                dataSourceEngine = value;
+                uiEngine = null;
+            }
+        }
+
+        /// <summary>
+        /// The data source's engine, unless another (the private vault's) was set to be shown.
+        /// </summary>
+        public static ConnectionEngine CurrentUIEngine
+        {
+            get => uiEngine ?? dataSourceEngine;
+            set => uiEngine = value;
+        }
     }
 }

@@ -26,7 +26,11 @@ namespace Daldevel.RemoteDesktopManager.UI
             MenuBar = new MenuBar();
             FileMenu = AddMenu("_File");
             AddMenuItem(FileMenu, "_Data source", () => DataSourceManager.SelectDataSource());
+            AddMenuItem(FileMenu, "_Private vault", TogglePrivateVault);
             AddMenuItem(FileMenu, "_Search", Search, accelerators, Gdk.Key.f);
+            AddMenuItem(FileMenu, "Sa_ve search", SaveSearch);
+            AddMenuItem(FileMenu, "E_xport searches", ExportSearches);
+            AddMenuItem(FileMenu, "_Import searches", ImportSearches);
             AddMenuItem(FileMenu, "_Lock", () => ServiceContainer.Resolve<ILockService>().Lock(false), accelerators, Gdk.Key.l);
             AddMenuItem(FileMenu, "Check for _updates", () => ServiceContainer.Resolve<IUpdateService>().CheckForUpdate());
             AddMenuItem(FileMenu, "_Quit", () => Gtk.Application.Quit(), accelerators, Gdk.Key.q);
@@ -103,14 +107,14 @@ namespace Daldevel.RemoteDesktopManager.UI
         /// </summary>
         public void RefreshDataSources()
         {
-            if (watchedEngine != EngineCurrencyManager.DataSourceEngine)
+            if (watchedEngine != EngineCurrencyManager.CurrentUIEngine)
             {
                 if (watchedEngine != null)
                 {
                     watchedEngine.ConnectionsChanged -= OnConnectionsChanged;
                 }
 
-                watchedEngine = EngineCurrencyManager.DataSourceEngine;
+                watchedEngine = EngineCurrencyManager.CurrentUIEngine;
                 watchedEngine.ConnectionsChanged += OnConnectionsChanged;
             }
 
@@ -134,7 +138,7 @@ namespace Daldevel.RemoteDesktopManager.UI
                     return null;
                 }
 
-                return EngineCurrencyManager.DataSourceEngine.Find(id);
+                return EngineCurrencyManager.CurrentUIEngine.Find(id);
             }
         }
 
@@ -147,23 +151,44 @@ namespace Daldevel.RemoteDesktopManager.UI
             }
 
             ImageManager.LoadConnectionImages();
-            ShowEntries(EngineCurrencyManager.DataSourceEngine.Connections);
+            ShowEntries(EngineCurrencyManager.CurrentUIEngine.Connections);
         }
 
         /// <summary>
-        /// Asks for a name and shows only the entries whose name holds it (an empty text shows
-        /// them all again).
+        /// Asks for the field among the advanced search's (or a saved search) and the text it
+        /// holds, and shows only the matching entries (an empty text shows them all again).
         /// </summary>
         public void Search()
         {
-            var text = UIService.ShowTextFieldDialog("Search", null, "Name contains");
-            if (text == null)
+            var descriptors = AdvancedSearchManager.Descriptors;
+            var saved = OptionManager.Options.SavedSearchItemParameters;
+            var choice = UIService.ShowGenericCommandLinkPrompt(null, "Search in", descriptors.Select(d => d.Name).Concat(saved.Select(s => "Saved: " + s.Name)).ToArray());
+            if (choice.Item1 != System.Windows.Forms.DialogResult.OK)
             {
                 return;
             }
 
-            var parameters = new SearchItemParameters();
-            parameters.Items.Add(new SearchItem { SearchItemType = SearchItemType.Name, Value = text });
+            var parameters = choice.Item2 < descriptors.Length ? null : saved[choice.Item2 - descriptors.Length];
+            if (parameters == null)
+            {
+                var descriptor = descriptors[choice.Item2];
+                var label = descriptor.Name + " contains";
+                if (descriptor.SearchItemType == SearchItemType.Keywords)
+                {
+                    label += " (" + string.Join(", ", ServiceContainer.Resolve<IKeywordsService>().GetKeywords(null, EngineCurrencyManager.CurrentUIEngine.Connections).Select(k => $"{k.Name}: {k.Count}")) + ")";
+                }
+
+                var text = UIService.ShowTextFieldDialog("Search", null, label);
+                if (text == null)
+                {
+                    return;
+                }
+
+                parameters = new SearchItemParameters();
+                parameters.Items.Add(new SearchItem { SearchItemType = descriptor.SearchItemType, Value = text });
+            }
+
+            lastSearch = parameters;
             ShowEntries(ServiceContainer.Resolve<IAdvancedSearchService>().Search(parameters));
         }
 
@@ -224,7 +249,7 @@ namespace Daldevel.RemoteDesktopManager.UI
         {
             TreeStore.Foreach((model, path, iter) =>
             {
-                var entry = Guid.TryParse((string)model.GetValue(iter, 2), out var id) ? EngineCurrencyManager.DataSourceEngine.FindConnection(id) : null;
+                var entry = Guid.TryParse((string)model.GetValue(iter, 2), out var id) ? EngineCurrencyManager.CurrentUIEngine.FindConnection(id) : null;
                 if (entry != null)
                 {
                     model.SetValue(iter, 0, OpenedMark((string)model.GetValue(iter, 0), OpenedConnectionManager.IsOpened(entry)));

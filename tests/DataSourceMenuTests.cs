@@ -4,6 +4,7 @@ using Daldevel.RemoteDesktopManager.Business;
 using Daldevel.RemoteDesktopManager.Business.DataSources;
 using Daldevel.RemoteDesktopManager.Kernel;
 using Daldevel.RemoteDesktopManager.Managers;
+using Daldevel.RemoteDesktopManager.Services;
 using Daldevel.RemoteDesktopManager.UI;
 using Xunit;
 
@@ -24,9 +25,27 @@ namespace Tests
 
         public override void Dispose()
         {
+            ThreadManager.ThreadTool = (ThreadManager.ThreadTool as GtkThreadTool)?.Previous ?? ThreadManager.ThreadTool;
             Gui.Run(() => window.Destroy());
             base.Dispose();
             OptionManager.LoadSensitiveOptions();
+        }
+
+        /// <summary>
+        /// The program's tool takes the process's first thread for the GTK one; here GTK runs on
+        /// a thread of its own.
+        /// </summary>
+        private class GtkThreadTool : ThreadManager.IThreadTool
+        {
+            public GtkThreadTool(ThreadManager.IThreadTool previous) => Previous = previous;
+
+            public ThreadManager.IThreadTool Previous { get; }
+
+            public bool IsMain => Thread.CurrentThread == Gui.GtkThread;
+
+            public void DoInvokeOnMainThread(System.Action action) => Previous.DoInvokeOnMainThread(action);
+
+            public void DoBeginInvokeOnMainThread(System.Action action) => Previous.DoBeginInvokeOnMainThread(action);
         }
 
         private ScriptedUIService Install(params object[] answers)
@@ -54,6 +73,88 @@ namespace Tests
             entry.Credentials.UserName = user;
             entry.MetaInformation.Keywords = keywords;
             return entry;
+        }
+
+        /// <summary>
+        /// Waits for the real dialog holding a widget of type T, lets fill set it up as a user
+        /// would, then presses OK.
+        /// </summary>
+        private static void AnswerDialog<T>(System.Action<T> fill) where T : Gtk.Widget
+        {
+            T widget = null;
+            Assert.True(Gui.WaitFor(() => (widget = Gtk.Window.ListToplevels().OfType<Gtk.Dialog>().Where(d => d.Visible)
+                .SelectMany(d => d.ContentArea.Children.Concat(d.ContentArea.Children.OfType<Gtk.ScrolledWindow>().Select(w => w.Child))).OfType<T>().FirstOrDefault()) != null));
+            Gui.Run(() =>
+            {
+                fill(widget);
+                ((Gtk.Dialog)widget.Toplevel).Respond(Gtk.ResponseType.Ok);
+            });
+        }
+
+        [Fact]
+        public void NewDataSourcesAreKeptInTheOptionsAndOpened()
+        {
+            ServiceContainer.Register<IUIService>(Gui.UIService);
+            ThreadManager.ThreadTool = new GtkThreadTool(ThreadManager.ThreadTool);
+            var maria = DatabaseDataSourceTests.MariaDB("Maria");
+            var made = new List<(DataSourceType Kind, string Setting)>
+            {
+                (DataSourceType.Xml, Path.Combine(folder, "made.xml")),
+                (DataSourceType.SQLite, Path.Combine(folder, "made.db")),
+            };
+            if (DatabaseDataSourceTests.Reachable(maria))
+            {
+                made.Add((DataSourceType.MariaDB, maria.Database));
+            }
+
+            var kinds = ServiceContainer.Resolve<IDataSourceTypeService>().DataSourceTypes.Select(k => k.DataSourceType).ToList();
+            foreach (var (kind, setting) in made)
+            {
+                var values = new Dictionary<string, string> { ["Name"] = "Made " + kind, ["FileName"] = setting, ["Server"] = maria.Server, ["Port"] = maria.Port.ToString(), ["Database"] = maria.Database, ["UserName"] = maria.UserName, ["Password"] = maria.Password };
+                Gui.Run(() => Gtk.Application.Invoke((s, e) => window.FileMenu.Children.OfType<Gtk.MenuItem>().First(i => i.Label == "_New data source").Activate()));
+                AnswerDialog<Gtk.ComboBoxText>(list => list.Active = kinds.IndexOf(kind));
+                AnswerDialog<Gtk.TreeView>(view => view.Model.Foreach((model, path, iter) =>
+                {
+                    if (path.Depth == 1 && values.TryGetValue((string)model.GetValue(iter, 0), out var value))
+                    {
+                        model.SetValue(iter, 1, value);
+                    }
+
+                    return false;
+                }));
+                Assert.True(Gui.WaitFor(() =>
+                {
+                    // The shared test database may carry a system message: it is read and closed.
+                    foreach (var message in Gtk.Window.ListToplevels().OfType<Gtk.MessageDialog>().Where(d => d.Visible))
+                    {
+                        message.Respond(Gtk.ResponseType.Ok);
+                    }
+
+                    return window.Title.EndsWith("Made " + kind) && ConnectionManager.IsLogged;
+                }));
+                Assert.Equal(kind, ConnectionManager.DataSource.DataSourceType);
+            }
+
+            // Read back after a restart of the options, and opened again.
+            var ids = DataSourceManager.DataSources.Skip(DataSourceManager.DataSources.Length - made.Count).Select(d => d.ID).ToArray();
+            DataSourceManager.DataSource = null;
+            OptionManager.LoadSensitiveOptions();
+            var read = ids.Select(id => DataSourceManager.DataSources.Single(d => d.ID == id)).ToArray();
+            Assert.Equal(made.Select(m => m.Kind), read.Select(d => d.DataSourceType));
+            Assert.Equal(Path.Combine(folder, "made.xml"), ((XmlConnectionDataSource)read[0]).FileName);
+            Assert.Equal(Path.Combine(folder, "made.db"), ((SQLiteConnectionDataSource)read[1]).FileName);
+            if (read.Length > 2)
+            {
+                var readMaria = (MariaDBConnectionDataSource)read[2];
+                Assert.Equal((maria.Server, maria.Port, maria.UserName, maria.Password), (readMaria.Server, readMaria.Port, readMaria.UserName, readMaria.Password));
+            }
+
+            Install();
+            foreach (var dataSource in read)
+            {
+                DataSourceManager.DataSource = dataSource;
+                Assert.True(ConnectionManager.IsLogged);
+            }
         }
 
         [Fact]
@@ -111,11 +212,12 @@ namespace Tests
             // Exported to the file chosen, then read back by Import searches.
             string file = Path.Combine(folder, "searches.xml");
             Gui.Run(() => Gtk.Application.Invoke((s, e) => window.FileMenu.Children.OfType<Gtk.MenuItem>().First(i => i.Label == "E_xport searches").Activate()));
-            Assert.True(Gui.WaitFor(() => Gtk.Window.ListToplevels().OfType<Gtk.FileChooserDialog>().Any(d => d.Visible)));
+            Gtk.FileChooserDialog chooser = null;
+            Assert.True(Gui.WaitFor(() => (chooser = Gtk.Window.ListToplevels().OfType<Gtk.FileChooserDialog>().FirstOrDefault(d => d.Visible)) != null));
+            Gui.Run(() => chooser.SetCurrentFolder(folder));
+            Assert.True(Gui.WaitFor(() => chooser.CurrentFolder == folder));
             Gui.Run(() =>
             {
-                var chooser = Gtk.Window.ListToplevels().OfType<Gtk.FileChooserDialog>().First(d => d.Visible);
-                chooser.SetCurrentFolder(folder);
                 chooser.CurrentName = "searches.xml";
                 chooser.Respond(Gtk.ResponseType.Accept);
             });
@@ -138,10 +240,13 @@ namespace Tests
             Assert.True(Gui.WaitFor(() => Rows().Length == 0));
             Assert.EndsWith("Private vault", Gui.Run(() => window.Title));
 
-            // An entry made while the vault is shown is saved into its file.
-            var mine = ConnectionManager.CreateConnectionInstance(ConnectionType.Credential, true, true);
-            mine.Name = "mine";
-            ActionService.AddConnection(mine, true, false);
+            // An entry added while the vault is shown is saved into its file.
+            Install(0, (Func<ConnectionEditorParameters, object>)(p =>
+            {
+                p.Connection.Name = "mine";
+                return new ConnectionEditorResult { Edited = true };
+            }));
+            Gui.ClickMenu(window, "Entry", "Add entry");
             Assert.True(Gui.WaitFor(() => Rows().SequenceEqual(new[] { "mine" })));
             Assert.Contains("mine", File.ReadAllText(PrivateConnectionManager.PrivateDataSource.Engine.DataSource is XmlConnectionDataSource vault ? vault.FileName : null));
             Assert.DoesNotContain(EngineCurrencyManager.DataSourceEngine.Connections, c => c.Name == "mine");

@@ -124,7 +124,7 @@ namespace Tests
             Assert.DoesNotContain(again.LoadConnections(), c => c.ID == entry.ID);
         }
 
-        private static MariaDBConnectionDataSource MariaDB(string name)
+        internal static MariaDBConnectionDataSource MariaDB(string name)
         {
             return new MariaDBConnectionDataSource
             {
@@ -137,7 +137,7 @@ namespace Tests
             };
         }
 
-        private static bool Reachable(MariaDBConnectionDataSource ds)
+        internal static bool Reachable(MariaDBConnectionDataSource ds)
         {
             try
             {

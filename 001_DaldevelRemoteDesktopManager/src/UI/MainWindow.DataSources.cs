@@ -1,4 +1,5 @@
 using Daldevel.RemoteDesktopManager.Business;
+using Daldevel.RemoteDesktopManager.Business.DataSources;
 using Daldevel.RemoteDesktopManager.Kernel;
 using Daldevel.RemoteDesktopManager.Managers;
 using Daldevel.RemoteDesktopManager.Services;
@@ -6,12 +7,38 @@ using Daldevel.RemoteDesktopManager.Services;
 namespace Daldevel.RemoteDesktopManager.UI
 {
     /// <summary>
-    /// The main window's data source, private vault and saved search items.
+    /// The main window's new data source, private vault and saved search items.
     /// </summary>
     public partial class MainWindow
     {
         // The search last run, which Save search keeps.
         private SearchItemParameters lastSearch;
+
+        /// <summary>
+        /// The user chooses the kind among those a user can add and edits its settings; the new data
+        /// source is kept in the options and opened.
+        /// </summary>
+        private void NewDataSource()
+        {
+            var kinds = ServiceContainer.Resolve<IDataSourceTypeService>().DataSourceTypes;
+            int index = UIService.ShowChoice("New data source", kinds.Select(k => k.DataSourceType.ToString()).ToArray());
+            if (index < 0)
+            {
+                return;
+            }
+
+            var dataSource = (BaseConnectionDataSource)Activator.CreateInstance(kinds[index].GetType());
+            dataSource.Name = kinds[index].DataSourceType.ToString();
+            if (!(ServiceContainer.Resolve<IUIService>() is GtkUIService settings) || !settings.EditSettings("New data source", dataSource))
+            {
+                return;
+            }
+
+            OptionManager.OptionSensitive.DataSources = DataSourceManager.DataSources.Concat(new[] { dataSource }).ToArray();
+            OptionManager.SaveOptionsSensitive();
+            DataSourceManager.SelectDataSource(dataSource.ID);
+            RefreshDataSources();
+        }
 
         /// <summary>
         /// Shows the private vault of the current data source in the tree, or the data source again.

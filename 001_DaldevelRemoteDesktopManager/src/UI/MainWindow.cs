@@ -26,6 +26,7 @@ namespace Daldevel.RemoteDesktopManager.UI
             MenuBar = new MenuBar();
             FileMenu = AddMenu("_File");
             AddMenuItem(FileMenu, "_Data source", () => DataSourceManager.SelectDataSource());
+            AddMenuItem(FileMenu, "_New data source", NewDataSource);
             AddMenuItem(FileMenu, "_Private vault", TogglePrivateVault);
             AddMenuItem(FileMenu, "_Search", Search, accelerators, Gdk.Key.f);
             AddMenuItem(FileMenu, "Sa_ve search", SaveSearch);

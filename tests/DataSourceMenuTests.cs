@@ -190,22 +190,22 @@ namespace Tests
             engine.Save(Entry("web02", "guest", "test"));
             engine.Save(Entry("db01", "Admin", "prod"));
 
-            // User name (the fourth field) holding "admin".
-            var ui = Install(Tuple.Create(DialogResult.OK, 3), "admin");
+            // User name holding "admin".
+            Install("User name", "admin");
             Gui.ClickMenu(window, "File", "Search");
             Assert.True(Gui.WaitFor(() => Rows().OrderBy(r => r).SequenceEqual(new[] { "db01", "web01" })));
 
-            ui = Install("Admins");
+            Install("Admins");
             Gui.ClickMenu(window, "File", "Save search");
             var saved = Assert.Single(OptionManager.Options.SavedSearchItemParameters);
             Assert.Equal("Admins", saved.Name);
             Assert.Equal("User name contains \"admin\"", saved.Description);
 
-            // The saved search is offered after the fields, and runs as saved.
-            ui = Install(Tuple.Create(DialogResult.OK, 4), "linux");
+            // Another field, then the saved search (offered after the fields), run as saved.
+            Install("Keywords", "linux");
             Gui.ClickMenu(window, "File", "Search");
             Assert.True(Gui.WaitFor(() => Rows().SequenceEqual(new[] { "web01" })));
-            Install(Tuple.Create(DialogResult.OK, AdvancedSearchManager.Descriptors.Length));
+            Install("Saved: Admins");
             Gui.ClickMenu(window, "File", "Search");
             Assert.True(Gui.WaitFor(() => Rows().Length == 2));
 

@@ -169,16 +169,16 @@ namespace Daldevel.RemoteDesktopManager.UI
         {
             var descriptors = AdvancedSearchManager.Descriptors;
             var saved = OptionManager.Options.SavedSearchItemParameters;
-            var choice = UIService.ShowGenericCommandLinkPrompt(null, "Search in", descriptors.Select(d => d.Name).Concat(saved.Select(s => "Saved: " + s.Name)).ToArray());
-            if (choice.Item1 != System.Windows.Forms.DialogResult.OK)
+            int choice = UIService.ShowChoice("Search in", descriptors.Select(d => d.Name).Concat(saved.Select(s => "Saved: " + s.Name)).ToArray());
+            if (choice < 0)
             {
                 return;
             }
 
-            var parameters = choice.Item2 < descriptors.Length ? null : saved[choice.Item2 - descriptors.Length];
+            var parameters = choice < descriptors.Length ? null : saved[choice - descriptors.Length];
             if (parameters == null)
             {
-                var descriptor = descriptors[choice.Item2];
+                var descriptor = descriptors[choice];
                 var label = descriptor.Name + " contains";
                 if (descriptor.SearchItemType == SearchItemType.Keywords)
                 {

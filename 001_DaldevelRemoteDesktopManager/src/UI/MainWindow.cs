@@ -26,7 +26,12 @@ namespace Daldevel.RemoteDesktopManager.UI
             MenuBar = new MenuBar();
             FileMenu = AddMenu("_File");
             AddMenuItem(FileMenu, "_Data source", () => DataSourceManager.SelectDataSource());
+            AddMenuItem(FileMenu, "_New data source", NewDataSource);
+            AddMenuItem(FileMenu, "_Private vault", TogglePrivateVault);
             AddMenuItem(FileMenu, "_Search", Search, accelerators, Gdk.Key.f);
+            AddMenuItem(FileMenu, "Sa_ve search", SaveSearch);
+            AddMenuItem(FileMenu, "E_xport searches", ExportSearches);
+            AddMenuItem(FileMenu, "_Import searches", ImportSearches);
             AddMenuItem(FileMenu, "_Lock", () => ServiceContainer.Resolve<ILockService>().Lock(false), accelerators, Gdk.Key.l);
             AddMenuItem(FileMenu, "Set _master password", () => ActionManager.ChangeMasterKey());
             AddMenuItem(FileMenu, "Check for _updates", () => ServiceContainer.Resolve<IUpdateService>().CheckForUpdate());
@@ -111,14 +116,14 @@ namespace Daldevel.RemoteDesktopManager.UI
         /// </summary>
         public void RefreshDataSources()
         {
-            if (watchedEngine != EngineCurrencyManager.DataSourceEngine)
+            if (watchedEngine != EngineCurrencyManager.CurrentUIEngine)
             {
                 if (watchedEngine != null)
                 {
                     watchedEngine.ConnectionsChanged -= OnConnectionsChanged;
                 }
 
-                watchedEngine = EngineCurrencyManager.DataSourceEngine;
+                watchedEngine = EngineCurrencyManager.CurrentUIEngine;
                 watchedEngine.ConnectionsChanged += OnConnectionsChanged;
             }
 
@@ -142,7 +147,7 @@ namespace Daldevel.RemoteDesktopManager.UI
                     return null;
                 }
 
-                return EngineCurrencyManager.DataSourceEngine.Find(id);
+                return EngineCurrencyManager.CurrentUIEngine.Find(id);
             }
         }
 
@@ -155,23 +160,44 @@ namespace Daldevel.RemoteDesktopManager.UI
             }
 
             ImageManager.LoadConnectionImages();
-            ShowEntries(EngineCurrencyManager.DataSourceEngine.Connections);
+            ShowEntries(EngineCurrencyManager.CurrentUIEngine.Connections);
         }
 
         /// <summary>
-        /// Asks for a name and shows only the entries whose name holds it (an empty text shows
-        /// them all again).
+        /// Asks for the field among the advanced search's (or a saved search) and the text it
+        /// holds, and shows only the matching entries (an empty text shows them all again).
         /// </summary>
         public void Search()
         {
-            var text = UIService.ShowTextFieldDialog("Search", null, "Name contains");
-            if (text == null)
+            var descriptors = AdvancedSearchManager.Descriptors;
+            var saved = OptionManager.Options.SavedSearchItemParameters;
+            int choice = UIService.ShowChoice("Search in", descriptors.Select(d => d.Name).Concat(saved.Select(s => "Saved: " + s.Name)).ToArray());
+            if (choice < 0)
             {
                 return;
             }
 
-            var parameters = new SearchItemParameters();
-            parameters.Items.Add(new SearchItem { SearchItemType = SearchItemType.Name, Value = text });
+            var parameters = choice < descriptors.Length ? null : saved[choice - descriptors.Length];
+            if (parameters == null)
+            {
+                var descriptor = descriptors[choice];
+                var label = descriptor.Name + " contains";
+                if (descriptor.SearchItemType == SearchItemType.Keywords)
+                {
+                    label += " (" + string.Join(", ", ServiceContainer.Resolve<IKeywordsService>().GetKeywords(null, EngineCurrencyManager.CurrentUIEngine.Connections).Select(k => $"{k.Name}: {k.Count}")) + ")";
+                }
+
+                var text = UIService.ShowTextFieldDialog("Search", null, label);
+                if (text == null)
+                {
+                    return;
+                }
+
+                parameters = new SearchItemParameters();
+                parameters.Items.Add(new SearchItem { SearchItemType = descriptor.SearchItemType, Value = text });
+            }
+
+            lastSearch = parameters;
             ShowEntries(ServiceContainer.Resolve<IAdvancedSearchService>().Search(parameters));
         }
 
@@ -232,7 +258,7 @@ namespace Daldevel.RemoteDesktopManager.UI
         {
             TreeStore.Foreach((model, path, iter) =>
             {
-                var entry = Guid.TryParse((string)model.GetValue(iter, 2), out var id) ? EngineCurrencyManager.DataSourceEngine.FindConnection(id) : null;
+                var entry = Guid.TryParse((string)model.GetValue(iter, 2), out var id) ? EngineCurrencyManager.CurrentUIEngine.FindConnection(id) : null;
                 if (entry != null)
                 {
                     model.SetValue(iter, 0, OpenedMark((string)model.GetValue(iter, 0), OpenedConnectionManager.IsOpened(entry)));

@@ -140,7 +140,7 @@ namespace Daldevel.RemoteDesktopManager.Kernel
                 return false;
             }
 
-            Engine.Save(connection);
+            EngineCurrencyManager.FromConnection(connection).Save(connection);
             return true;
         }
 

@@ -39,7 +39,7 @@ namespace Daldevel.RemoteDesktopManager.UI
         {
             if (UIService.ShowConfirmationMessage($"Delete the entry \"{entry.GetNameFormatted()}\"?"))
             {
-                EngineCurrencyManager.DataSourceEngine.Delete(entry);
+                EngineCurrencyManager.FromConnection(entry).Delete(entry);
             }
         }
     }

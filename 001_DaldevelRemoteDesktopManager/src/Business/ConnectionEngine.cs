@@ -52,6 +52,8 @@ namespace Daldevel.RemoteDesktopManager.Business
         {
             Connection[] loaded = DataSource.LoadConnections();
             SetConnections(loaded);
+            // Entries saved in older forms are brought up to date once loaded.
+            ServiceContainer.Resolve<Services.IMigrationConnectionService>()?.MigrateDataSource(this);
         }
 
         /// <summary>

@@ -41,6 +41,10 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 {
                     VPNManager.RegisterAddOn(vpnAddOn, true);
                 }
+                foreach (ISessionImportAddOn importAddOn in addOns.OfType<ISessionImportAddOn>())
+                {
+                    ImportExportManager.RegisterAddOn(importAddOn, true);
+                }
             }
         }
 

@@ -151,7 +151,7 @@ public static class CustomImageManager
     /// </summary>
     public static string GetCustomImageColorHex(string imageName)
     {
-        string iconName = imageName;
+        string iconName = imageName ?? string.Empty;
         foreach (var definition in definitions)
         {
             if (iconName.Contains(definition.Name))
@@ -162,10 +162,10 @@ public static class CustomImageManager
 
     public static ImagePaletteType? GetCustomImagePaletteType(string imageName)
     {
-        string iconName = imageName;
+        string iconName = imageName ?? string.Empty;
         // Built-in type icons named "SYS_" plus a type ID take their palette from the type
         // descriptor. An unknown "SYS_" name falls back to searching for a color name.
-        if (imageName.StartsWith(SystemPrefix, StringComparison.Ordinal))
+        if (iconName.StartsWith(SystemPrefix, StringComparison.Ordinal))
         {
             if (descriptors[imageName] is IConnectionTypeDescriptor connectionTypeDescriptor)
             {

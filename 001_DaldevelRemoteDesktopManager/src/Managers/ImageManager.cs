@@ -36,6 +36,23 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 return null;
             }
 
+            // A file that is not an image is refused.
+            Drawing.Image picture;
+            try
+            {
+                picture = Daldevel.Utils.ImageUtils.GetImageFromBytes(File.ReadAllBytes(fileName));
+            }
+            catch (GLib.GException)
+            {
+                picture = null;
+            }
+
+            if (picture == null)
+            {
+                UIManager.ShowErrorMessage(string.Format(Properties.MsgResources.TheFileXisEmptyOrInvalid, Path.GetFileName(fileName)));
+                return null;
+            }
+
             var image = new Connection
             {
                 ConnectionType = ConnectionType.SystemVaultImage,

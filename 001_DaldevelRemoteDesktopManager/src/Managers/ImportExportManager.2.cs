@@ -151,13 +151,8 @@ namespace Daldevel.RemoteDesktopManager.Managers
             xmlDocument.LoadXml(sbXml.ToString());
             
             string fileNameWithoutExtension = Path.ChangeExtension(Path.GetFileName(fileName), "xml");
-            using (var stringWriter = new StringWriter())
-            {
-                xmlDocument.Save(stringWriter);
-
-                ZipHelper.CreateZipFileFromString(fileName, fileNameWithoutExtension, stringWriter.GetStringBuilder().ToString(), password, OptionManager.OptionSensitive.UseZipCryptoCompression);
-
-            }
+            // OuterXml keeps the UTF-8 declaration that matches the zip entry's bytes.
+            ZipHelper.CreateZipFileFromString(fileName, fileNameWithoutExtension, xmlDocument.OuterXml, password, OptionManager.OptionSensitive.UseZipCryptoCompression);
 
             connections.ForEach(c => LogManager.LogConnectionExported(c, LogConnectionExportedFormat.XmlEncrypted));
 
@@ -197,8 +192,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
             if (includeDetails)
             {
-                // The header has six columns, but detail rows write only five values, with no
-                // Security Group value.
+                // The Security Group value is the roles that may view the entry.
                 var header = Csv.WriteCsvItems(
                     new [] {"Host", "Port", "Description", "Display Name", "Group", "Security Group"});
 
@@ -220,7 +214,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
                         // keeps digit grouping and culture-specific digits out of the value.
                         var port = c.HostPort > 0 ? c.HostPort.ToString(CultureInfo.InvariantCulture) : String.Empty;
 
-                        line = Csv.WriteCsvItems(new [] { VariableManager.FormatAddhoc(c.Host, false, c), port, VariableManager.FormatAddhoc(c.Description, false, c), c.GetNameFormatted(), c.Group, });
+                        line = Csv.WriteCsvItems(new [] { VariableManager.FormatAddhoc(c.Host, false, c), port, VariableManager.FormatAddhoc(c.Description, false, c), c.GetNameFormatted(), c.Group, string.Join(";", c.Security?.ViewRoles ?? Array.Empty<string>()) });
                     }
                     else
                     {

@@ -141,7 +141,8 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
             try
             {
-                rdmVaultExports = (RDMVaultExport[])SerializationManager.LoadObjectFromString(data, typeof(RDMVaultExport[]));
+                // Invalid XML gives null rather than an exception: it takes the same message.
+                rdmVaultExports = (RDMVaultExport[])SerializationManager.LoadObjectFromString(data, typeof(RDMVaultExport[])) ?? throw new InvalidDataException(fileName);
             }
             catch (Exception ex)
             {

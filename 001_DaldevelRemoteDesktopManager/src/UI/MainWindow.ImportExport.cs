@@ -1,7 +1,10 @@
 using Daldevel.RemoteDesktopManager.Business;
+using Daldevel.RemoteDesktopManager.Business.DataSources;
+using Daldevel.RemoteDesktopManager.Business.Results;
 using Daldevel.RemoteDesktopManager.Kernel;
 using Daldevel.RemoteDesktopManager.Managers;
 using Daldevel.RemoteDesktopManager.Services;
+using Daldevel.Utils;
 using Gtk;
 
 namespace Daldevel.RemoteDesktopManager.UI
@@ -44,19 +47,30 @@ namespace Daldevel.RemoteDesktopManager.UI
         {
             var menu = AddMenu("_Import/Export");
             AddMenuItem(menu, "_Import file", ImportFile);
-            AddMenuItem(menu, "Export .rd_m", () => Export("rdm", (file, entries) => ImportExportManager.ExportToRDMFile(file, entries, new ConnectionExportSettings())));
-            AddMenuItem(menu, "Export .rd_x", () => Export("rdx", (file, entries) => ImportExportManager.ExportToRDXFile(file, entries, new ConnectionExportSettings())));
+            AddMenuItem(menu, "Export .rd_m", () => Export("rdm", (file, entries) => ImportExportManager.ExportToRDMFile(file, entries, AskExportSettings())));
+            AddMenuItem(menu, "Export .rd_x", () => Export("rdx", (file, entries) => ImportExportManager.ExportToRDXFile(file, entries, AskExportSettings())));
             AddMenuItem(menu, "Export _CSV (zip)", () => Export("zip", (file, entries) => ImportExportManager.ExportConnectionToCsvFile(entries, file, AskPassword())));
             AddMenuItem(menu, "Export _XML (zip)", () => Export("zip", (file, entries) => ImportExportManager.ExportConnectionToXmlFile(entries, file, AskPassword())));
             AddMenuItem(menu, "Export _host list", () => Export("csv", (file, entries) => ImportExportManager.ExportToCsvFile(file, entries, false)));
-            AddMenuItem(menu, "Export HTML _overview", () => Export("html", (file, entries) => ImportExportManager.ExportConnectionToHtmlFile(entries, file, AskPassword())));
+            AddMenuItem(menu, "Export host list with de_tails", () => Export("csv", (file, entries) => ImportExportManager.ExportToCsvFile(file, entries, true)));
+            AddMenuItem(menu, "Export HTML _overview", () => Export("html", ExportHtmlOverview));
+            AddMenuItem(menu, "Export HTML overview (_zip)", () => Export("zip", (file, entries) => ImportExportManager.ExportConnectionToHtmlZipFile(entries, file, AskPassword())));
+            AddMenuItem(menu, "Export entry list as HTML _grid", ExportEntryGrid);
+            AddMenuItem(menu, "Export entry as .rd_p", () => OnSelected(entry => AskSaveFile("Export .rdp", "rdp", file => ImportExportManager.ExportToRDPFile(entry, file, default(OpenConnectionMode)))));
+            AddMenuItem(menu, "Export data source _definition", () => AskSaveFile("Export data source", "xml", file => ImportExportManager.ExportDataSource(file, ConnectionManager.DataSource)));
+            AddMenuItem(menu, "Import data source d_efinition", ImportDataSource);
             AddMenuItem(menu, "Clipboard _diagnostic report", ClipboardDiagnosticReport);
 
             var sessions = AddMenu("_Sessions");
             AddMenuItem(sessions, "_Open", () => OnSelected(entry => ActionManager.OpenConnection(entry, null)));
             AddMenuItem(sessions, "_Quick connect", QuickConnect);
             AddMenuItem(sessions, "_Close session", () => OnSelected(entry => OpenedConnectionManager.Close(entry)));
-            AddMenuItem(sessions, "_Playlists", OpenPlayList);
+            var playLists = new Menu();
+            sessions.Append(new MenuItem("_Playlists") { Submenu = playLists });
+            AddMenuItem(playLists, "_Save", SavePlayList);
+            AddMenuItem(playLists, "_Open", OpenPlayList);
+            AddMenuItem(playLists, "_Rename", () => OnPlayList("Rename playlist", playList => PlayListManager.EditPlayList(playList)));
+            AddMenuItem(playLists, "_Delete", () => OnPlayList("Delete playlist", playList => PlayListManager.DeletePlayList(playList.Name)));
 
             var help = AddMenu("_Help");
             AddMenuItem(help, "_Credits", ShowCredits);
@@ -103,18 +117,104 @@ namespace Daldevel.RemoteDesktopManager.UI
         /// </summary>
         private void OpenPlayList()
         {
+            OnPlayList("Playlists", playList =>
+            {
+                foreach (var entry in PlayListManager.GetConnections(playList))
+                {
+                    ActionManager.OpenConnection(entry, null);
+                }
+            });
+        }
+
+        /// <summary>
+        /// Runs the action on the saved playlist whose name is chosen.
+        /// </summary>
+        private void OnPlayList(string title, System.Action<ConnectionPlayList> action)
+        {
             var playLists = PlayListManager.GetPlayLists();
-            var name = UIService.ShowTextFieldDialog("Playlists", playLists.FirstOrDefault()?.Name, "Playlist: " + string.Join(", ", playLists.Select(p => p.Name)));
+            var name = UIService.ShowTextFieldDialog(title, playLists.FirstOrDefault()?.Name, "Playlist: " + string.Join(", ", playLists.Select(p => p.Name)));
             var playList = playLists.FirstOrDefault(p => string.Equals(p.Name, name, StringComparison.OrdinalIgnoreCase));
-            if (playList == null)
+            if (playList != null)
+            {
+                action(playList);
+            }
+        }
+
+        /// <summary>
+        /// Saves the selected entry, or the open ones when none is selected, as a playlist under
+        /// the name typed; a name in use is replaced once the user agrees.
+        /// </summary>
+        private void SavePlayList()
+        {
+            var selected = SelectedConnection;
+            var entries = selected != null ? new[] { selected } : EngineCurrencyManager.DataSourceEngine.Connections.Where(c => OpenedConnectionManager.IsOpened(c)).ToArray();
+            var name = UIService.ShowTextFieldDialog("Save playlist", null, "Playlist name");
+            if (string.IsNullOrEmpty(name))
             {
                 return;
             }
 
-            foreach (var entry in PlayListManager.GetConnections(playList))
+            var playList = new ConnectionPlayList { Name = name, ConnectionIDs = entries.Select(e => e.ID.ToString()).ToArray() };
+            if (!PlayListManager.SavePlayList(playList, false) && UIService.ShowConfirmationMessage($"Replace the playlist {name}?"))
             {
-                ActionManager.OpenConnection(entry, null);
+                PlayListManager.SavePlayList(playList, true);
             }
+        }
+
+        /// <summary>
+        /// The HTML overview of the entries; a sealed entry's overview is the sealed-entry page.
+        /// </summary>
+        private void ExportHtmlOverview(string file, Connection[] entries)
+        {
+            if (entries.Length == 1 && entries[0].SealState == SealState.Sealed)
+            {
+                File.WriteAllText(file, HtmlExportManager.Sealed(entries[0], new HtmlExportParameters()));
+                return;
+            }
+
+            ImportExportManager.ExportConnectionToHtmlFile(entries, file, AskPassword());
+        }
+
+        /// <summary>
+        /// The entries shown in the tree as an HTML table.
+        /// </summary>
+        private void ExportEntryGrid()
+        {
+            var entries = new List<Connection>();
+            TreeStore.Foreach((model, path, iter) =>
+            {
+                var entry = EngineCurrencyManager.DataSourceEngine.FindConnection((string)model.GetValue(iter, 2));
+                if (entry != null)
+                {
+                    entries.Add(entry);
+                }
+
+                return false;
+            });
+            AskSaveFile("Export entry list", "html", file => File.WriteAllText(file, HtmlExportManager.ExportDataGridView(new DataGridViewTemplateModel
+            {
+                Title = ConnectionManager.DataSource?.Name,
+                Headers = new[] { "Name", "Type", "Folder", "Host" },
+                Rows = entries.Select(e => new[] { e.Name, ConnectionTypeManager.GetTypeName(e), e.Group, e.Host }).ToArray(),
+            })));
+        }
+
+        /// <summary>
+        /// Adds the data sources of a definition file to the options (those already there, by ID,
+        /// are left).
+        /// </summary>
+        private void ImportDataSource()
+        {
+            var file = UIService.ShowOpenFileDialog("Import data source");
+            var imported = file == null ? null : ImportExportManager.ImportDataSource(file);
+            if (imported == null)
+            {
+                return;
+            }
+
+            var current = DataSourceManager.DataSources ?? new BaseConnectionDataSource[0];
+            OptionManager.OptionSensitive.DataSources = current.Concat(imported.Where(d => current.All(c => c.ID != d.ID))).ToArray();
+            OptionManager.SaveOptionsSensitive();
         }
 
         private void ImportFile()
@@ -172,6 +272,24 @@ namespace Daldevel.RemoteDesktopManager.UI
         private string AskPassword()
         {
             return UIService.ShowTextFieldDialog("Export password", string.Empty, "Password (empty for none)") ?? string.Empty;
+        }
+
+        /// <summary>
+        /// The .rdm/.rdx export settings, with the password asked as master key (empty: not
+        /// protected).
+        /// </summary>
+        private ConnectionExportSettings AskExportSettings()
+        {
+            return new ConnectionExportSettings { MasterKey = AskPassword().ToSecureString() };
+        }
+
+        private void AskSaveFile(string title, string extension, System.Action<string> save)
+        {
+            var file = AskSaveFile(title, extension);
+            if (file != null)
+            {
+                save(file);
+            }
         }
 
         private string AskSaveFile(string title, string extension)

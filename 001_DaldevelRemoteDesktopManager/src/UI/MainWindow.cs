@@ -46,6 +46,7 @@ namespace Daldevel.RemoteDesktopManager.UI
             AddMenuItem(entryMenu, "Edit _default template of its type", () => OnSelected(entry => TemplateManager.EditDefaultTypeTemplate(ConnectionTypeManager.Find(entry)?.TypeID, null)));
             AddMenuItem(entryMenu, "S_ynchronize", () => OnSelected(SyncTypeManager.Synchronize));
             AddMenuItem(entryMenu, "Import custom _image", () => ImageManager.ImportCustomImage());
+            AddMenuItem(entryMenu, "Migrate custom images", CustomImageManager.MigrateCustomImages);
 
             AddImportExportMenu();
 

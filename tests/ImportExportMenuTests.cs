@@ -151,5 +151,172 @@ namespace Tests
                 }
             }
         }
+        [Fact]
+        public void XmlZipExportLoadsInAStandardParser()
+        {
+            Save("alpha", "10.0.0.1");
+            Click(PathOf("all.zip"), new object[] { "pw" }, "Import/Export", "Export XML (zip)");
+
+            var document = new XmlDocument();
+            document.Load(new MemoryStream(ReadZip(PathOf("all.zip"), "all.xml", "pw")));
+            Assert.Equal("alpha", document.SelectSingleNode("/Connections/RemoteDesktop/Name").InnerText);
+        }
+
+        [Fact]
+        public void DamagedRdxAndANonImageFileAreRefusedWithAMessage()
+        {
+            File.WriteAllText(PathOf("bad.rdx"), "<RDMVaultExport><broken");
+            Click(null, new object[] { PathOf("bad.rdx") }, "Import/Export", "Import file");
+            Assert.Contains("ShowErrorMessage:" + MsgResources.UnableToImportTheDataPleaseMakeSureTheFileIsAValidRDXFile, ui.Calls);
+
+            File.WriteAllText(PathOf("notes.txt"), "not an image");
+            Click(null, new object[] { PathOf("notes.txt") }, "Entry", "Import custom image");
+            Assert.Contains("ShowErrorMessage:" + string.Format(MsgResources.TheFileXisEmptyOrInvalid, "notes.txt"), ui.Calls);
+            Assert.Empty(CustomImageManager.Images);
+        }
+
+        [Fact]
+        public void AnEntryWithOnlyATemplateNameGetsItsNameWhenItsDataSourceIsLoaded()
+        {
+            var old = new Connection { TemplateName = "From template", Group = "A;B" };
+            dataSource.SaveConnection(old);
+
+            var reopened = new XmlConnectionDataSource { Name = "Again", FileName = dataSource.FileName };
+            DataSourceManager.DataSource = reopened;
+
+            Assert.Equal(("From template", "A"), (reopened.Engine.Find(old.ID).Name, reopened.Engine.Find(old.ID).GroupMain));
+            Assert.Equal("From template", new XmlConnectionDataSource { FileName = dataSource.FileName }.LoadConnections().Single().Name);
+        }
+
+        [Fact]
+        public void PasswordProtectedRdmRoundTripsAndAWrongPasswordIsRefused()
+        {
+            var entry = Save("alpha", "10.0.0.1");
+            Click(PathOf("all.rdm"), new object[] { "pw" }, "Import/Export", "Export .rdm");
+            dataSource.Engine.Delete(entry);
+
+            Click(null, new object[] { PathOf("all.rdm"), new MasterKeyLoginResult { MasterKey = "wrong" } }, "Import/Export", "Import file");
+            Assert.Contains("ShowErrorMessage:" + UIResources.lblInvalidPassword, ui.Calls);
+            Assert.Null(dataSource.Engine.Find(entry.ID));
+
+            Click(null, new object[] { PathOf("all.rdm"), new MasterKeyLoginResult { MasterKey = "pw" } }, "Import/Export", "Import file");
+            Assert.Equal("10.0.0.1", dataSource.Engine.Find(entry.ID).Host);
+        }
+
+        [Fact]
+        public void HtmlOverviewZipHoldsTheEntriesUnderItsPassword()
+        {
+            Save("alpha", "10.0.0.1");
+            Click(PathOf("overview.zip"), new object[] { "pw" }, "Import/Export", "Export HTML overview (zip)");
+
+            var html = System.Text.Encoding.UTF8.GetString(ReadZip(PathOf("overview.zip"), "overview.html", "pw"));
+            Assert.Contains("10.0.0.1", html);
+        }
+
+        [Fact]
+        public void HostListWithDetailsHasAValueUnderEachColumn()
+        {
+            var entry = Save("alpha", "10.0.0.1");
+            entry.HostPort = 3389;
+            entry.Security.ViewRoles = new[] { "Admins", "Ops" };
+            Click(PathOf("hosts.csv"), new object[0], "Import/Export", "Export host list with details");
+
+            Assert.Equal(new[] { "Host,Port,Description,Display Name,Group,Security Group", "10.0.0.1,3389,,alpha,Servers,Admins;Ops" }, File.ReadAllLines(PathOf("hosts.csv")));
+        }
+
+        [Fact]
+        public void SelectedEntryIsExportedAsAnRdpFile()
+        {
+            Save("other", "10.0.0.9");
+            var entry = Save("alpha", "10.0.0.1");
+            entry.HostPort = 3391;
+            Select(entry);
+            Click(PathOf("alpha.rdp"), new object[0], "Import/Export", "Export entry as .rdp");
+
+            Assert.Equal(("10.0.0.1", 3391), (ImportExportManager.BuildRDPConnection(File.ReadAllText(PathOf("alpha.rdp")), false).Host, ImportExportManager.BuildRDPConnection(File.ReadAllText(PathOf("alpha.rdp")), false).HostPort));
+        }
+
+        [Fact]
+        public void DataSourceDefinitionIsExportedAndImportedIntoTheOptions()
+        {
+            Click(PathOf("ds.xml"), new object[0], "Import/Export", "Export data source definition");
+            Assert.DoesNotContain(DataSourceManager.DataSources ?? new BaseConnectionDataSource[0], d => d.ID == dataSource.ID);
+
+            Click(null, new object[] { PathOf("ds.xml") }, "Import/Export", "Import data source definition");
+            var imported = Assert.IsType<XmlConnectionDataSource>(DataSourceManager.DataSources.Single(d => d.ID == dataSource.ID));
+            Assert.Equal(("Local", dataSource.FileName), (imported.Name, imported.FileName));
+            OptionManager.LoadSensitiveOptions();
+            Assert.Contains(DataSourceManager.DataSources, d => d.ID == dataSource.ID);
+        }
+
+        [Fact]
+        public void EntryListIsExportedAsAnHtmlGridOfTheTreesEntries()
+        {
+            Save("alpha", "10.0.0.1");
+            Save("beta", "10.0.0.2");
+            Gui.Run(() => window.ShowEntries(dataSource.Engine.Connections.Where(c => c.Name == "beta")));
+            Click(PathOf("grid.html"), new object[0], "Import/Export", "Export entry list as HTML grid");
+
+            var html = File.ReadAllText(PathOf("grid.html"));
+            Assert.Contains("<td>beta</td>", html);
+            Assert.Contains("<td>10.0.0.2</td>", html);
+            Assert.DoesNotContain("alpha", html);
+        }
+
+        [Fact]
+        public void HtmlOverviewOfASealedEntryIsTheSealedEntryPage()
+        {
+            var entry = Save("alpha", "10.0.0.1");
+            entry.SealState = SealState.Sealed;
+            Select(entry);
+            Click(PathOf("sealed.html"), new object[0], "Import/Export", "Export HTML overview");
+
+            var html = File.ReadAllText(PathOf("sealed.html"));
+            Assert.Contains(MsgResources.ThisIsASealedEntry, html);
+            Assert.DoesNotContain("10.0.0.1", html);
+        }
+
+        [Fact]
+        public void NamedPlaylistIsSavedOpenedAndDeleted()
+        {
+            string bin = Path.Combine(folder, "bin");
+            Directory.CreateDirectory(bin);
+            File.WriteAllText(Path.Combine(bin, "xdg-open"), "#!/bin/sh\necho \"$@\" >> \"$(dirname \"$0\")/opened.log\"\n");
+            Process.Start("chmod", "+x " + Path.Combine(bin, "xdg-open")).WaitForExit();
+            string path = Environment.GetEnvironmentVariable("PATH");
+            Environment.SetEnvironmentVariable("PATH", bin + ":" + path);
+            try
+            {
+                var entry = Save("intranet", "intranet.example", ConnectionType.WebBrowser);
+                Select(entry);
+                Click(null, new object[] { "Morning" }, "Sessions", "Playlists", "Save");
+                Assert.Equal(new[] { entry.ID.ToString() }, PlayListManager.GetPlayLists().Single(p => p.Name == "Morning").ConnectionIDs);
+
+                Select(null);
+                Click(null, new object[] { "morning" }, "Sessions", "Playlists", "Open");
+                Assert.True(SpinWait.SpinUntil(() => File.Exists(Path.Combine(bin, "opened.log")), 5000));
+                Assert.Contains("intranet.example", File.ReadAllText(Path.Combine(bin, "opened.log")));
+
+                Click(null, new object[] { "Morning" }, "Sessions", "Playlists", "Delete");
+                Assert.DoesNotContain(PlayListManager.GetPlayLists(), p => p.Name == "Morning");
+            }
+            finally
+            {
+                Environment.SetEnvironmentVariable("PATH", path);
+            }
+        }
+
+        [Fact]
+        public void MigrateCustomImagesMovesAnEntrysImageToTheVault()
+        {
+            var entry = Save("alpha", "10.0.0.1");
+            entry.Image = Gui.Run(() => new Gdk.Pixbuf(Gdk.Colorspace.Rgb, false, 8, 4, 4).SaveToBuffer("png"));
+            dataSource.Engine.Save(entry);
+
+            Click(null, new object[] { Tuple.Create(DialogResult.OK, 0), new MigrateVaultCustomImagesResult() }, "Entry", "Migrate custom images");
+
+            Assert.False(entry.HasImage);
+            Assert.Equal(entry.CustomImageID, CustomImageManager.Images.Single().ID.ToString());
+        }
     }
 }

@@ -176,7 +176,7 @@ namespace Tests
             ImportExportManager.ExportToCsvFile(file, new[] { a, noHost }, true);
             var lines = File.ReadAllLines(file);
             Assert.Equal(2, lines.Length);
-            Assert.Equal("10.0.0.1,3389,,alpha,Servers", lines[1]);
+            Assert.Equal("10.0.0.1,3389,,alpha,Servers,", lines[1]);
         }
 
         [Fact]

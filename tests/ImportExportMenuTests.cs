@@ -297,8 +297,10 @@ namespace Tests
                 Assert.True(SpinWait.SpinUntil(() => File.Exists(Path.Combine(bin, "opened.log")), 5000));
                 Assert.Contains("intranet.example", File.ReadAllText(Path.Combine(bin, "opened.log")));
 
-                Click(null, new object[] { "Morning" }, "Sessions", "Playlists", "Delete");
-                Assert.DoesNotContain(PlayListManager.GetPlayLists(), p => p.Name == "Morning");
+                Click(null, new object[] { "Morning", "Evening" }, "Sessions", "Playlists", "Rename");
+                Assert.Equal(new[] { "Evening" }, PlayListManager.GetPlayLists().Select(p => p.Name).Where(n => n != PlayListManager.OpenedConnectionsPlayListName));
+                Click(null, new object[] { "Evening" }, "Sessions", "Playlists", "Delete");
+                Assert.Equal(new[] { PlayListManager.OpenedConnectionsPlayListName }, PlayListManager.GetPlayLists().Select(p => p.Name));
             }
             finally
             {

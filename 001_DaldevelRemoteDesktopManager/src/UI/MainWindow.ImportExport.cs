@@ -57,7 +57,7 @@ namespace Daldevel.RemoteDesktopManager.UI
             AddMenuItem(menu, "Export HTML overview (_zip)", () => Export("zip", (file, entries) => ImportExportManager.ExportConnectionToHtmlZipFile(entries, file, AskPassword())));
             AddMenuItem(menu, "Export entry list as HTML _grid", ExportEntryGrid);
             AddMenuItem(menu, "Export entry as .rd_p", () => OnSelected(entry => AskSaveFile("Export .rdp", "rdp", file => ImportExportManager.ExportToRDPFile(entry, file, default(OpenConnectionMode)))));
-            AddMenuItem(menu, "Export data source _definition", () => AskSaveFile("Export data source", "xml", file => ImportExportManager.ExportDataSource(file, ConnectionManager.DataSource)));
+            AddMenuItem(menu, "Export data _source definition", () => AskSaveFile("Export data source", "xml", file => ImportExportManager.ExportDataSource(file, ConnectionManager.DataSource)));
             AddMenuItem(menu, "Import data source d_efinition", ImportDataSource);
             AddMenuItem(menu, "Clipboard _diagnostic report", ClipboardDiagnosticReport);
 

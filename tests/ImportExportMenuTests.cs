@@ -71,7 +71,7 @@ namespace Tests
 
             if (file != null)
             {
-                // The name is typed once the dialog shows; it answers once the name is taken.
+                // The full path is typed as the name once the dialog shows; it answers once taken.
                 Gui.Run(() => GLib.Timeout.Add(20, () =>
                 {
                     var chooser = Gtk.Window.ListToplevels().OfType<Gtk.FileChooserDialog>().FirstOrDefault(d => d.Visible);

@@ -46,6 +46,10 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 {
                     ConnectionTypeManager.RegisterAddOn(sessionAddOn);
                 }
+                foreach (ISessionImportAddOn importAddOn in addOns.OfType<ISessionImportAddOn>())
+                {
+                    ImportExportManager.RegisterAddOn(importAddOn, true);
+                }
             }
         }
 

@@ -59,6 +59,7 @@ namespace Daldevel.RemoteDesktopManager.UI
             AddMenuItem(entryMenu, "S_ynchronize", () => OnSelected(SyncTypeManager.Synchronize));
             AddMenuItem(entryMenu, "Import custom _image", () => ImageManager.ImportCustomImage());
             AddMenuItem(entryMenu, "Download _favicon", () => OnSelected(DownloadFavicon));
+            AddMenuItem(entryMenu, "Migrate custom images", CustomImageManager.MigrateCustomImages);
 
             AddImportExportMenu();
 

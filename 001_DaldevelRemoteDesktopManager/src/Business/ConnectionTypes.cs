@@ -142,6 +142,8 @@ namespace Daldevel.RemoteDesktopManager.Business
         None,
         Credential,
         WebInformation,
+        ZohoVault,
+        TeamPass,
     }
 
     /// <summary>

@@ -3,8 +3,8 @@ using System.ComponentModel;
 namespace Daldevel.RemoteDesktopManager.Business
 {
     /// <summary>
-    /// Settings of the credential entries that read a password vault: a local 1Password vault and a Password Manager
-    /// Pro account.
+    /// Settings of the credential entries that read a password vault: a local 1Password vault, a Password Manager
+    /// Pro account, and the item read from Zoho Vault, LastPass, TeamPass or CyberArk AIM.
     /// </summary>
     public partial class CredentialsConnection
     {
@@ -43,5 +43,41 @@ namespace Daldevel.RemoteDesktopManager.Business
 
         [DefaultValue(null)]
         public string PMProAccountName { get; set; }
+
+        /// <summary>
+        /// The UUID of the chosen 1Password item.
+        /// </summary>
+        [DefaultValue(null)]
+        public string OnePasswordUuid { get; set; }
+
+        [DefaultValue(null)]
+        public string ZohoVaultPassphrase { get; set; }
+
+        /// <summary>
+        /// The Zoho Vault account read; the vault is signed in with the entry's user name and password, as LastPass.
+        /// </summary>
+        [DefaultValue(null)]
+        public string ZohoVaultAccountID { get; set; }
+
+        [DefaultValue(null)]
+        public string LastPassAccountID { get; set; }
+
+        /// <summary>
+        /// The TeamPass server, e.g. https://host/teampass.
+        /// </summary>
+        [DefaultValue(null)]
+        public string TeamPassUrl { get; set; }
+
+        [DefaultValue(null)]
+        public string TeamPassApiKey { get; set; }
+
+        [DefaultValue(null)]
+        public string TeamPassItemID { get; set; }
+
+        /// <summary>
+        /// The CyberArk AIM provider and the account asked of it.
+        /// </summary>
+        [DefaultValue(null)]
+        public CyberArkAimParameter CyberArkAim { get; set; }
     }
 }

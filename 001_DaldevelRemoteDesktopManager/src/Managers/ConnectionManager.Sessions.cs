@@ -9,8 +9,9 @@ namespace Daldevel.RemoteDesktopManager.Managers
     public static partial class ConnectionManager
     {
         /// <summary>
-        /// A copy of the entry (same ID) with its inherited VPN applied and its password in clear,
-        /// as a session or a VPN opens it; the stored entry is left as it is.
+        /// A copy of the entry (same ID) with its inherited VPN applied, its password in clear, the
+        /// credentials of its credential entry and its private key, as a session or a VPN opens it;
+        /// the stored entry is left as it is.
         /// </summary>
         public static Connection Prepare(Connection connection)
         {
@@ -21,6 +22,8 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 DataSourceManager.ResolvePasswords(prepared);
             }
 
+            CredentialTypeManager.PrepareCredentials(prepared, prepared.CredentialConnectionID, CredentialRepositoryDestination.Default, prepared.CredentialPrivateVaultSearchString);
+            PrivateKeyManager.ApplyPrivateKey(prepared);
             return prepared;
         }
 

@@ -13,7 +13,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
     public static partial class ConnectionTypeManager
     {
         /// <summary>
-        /// Starts the entry's client program (after its VPN, when it uses one) and hands the session
+        /// Starts the entry's client program (after its events and VPN) and hands the session
         /// to OpenedConnectionManager; an entry already open that may not be open twice is brought
         /// to the front instead. Null when nothing was opened.
         /// </summary>
@@ -38,6 +38,26 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 return ActionService.ShowUnableToExecute(connection);
             }
 
+            // The risky-event gate first (a cancel stops the open), then the events before the
+            // connection: a false result stops the open.
+            var events = ServiceContainer.Resolve<Services.IEventService>();
+            try
+            {
+                if (events.ContainsRiskyEvent(prepared))
+                {
+                    events.CheckEventSecurityWarning(prepared);
+                }
+            }
+            catch (UserCancelConnectionException)
+            {
+                return null;
+            }
+
+            if (!events.ExecuteOnConnectionInit(prepared) || !events.ExecuteOnBeforeConnect(prepared, null))
+            {
+                return null;
+            }
+
             VpnResult vpnResult = prepared.UseVPN ? VPNManager.OpenVPN(prepared, parameter) : null;
 
             System.Diagnostics.Process process;
@@ -53,6 +73,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
             var result = new ConnectionResult(connection, process) { DataSourceIDString = DataSourceManager.DataSource?.IDString };
             OpenedConnectionManager.AddOpenedConnection(new ConnectionWatcher(result, vpnResult));
+            events.ExecuteOnAfterConnect(prepared);
             return result;
         }
 

@@ -50,6 +50,8 @@ namespace Daldevel.RemoteDesktopManager.Managers
             new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.PasswordState, "Passwordstate", "Passwordstate"),
             new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.RoboForm, "RoboForm", "RoboForm"),
             new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.StickyPassword, "Sticky Password", "StickyPassword"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.ZohoVault, "Zoho Vault", "ZohoVault"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.TeamPass, "TeamPass", "Teampass"),
         };
 
         /// <summary>
@@ -93,7 +95,8 @@ namespace Daldevel.RemoteDesktopManager.Managers
         /// global vault, then the private vault), else the private vault's credential entry named
         /// privateVaultSearchString. For the VPN, the "inherited" marker ID takes the ID of the
         /// nearest folder (inheritedGroups, nearest last) that sets one. The password is given in
-        /// clear by the credential's data source; PasswordOnly copies the password alone. Returns
+        /// clear by the credential's data source, or by its vault (ResolveVault); PasswordOnly copies
+        /// the password alone. Returns
         /// the credential entry used, or null when there is none (the entry is left as it is).
         /// </summary>
         public static Connection PrepareCredentials(Connection connection, string credentialConnectionID, CredentialRepositoryDestination destination, string privateVaultSearchString, CredentialResolveMode resolveMode = CredentialResolveMode.Standard, ConnectionEngine engine = null, Connection credentialConnection = null, Connection[] inheritedGroups = null)
@@ -130,11 +133,13 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
             CredentialsConnection source = credential.Credentials;
             string password = DataSourceManager.FromConnection(credential)?.ResolvePassword(source.Password) ?? source.Password;
+            string userName = source.UserName;
+            ResolveVault(source, ref userName, ref password);
             if (destination == CredentialRepositoryDestination.VpnCredentialConnection)
             {
                 if (resolveMode != CredentialResolveMode.PasswordOnly)
                 {
-                    connection.VPN.UserName = source.UserName;
+                    connection.VPN.UserName = userName;
                     connection.VPN.Domain = source.Domain;
                 }
                 connection.VPN.Password = password;
@@ -143,13 +148,68 @@ namespace Daldevel.RemoteDesktopManager.Managers
             {
                 if (resolveMode != CredentialResolveMode.PasswordOnly)
                 {
-                    connection.Credentials.UserName = source.UserName;
+                    connection.Credentials.UserName = userName;
                     connection.Credentials.Domain = source.Domain;
                 }
                 connection.Credentials.Password = password;
             }
 
             return credential;
+        }
+
+        /// <summary>
+        /// The user name and password kept in the vault of a 1Password (local vault), Zoho Vault,
+        /// LastPass, TeamPass, Password Manager Pro or CyberArk credential entry, the vault signed
+        /// in with the entry's own user name and password; other kinds keep their own. A vault
+        /// that refuses gives none, after its refusal is shown.
+        /// </summary>
+        private static void ResolveVault(CredentialsConnection source, ref string userName, ref string password)
+        {
+            string[] found;
+            try
+            {
+                switch (source.CredentialType)
+                {
+                    case CredentialResolverConnectionType.OnePassword:
+                        OnePasswordManagement.KeychainItem item = null;
+                        ServiceContainer.Resolve<Services.IOnePasswordService>().GetKeyChain(source)?.TryGetItem(source.OnePasswordUuid, out item);
+                        found = new[] { item?.Username, item?.Password };
+                        break;
+                    case CredentialResolverConnectionType.ZohoVault:
+                        var zoho = ZohoVaultManager.InitializeVault(userName, password, source.ZohoVaultPassphrase) ? ZohoVaultManager.GetAccount(source.ZohoVaultAccountID) : null;
+                        found = new[] { zoho?.Username, zoho?.Password };
+                        break;
+                    case CredentialResolverConnectionType.LastPass:
+                        var lastPass = ServiceContainer.Resolve<Services.ILastPassService>();
+                        lastPass.Init(new CredentialsConnection { UserName = userName, Password = password });
+                        lastPass.TryGetItem(source.LastPassAccountID, out var account);
+                        found = new[] { account?.Username, account?.Password };
+                        break;
+                    case CredentialResolverConnectionType.TeamPass:
+                        string[,] teamPass = ServiceContainer.Resolve<Services.ITeamPassService>().GetItem(source.TeamPassUrl, source.TeamPassApiKey, source.TeamPassItemID);
+                        found = new[] { teamPass[0, 0], teamPass[0, 1] };
+                        break;
+                    case CredentialResolverConnectionType.ManageEngine:
+                        var pmPro = ServiceContainer.Resolve<Services.IPMProService>();
+                        found = new[] { pmPro.GetAccountName(source), pmPro.GetPassword(source) };
+                        break;
+                    case CredentialResolverConnectionType.CyberArk:
+                        CyberArkAimPassword aim = ServiceContainer.Resolve<Services.ICyberArkAimService>().GetPassword(source.CyberArkAim);
+                        found = new[] { aim.UserName, aim.Password };
+                        break;
+                    default:
+                        return;
+                }
+            }
+            catch (Exception ex)
+            {
+                LogManager.LogDebug(ex, false, true);
+                Kernel.UIService.ShowErrorMessage(ex.GetBaseException().Message);
+                found = new string[2];
+            }
+
+            userName = found[0];
+            password = found[1];
         }
 
         /// <summary>

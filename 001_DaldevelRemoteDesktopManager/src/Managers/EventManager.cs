@@ -381,7 +381,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 return false;
             }
 
-            if (DataSourceManager.CurrentUIDataSource.MustResolveSensitiveProperties)
+            if (DataSourceManager.CurrentUIDataSource?.MustResolveSensitiveProperties == true)
             {
                 // Sensitive fields are resolved first so the message and passcode compared below
                 // hold their real values.

@@ -171,6 +171,11 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 VPNManager.CloseVPN(connection, true);
             }
 
+            if (IsOpened(connection))
+            {
+                EventManager.ExecuteOnBeforeDisconnect(connection);
+            }
+
             //close the connections first, then check check-in, if the connection is paused or block the check-in will be done as well
             connectionWatchers.Where(w => w.ConnectionResult.Connection.ID == connection.ID).ForEach(w => w.ConnectionResult.Close());
 
@@ -195,6 +200,8 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 //cancel the operation
                 return;
             }
+
+            EventManager.ExecuteOnBeforeDisconnect(Find(connectionId)?.ConnectionResult.Connection);
 
             //close the connections first, then check check-in, if the connection is paused or block the check-in will be done as well
             connectionWatchers.Where(w => w.ConnectionResult.Connection.ID == connectionId).ForEach(w => w.ConnectionResult.Close());

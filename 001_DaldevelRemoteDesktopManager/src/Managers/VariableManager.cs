@@ -11,7 +11,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
         private const int MaxLevel = 3;
 
         /// <summary>
-        /// Known variables: $NAME$, $GROUP$, $USERNAME$, $DOMAIN$, $PASSWORD$ (the credentials are
+        /// Known variables: $NAME$, $GROUP$, $HOST$, $USERNAME$, $DOMAIN$, $PASSWORD$ (the credentials are
         /// those of the entry's tool block). A value that itself holds variables is replaced again,
         /// up to three levels deep. A variable the entry has no value for stays in the text. With
         /// xmlEncode the values are escaped for XML text.
@@ -26,6 +26,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
             {
                 { "$NAME$", connection.Name },
                 { "$GROUP$", connection.Group },
+                { HostVariable, connection.Host },
                 { "$USERNAME$", connection.Tools?.UserName },
                 { "$DOMAIN$", connection.Tools?.Domain },
                 { "$PASSWORD$", connection.Tools?.Password },

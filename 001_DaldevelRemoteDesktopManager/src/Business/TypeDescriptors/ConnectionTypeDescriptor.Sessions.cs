@@ -38,6 +38,7 @@ namespace Daldevel.RemoteDesktopManager.Business
                 case ConnectionType.SSHShell:
                     var ssh = new List<string> { "-e", "ssh" };
                     if (port > 0) ssh.AddRange(new[] { "-p", port.ToString() });
+                    if (connection.Credentials?.PrivateKeyType == PrivateKeyType.File) ssh.AddRange(new[] { "-i", connection.Credentials.PrivateKeyPath });
                     ssh.Add(string.IsNullOrEmpty(userName) ? host : userName + "@" + host);
                     return new SessionClientProgram("x-terminal-emulator", ssh.ToArray());
 

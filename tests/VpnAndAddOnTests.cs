@@ -159,7 +159,10 @@ namespace Tests
             timer.Interval = 100;
 
             Assert.True(Gui.WaitFor(() => Log(log).LastOrDefault() == "terminated"));
-            Assert.Equal(2, ui.Shown.Count(s => s == "ShowVPNAutocloseConfirmation"));
+            lock (ui.Shown)
+            {
+                Assert.Equal(2, ui.Shown.Count(s => s == "ShowVPNAutocloseConfirmation"));
+            }
             Assert.False(VPNManager.IsOpened(entry));
             Assert.DoesNotContain(info, list.Cast<object>());
         }

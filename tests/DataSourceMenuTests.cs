@@ -149,11 +149,28 @@ namespace Tests
                 Assert.Equal((maria.Server, maria.Port, maria.UserName, maria.Password), (readMaria.Server, readMaria.Port, readMaria.UserName, readMaria.Password));
             }
 
-            Install();
+            // In each, an SSH entry added from the Entry menu is there when it is opened again.
             foreach (var dataSource in read)
             {
-                DataSourceManager.DataSource = dataSource;
+                Install();
+                Gui.Run(() => DataSourceManager.DataSource = dataSource);
                 Assert.True(ConnectionManager.IsLogged);
+                string name = "ssh " + Guid.NewGuid().ToString("N");
+                Install("Session: SSH Shell", (Func<ConnectionEditorParameters, object>)(parameters =>
+                {
+                    parameters.Connection.Name = name;
+                    parameters.Connection.Host = "ssh.local";
+                    parameters.Connection.Credentials.Password = "pw";
+                    return new ConnectionEditorResult { Edited = true };
+                }));
+                Gui.ClickMenu(window, "Entry", "Add entry");
+                Gui.Run(() =>
+                {
+                    DataSourceManager.DataSource = null;
+                    DataSourceManager.DataSource = dataSource;
+                });
+                var back = EngineCurrencyManager.DataSourceEngine.Connections.Single(c => c.Name == name);
+                Assert.Equal((ConnectionType.SSHShell, "ssh.local", "pw"), (back.ConnectionType, back.Host, back.Credentials.Password));
             }
         }
 

@@ -147,9 +147,10 @@ namespace Tests
             Assert.False(File.Exists(Path.Combine(bin, "x-terminal-emulator.log")));
 
             ScriptedUIService.Install(DialogResult.No);
-            ActionService.OpenConnection(entry, null).Close();
+            var session = ActionService.OpenConnection(entry, null);
             Assert.True(File.Exists(file));
             Log("x-terminal-emulator");
+            session.Close();
         }
 
         [Fact]
@@ -189,8 +190,10 @@ namespace Tests
                     dataSource.Engine.Save(credential);
                     dataSource.Engine.Save(entry);
 
-                    ActionService.OpenConnection(entry, null).Close();
+                    // The client is closed once it has written what it was given.
+                    var session = ActionService.OpenConnection(entry, null);
                     string[] args = Log("xfreerdp");
+                    session.Close();
                     string[] pair = expected.Split(' ');
                     if (ui.Shown.Contains("ShowErrorMessage"))
                     {
@@ -221,8 +224,9 @@ namespace Tests
             dataSource.Engine.Save(credential);
             dataSource.Engine.Save(entry);
 
-            ActionService.OpenConnection(entry, null).Close();
+            var session = ActionService.OpenConnection(entry, null);
             Assert.Equal(new[] { "arg:-e", "arg:ssh", "arg:-i", "arg:" + key, "arg:deploy@host", "end" }, Log("x-terminal-emulator"));
+            session.Close();
         }
 
         /// <summary>

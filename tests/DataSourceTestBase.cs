@@ -30,7 +30,8 @@ namespace Tests
 
         public virtual void Dispose()
         {
-            DataSourceManager.DataSource = null;
+            // On the GTK thread, where a main window's pending refresh reads the data source.
+            Gui.Run(() => DataSourceManager.DataSource = null);
             OptionManager.ConfigurationFolder = previousFolder;
             OptionManager.LoadOptions();
             ServiceContainer.Register<IUIService>(Gui.UIService);

@@ -111,7 +111,7 @@ namespace Tests
             foreach (var (kind, setting) in made)
             {
                 var values = new Dictionary<string, string> { ["Name"] = "Made " + kind, ["FileName"] = setting, ["Server"] = maria.Server, ["Port"] = maria.Port.ToString(), ["Database"] = maria.Database, ["UserName"] = maria.UserName, ["Password"] = maria.Password };
-                Gui.Run(() => Gtk.Application.Invoke((s, e) => window.FileMenu.Children.OfType<Gtk.MenuItem>().First(i => i.Label == "_New data source").Activate()));
+                Gui.ClickMenuLater(window, "File", "New data source");
                 AnswerDialog<Gtk.ComboBoxText>(list => list.Active = kinds.IndexOf(kind));
                 AnswerDialog<Gtk.TreeView>(view => view.Model.Foreach((model, path, iter) =>
                 {
@@ -137,7 +137,7 @@ namespace Tests
 
             // Read back after a restart of the options, and opened again.
             var ids = DataSourceManager.DataSources.Skip(DataSourceManager.DataSources.Length - made.Count).Select(d => d.ID).ToArray();
-            DataSourceManager.DataSource = null;
+            Gui.Run(() => DataSourceManager.DataSource = null);
             OptionManager.LoadSensitiveOptions();
             var read = ids.Select(id => DataSourceManager.DataSources.Single(d => d.ID == id)).ToArray();
             Assert.Equal(made.Select(m => m.Kind), read.Select(d => d.DataSourceType));
@@ -228,7 +228,7 @@ namespace Tests
 
             // Exported to the file chosen, then read back by Import searches.
             string file = Path.Combine(folder, "searches.xml");
-            Gui.Run(() => Gtk.Application.Invoke((s, e) => window.FileMenu.Children.OfType<Gtk.MenuItem>().First(i => i.Label == "E_xport searches").Activate()));
+            Gui.ClickMenuLater(window, "File", "Export searches");
             Gtk.FileChooserDialog chooser = null;
             Assert.True(Gui.WaitFor(() => (chooser = Gtk.Window.ListToplevels().OfType<Gtk.FileChooserDialog>().FirstOrDefault(d => d.Visible)) != null));
             Gui.Run(() => chooser.SetCurrentFolder(folder));

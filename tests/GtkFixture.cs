@@ -73,18 +73,33 @@ namespace Tests
         /// </summary>
         public static void ClickMenu(Daldevel.RemoteDesktopManager.UI.MainWindow window, params string[] path)
         {
-            Run(() =>
-            {
-                Gtk.MenuShell shell = window.MenuBar;
-                Gtk.MenuItem item = null;
-                foreach (var label in path)
-                {
-                    item = shell.Children.OfType<Gtk.MenuItem>().First(i => (i.Label ?? string.Empty).Replace("_", string.Empty) == label);
-                    shell = item.Submenu as Gtk.MenuShell;
-                }
+            Run(() => FindMenuItem(window, path).Activate());
+        }
 
-                item.Activate();
-            });
+        /// <summary>
+        /// Clicks the menu item from the main loop, not from the test's work, so that the dialogs
+        /// it opens can be answered.
+        /// </summary>
+        public static void ClickMenuLater(Daldevel.RemoteDesktopManager.UI.MainWindow window, params string[] path)
+        {
+            Run(() => GLib.Idle.Add(() =>
+            {
+                FindMenuItem(window, path).Activate();
+                return false;
+            }));
+        }
+
+        private static Gtk.MenuItem FindMenuItem(Daldevel.RemoteDesktopManager.UI.MainWindow window, string[] path)
+        {
+            Gtk.MenuShell shell = window.MenuBar;
+            Gtk.MenuItem item = null;
+            foreach (var label in path)
+            {
+                item = shell.Children.OfType<Gtk.MenuItem>().First(i => (i.Label ?? string.Empty).Replace("_", string.Empty) == label);
+                shell = item.Submenu as Gtk.MenuShell;
+            }
+
+            return item;
         }
 
         private static GtkUIService Start()

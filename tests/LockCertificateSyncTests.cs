@@ -115,21 +115,21 @@ namespace Tests
                 OptionManager.Options.UpdateRepositoryUri = server.Url;
 
                 server.NewCertificate();
-                ClickLater("File", "Check for updates");
+                Gui.ClickMenuLater(window, "File", "Check for updates");
                 Respond("is not trusted", Gtk.ResponseType.No);
                 Assert.Contains("Unable to check for updates", Respond("Unable to check", Gtk.ResponseType.Ok));
 
                 // Accepted once: trusted until the program ends, not in the options.
                 string once = server.NewCertificate();
-                ClickLater("File", "Check for updates");
+                Gui.ClickMenuLater(window, "File", "Check for updates");
                 Respond("is not trusted", Gtk.ResponseType.Ok);
                 Respond("You have the latest version", Gtk.ResponseType.Ok);
-                ClickLater("File", "Check for updates");
+                Gui.ClickMenuLater(window, "File", "Check for updates");
                 Assert.Contains("You have the latest version", Respond("version", Gtk.ResponseType.Ok));
                 Assert.DoesNotContain(once, OptionManager.Options.ApplicationKnownCertificates);
 
                 string always = server.NewCertificate();
-                ClickLater("File", "Check for updates");
+                Gui.ClickMenuLater(window, "File", "Check for updates");
                 Respond("is not trusted", Gtk.ResponseType.Yes);
                 Respond("You have the latest version", Gtk.ResponseType.Ok);
                 Assert.Contains(always, File.ReadAllText(OptionManager.OptionFilePath));
@@ -202,7 +202,7 @@ namespace Tests
         public void CreditsShowATextForEveryComponent()
         {
             MakeWindow();
-            ClickLater("Help", "Credits");
+            Gui.ClickMenuLater(window, "Help", "Credits");
             var empty = new List<string>();
             Assert.True(Gui.WaitFor(() =>
             {
@@ -258,27 +258,6 @@ namespace Tests
                     return false;
                 });
             });
-        }
-
-        /// <summary>
-        /// Clicks the menu item from the main loop, not from the test's work, so that the dialogs
-        /// it opens can be answered.
-        /// </summary>
-        private void ClickLater(params string[] path)
-        {
-            Gui.Run(() => GLib.Idle.Add(() =>
-            {
-                Gtk.MenuShell shell = window.MenuBar;
-                Gtk.MenuItem item = null;
-                foreach (var label in path)
-                {
-                    item = shell.Children.OfType<Gtk.MenuItem>().First(i => (i.Label ?? string.Empty).Replace("_", string.Empty) == label);
-                    shell = item.Submenu as Gtk.MenuShell;
-                }
-
-                item.Activate();
-                return false;
-            }));
         }
 
         /// <summary>

@@ -165,8 +165,16 @@ namespace Tests
             File.WriteAllText(vault, @"{ ""Password"": ""master"", ""Items"": [ { ""Uuid"": ""U1"", ""Username"": ""op-user"", ""Password"": ""op-pass"" } ] }");
             OptionManager.OptionExtension.PMProLocalTokens.Add(new PMProToken { ID = "T1", Token = Daldevel.RemoteDesktopManager.Utils.ObfuscationUtils.Obfuscate("tok-9", "PMProLocalToken") });
 
-            using (var server = new VaultServer())
+            // TeamPass, Password Manager Pro and CyberArk AIM on 127.0.0.1: each answers its item when asked with the
+            // right key or token; TeamPass refuses another API key.
+            using (var server = new LoopbackServer())
             {
+                server.Answers["/api/index.php/read/items/7"] = (200, @"[ { ""login"": ""tp-user"", ""password"": ""tp-pass"" } ]");
+                server.Answers["/restapi/json/v1/resources/getResourceIdAccountId"] = (200, @"{ ""operation"": { ""result"": { ""status"": ""Success"" }, ""Details"": { ""RESOURCEID"": ""11"", ""ACCOUNTID"": ""22"" } } }");
+                server.Answers["/restapi/json/v1/resources/11/accounts/22/password"] = (200, @"{ ""operation"": { ""result"": { ""status"": ""Success"" }, ""Details"": { ""PASSWORD"": ""pm-pass"" } } }");
+                server.Answers["/AIMWebService/api/Accounts"] = (200, @"{ ""Content"": ""ca-pass"", ""UserName"": ""ca-user"" }");
+                server.Respond = request => (request.Url.AbsolutePath.StartsWith("/api/") && request.QueryString["apikey"] != "key1")
+                    || (request.Url.AbsolutePath.StartsWith("/restapi") && request.Headers["AUTHTOKEN"] != "tok-9") ? (401, "{}") : ((int, string)?)null;
                 var kinds = new List<(CredentialsConnection, string)>
                 {
                     (new CredentialsConnection { CredentialType = CredentialResolverConnectionType.Daldevel, UserName = "linked", Password = "own" }, "linked own"),
@@ -227,83 +235,6 @@ namespace Tests
             var session = ActionService.OpenConnection(entry, null);
             Assert.Equal(new[] { "arg:-e", "arg:ssh", "arg:-i", "arg:" + key, "arg:deploy@host", "end" }, Log("x-terminal-emulator"));
             session.Close();
-        }
-
-        /// <summary>
-        /// TeamPass, Password Manager Pro and CyberArk AIM on 127.0.0.1: each answers its item when asked with the
-        /// right key or token; TeamPass refuses another API key.
-        /// </summary>
-        private class VaultServer : IDisposable
-        {
-            private readonly HttpListener listener = new HttpListener();
-
-            public VaultServer()
-            {
-                var probe = new TcpListener(IPAddress.Loopback, 0);
-                probe.Start();
-                Url = "http://127.0.0.1:" + Port(probe);
-                probe.Stop();
-                listener.Prefixes.Add(Url + "/");
-                listener.Start();
-                new Thread(Serve) { IsBackground = true }.Start();
-            }
-
-            public string Url { get; }
-
-            private void Serve()
-            {
-                while (listener.IsListening)
-                {
-                    HttpListenerContext context;
-                    try
-                    {
-                        context = listener.GetContext();
-                    }
-                    catch (Exception)
-                    {
-                        return;
-                    }
-
-                    var request = context.Request;
-                    int status = 200;
-                    string body;
-                    switch (request.Url.AbsolutePath)
-                    {
-                        case "/api/index.php/read/items/7":
-                            status = request.QueryString["apikey"] == "key1" ? 200 : 401;
-                            body = @"[ { ""login"": ""tp-user"", ""password"": ""tp-pass"" } ]";
-                            break;
-                        case "/restapi/json/v1/resources/getResourceIdAccountId":
-                            body = @"{ ""operation"": { ""result"": { ""status"": ""Success"" }, ""Details"": { ""RESOURCEID"": ""11"", ""ACCOUNTID"": ""22"" } } }";
-                            break;
-                        case "/restapi/json/v1/resources/11/accounts/22/password":
-                            body = @"{ ""operation"": { ""result"": { ""status"": ""Success"" }, ""Details"": { ""PASSWORD"": ""pm-pass"" } } }";
-                            break;
-                        case "/AIMWebService/api/Accounts":
-                            body = @"{ ""Content"": ""ca-pass"", ""UserName"": ""ca-user"" }";
-                            break;
-                        default:
-                            status = 404;
-                            body = "{}";
-                            break;
-                    }
-
-                    if (request.Url.AbsolutePath.StartsWith("/restapi") && request.Headers["AUTHTOKEN"] != "tok-9")
-                    {
-                        status = 401;
-                    }
-
-                    var bytes = Encoding.UTF8.GetBytes(body);
-                    context.Response.StatusCode = status;
-                    context.Response.OutputStream.Write(bytes, 0, bytes.Length);
-                    context.Response.Close();
-                }
-            }
-
-            public void Dispose()
-            {
-                listener.Close();
-            }
         }
     }
 }

@@ -25,27 +25,9 @@ namespace Tests
 
         public override void Dispose()
         {
-            ThreadManager.ThreadTool = (ThreadManager.ThreadTool as GtkThreadTool)?.Previous ?? ThreadManager.ThreadTool;
             Gui.Run(() => window.Destroy());
             base.Dispose();
             OptionManager.LoadSensitiveOptions();
-        }
-
-        /// <summary>
-        /// The program's tool takes the process's first thread for the GTK one; here GTK runs on
-        /// a thread of its own.
-        /// </summary>
-        private class GtkThreadTool : ThreadManager.IThreadTool
-        {
-            public GtkThreadTool(ThreadManager.IThreadTool previous) => Previous = previous;
-
-            public ThreadManager.IThreadTool Previous { get; }
-
-            public bool IsMain => Thread.CurrentThread == Gui.GtkThread;
-
-            public void DoInvokeOnMainThread(System.Action action) => Previous.DoInvokeOnMainThread(action);
-
-            public void DoBeginInvokeOnMainThread(System.Action action) => Previous.DoBeginInvokeOnMainThread(action);
         }
 
         private ScriptedUIService Install(params object[] answers)
@@ -95,7 +77,6 @@ namespace Tests
         public void NewDataSourcesAreKeptInTheOptionsAndOpened()
         {
             ServiceContainer.Register<IUIService>(Gui.UIService);
-            ThreadManager.ThreadTool = new GtkThreadTool(ThreadManager.ThreadTool);
             var maria = DatabaseDataSourceTests.MariaDB("Maria");
             var made = new List<(DataSourceType Kind, string Setting)>
             {

@@ -30,11 +30,6 @@ namespace Tests
                 Gui.Run(window.Destroy);
             }
 
-            foreach (string file in new[] { "Credentials.rdt", "PrivilegedAccount.rdt", "PrivateKey.rdt" })
-            {
-                File.Delete(Path.Combine(FileManager.LocalApplicationDirectory, file));
-            }
-
             base.Dispose();
         }
 
@@ -170,16 +165,30 @@ namespace Tests
         [Fact]
         public void PersonalCredentialFilesAreWrittenFromTheEntryMenuAndReadBack()
         {
-            Directory.CreateDirectory(FileManager.LocalApplicationDirectory);
+            // A new user's local XML data source, which is not an enterprise one.
+            DataSourceManager.DataSource = new XmlConnectionDataSource { Name = "Local", FileName = dataSource.FileName };
             OpenWindow();
+            string[] items = { "My personal credentials", "My privileged account", "My private key" };
             ScriptedUIService.Install(Typed(null, null, "alice", "pa", e => { }), Typed(null, null, "root", "pr", e => { }), Typed(null, null, "keyuser", null, e => { }));
-            Gui.ClickMenu(window, "Entry", "My personal credentials");
-            Gui.ClickMenu(window, "Entry", "My privileged account");
-            Gui.ClickMenu(window, "Entry", "My private key");
+            foreach (var item in items)
+            {
+                Gui.ClickMenu(window, "Entry", item);
+            }
 
-            Assert.Equal(("alice", "pa"), (TemplateManager.CreateMyPersonalCredentials(true).Credentials.UserName, TemplateManager.CreateMyPersonalCredentials(true).Credentials.Password));
-            Assert.Equal("root", TemplateManager.CreateMyPrivilegedAccount(true).Credentials.UserName);
-            Assert.Equal("keyuser", TemplateManager.CreateMyPersonalPrivateKey(true).Credentials.UserName);
+            // Opened again, each editor shows what was saved.
+            var shown = new List<string>();
+            Func<ConnectionEditorParameters, object> look = parameters =>
+            {
+                shown.Add(parameters.Connection.Credentials.UserName + ":" + parameters.Connection.Credentials.Password);
+                return new ConnectionEditorResult();
+            };
+            ScriptedUIService.Install(look, look, look);
+            foreach (var item in items)
+            {
+                Gui.ClickMenu(window, "Entry", item);
+            }
+
+            Assert.Equal(new[] { "alice:pa", "root:pr", "keyuser:" }, shown);
         }
 
         /// <summary>

@@ -1,5 +1,6 @@
 using System.Collections.Concurrent;
 using Daldevel.RemoteDesktopManager;
+using Daldevel.RemoteDesktopManager.Managers;
 using Daldevel.RemoteDesktopManager.UI;
 using Xunit;
 
@@ -89,7 +90,11 @@ namespace Tests
             }));
         }
 
-        private static Gtk.MenuItem FindMenuItem(Daldevel.RemoteDesktopManager.UI.MainWindow window, string[] path)
+        /// <summary>
+        /// The main window's menu item at the path of labels (mnemonic underscores left out); on
+        /// the GTK thread.
+        /// </summary>
+        public static Gtk.MenuItem FindMenuItem(Daldevel.RemoteDesktopManager.UI.MainWindow window, string[] path)
         {
             Gtk.MenuShell shell = window.MenuBar;
             Gtk.MenuItem item = null;
@@ -111,6 +116,7 @@ namespace Tests
                 {
                     Gtk.Application.Init();
                     service = Program.Bootstrap();
+                    ThreadManager.ThreadTool = new GtkThreadTool(ThreadManager.ThreadTool);
                     GLib.Timeout.Add(10, () =>
                     {
                         ready.Set();
@@ -128,6 +134,23 @@ namespace Tests
             }
 
             return service;
+        }
+
+        /// <summary>
+        /// The program's tool takes the process's first thread for the GTK one; here GTK runs on
+        /// a thread of its own.
+        /// </summary>
+        private class GtkThreadTool : ThreadManager.IThreadTool
+        {
+            private readonly ThreadManager.IThreadTool previous;
+
+            public GtkThreadTool(ThreadManager.IThreadTool previous) => this.previous = previous;
+
+            public bool IsMain => Thread.CurrentThread == GtkThread;
+
+            public void DoInvokeOnMainThread(System.Action action) => previous.DoInvokeOnMainThread(action);
+
+            public void DoBeginInvokeOnMainThread(System.Action action) => previous.DoBeginInvokeOnMainThread(action);
         }
     }
 }

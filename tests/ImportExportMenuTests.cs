@@ -250,6 +250,13 @@ namespace Tests
             Assert.Equal(("Local", dataSource.FileName), (imported.Name, imported.FileName));
             OptionManager.LoadSensitiveOptions();
             Assert.Contains(DataSourceManager.DataSources, d => d.ID == dataSource.ID);
+
+            // A file that can't be read is refused with its message, and nothing is added.
+            int count = DataSourceManager.DataSources.Length;
+            File.WriteAllText(PathOf("bad.xml"), "<DataSourceExporter><oops");
+            Click(null, new object[] { PathOf("bad.xml") }, "Import/Export", "Import data source definition");
+            Assert.Contains(string.Format(MsgResources.UnableToImportTheFileX, "bad.xml"), ui.Shown);
+            Assert.Equal(count, DataSourceManager.DataSources.Length);
         }
 
         [Fact]

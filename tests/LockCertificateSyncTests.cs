@@ -9,6 +9,7 @@ using Daldevel.RemoteDesktopManager.Business;
 using Daldevel.RemoteDesktopManager.Business.DataSources;
 using Daldevel.RemoteDesktopManager.Kernel;
 using Daldevel.RemoteDesktopManager.Managers;
+using Daldevel.RemoteDesktopManager.Properties;
 using Daldevel.RemoteDesktopManager.Services;
 using Daldevel.RemoteDesktopManager.UI;
 using Xunit;
@@ -38,7 +39,6 @@ namespace Tests
             OptionManager.Options.ApplicationPassword = null;
             LockManager.IsLocked = false;
             UnsafeAdvancedEncryptionManager.Masterkey = null;
-            File.Delete(Path.Combine(FileManager.LocalApplicationDirectory, "Credentials.rdt"));
             base.Dispose();
         }
 
@@ -46,7 +46,6 @@ namespace Tests
         public void MasterPasswordSetFromTheMenuRekeysThePersonalFilesAndLocks()
         {
             ServiceContainer.Resolve<ILockService>().EnsureLockedIfNeeded();
-            Directory.CreateDirectory(FileManager.LocalApplicationDirectory);
             var credential = new Connection { ConnectionType = ConnectionType.Credential, Name = "mine" };
             credential.Credentials.UserName = "alice";
             TemplateManager.SaveMyPersonalCredentialTypeTemplate(credential);
@@ -162,6 +161,8 @@ namespace Tests
             DataSourceManager.DataSource = mariaDB;
             Assert.True(ConnectionManager.IsLogged);
             ConnectionEngine engine = EngineCurrencyManager.DataSourceEngine;
+            // The real dialogs, asked for by the synchronizer's worker thread.
+            ServiceContainer.Register<IUIService>(Gui.UIService);
             using (var server = new CloudTests.Ec2StandIn(request => { }))
             {
                 sync.AmazonEC2.ServiceUrl = server.Url;
@@ -169,9 +170,24 @@ namespace Tests
                 sync.AmazonEC2.SecretKey = "secret";
                 engine.Save(sync);
                 Select(sync);
+
+                // While the GTK thread is busy, the worker makes no window of its own: it waits.
+                Assert.False(Gui.Run(() =>
+                {
+                    Gui.FindMenuItem(window, new[] { "Entry", "Synchronize" }).Activate();
+                    return SpinWait.SpinUntil(() => Gtk.Window.ListToplevels().Any(w => w.Title == MsgResources.Synchronizing), 2000);
+                }));
+                Respond(string.Format(BusinessResources.LogMessage_SyncAddedItemIDConnectionX, "win"), Gtk.ResponseType.Ok);
+                Select(sync);
                 Gui.ClickMenu(window, "Entry", "Synchronize");
-                Assert.True(SpinWait.SpinUntil(() => ui.Shown.Contains(nameof(IUIService.ShowSyncResult)), 20000), string.Join("|", ui.Shown));
+                Respond(MsgResources.NoNewComputerFound, Gtk.ResponseType.Ok);
             }
+
+            // The address answers nothing now: its error.
+            Select(sync);
+            Gui.ClickMenu(window, "Entry", "Synchronize");
+            Assert.Contains("ConnectFailure", Respond(string.Empty, Gtk.ResponseType.Ok));
+            Assert.True(Gui.WaitFor(() => !Gtk.Window.ListToplevels().Any(w => w.Visible && (w is Gtk.MessageDialog || w.Title == MsgResources.Synchronizing))));
 
             engine.Load();
             Connection[] added = engine.Connections.Where(c => c.CreationSource == sync.ID.ToString()).ToArray();

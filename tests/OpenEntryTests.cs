@@ -236,5 +236,56 @@ namespace Tests
             Assert.Equal(new[] { "arg:-e", "arg:ssh", "arg:-i", "arg:" + key, "arg:deploy@host", "end" }, Log("x-terminal-emulator"));
             session.Close();
         }
+
+        [Fact]
+        public void WithNoKeyOfItsOwnAnEntryTakesItsCredentialEntrysKeyThenThePersonalOne()
+        {
+            ScriptedUIService.Install(new Func<Daldevel.RemoteDesktopManager.Services.ConnectionEditorParameters, object>(parameters =>
+            {
+                parameters.Connection.Credentials.PrivateKeyType = PrivateKeyType.File;
+                parameters.Connection.Credentials.PrivateKeyPath = "/keys/mine";
+                return new Daldevel.RemoteDesktopManager.Services.ConnectionEditorResult { Edited = true };
+            }));
+            var credential = new Connection { Name = "Deploy", ConnectionType = ConnectionType.Credential };
+            credential.Credentials.CredentialType = CredentialResolverConnectionType.Daldevel;
+            credential.Credentials.UserName = "deploy2";
+            credential.Credentials.PrivateKeyType = PrivateKeyType.File;
+            credential.Credentials.PrivateKeyPath = "/keys/deploy";
+            var linked = Entry(ConnectionType.SSHShell, "host");
+            linked.CredentialConnectionID = credential.ID.ToString();
+            var plain = Entry(ConnectionType.SSHShell, "plain");
+            plain.Credentials.UserName = "me";
+            dataSource.Engine.Save(credential);
+            dataSource.Engine.Save(linked);
+            dataSource.Engine.Save(plain);
+
+            var window = Gui.Run(() => new MainWindow(ApplicationManager.ApplicationName));
+            try
+            {
+                Gui.ClickMenu(window, "Entry", "My private key");
+                foreach (var (entry, expected) in new[] { (linked, "/keys/deploy deploy2@host"), (plain, "/keys/mine me@plain") })
+                {
+                    Gui.Run(() =>
+                    {
+                        window.ShowEntries(new[] { entry });
+                        window.TreeStore.GetIterFirst(out var iter);
+                        window.TreeView.Selection.SelectIter(iter);
+                    });
+                    Gui.ClickMenu(window, "Sessions", "Open");
+                    try
+                    {
+                        Assert.Equal(new[] { "arg:-e", "arg:ssh", "arg:-i" }.Concat(expected.Split(' ').Select(a => "arg:" + a)).Append("end"), Log("x-terminal-emulator"));
+                    }
+                    finally
+                    {
+                        Gui.ClickMenu(window, "Sessions", "Close session");
+                    }
+                }
+            }
+            finally
+            {
+                Gui.Run(window.Destroy);
+            }
+        }
     }
 }

@@ -31,11 +31,6 @@ namespace Tests
         {
             DataSourceManager.DataSource = null;
             UnsafeAdvancedEncryptionManager.Masterkey = null;
-            foreach (string file in new[] { "Credentials.rdt", "PrivilegedAccount.rdt", "PrivateKey.rdt" })
-            {
-                File.Delete(Path.Combine(FileManager.LocalApplicationDirectory, file));
-            }
-
             base.Dispose();
         }
 
@@ -148,7 +143,6 @@ namespace Tests
             byte[] newKey = Enumerable.Range(50, 32).Select(i => (byte)i).ToArray();
             UnsafeAdvancedEncryptionManager.Masterkey = oldKey;
             OptionManager.Options.ApplicationPasswordEncrypt = true;
-            Directory.CreateDirectory(FileManager.LocalApplicationDirectory);
 
             // No file: a disabled default credential entry, or null when allowed.
             Assert.Null(TemplateManager.CreateMyPersonalCredentials(true));

@@ -52,6 +52,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
             new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.StickyPassword, "Sticky Password", "StickyPassword"),
             new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.ZohoVault, "Zoho Vault", "ZohoVault"),
             new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.TeamPass, "TeamPass", "Teampass"),
+            new CredentialResolverConnectionTypeDescriptor(CredentialResolverConnectionType.Credential, "Private key", "PrivateKey"),
         };
 
         /// <summary>

@@ -40,7 +40,8 @@ namespace Daldevel.RemoteDesktopManager.Managers
         public static string ApplicationDirectory => Path.GetDirectoryName(ExecutablePath) ?? string.Empty;
 
         /// <summary>
-        /// The user's data folder of the program ($XDG_DATA_HOME, else ~/.local/share, /Daldevel/RemoteDesktopManager).
+        /// The user's data folder of the program ($XDG_DATA_HOME, else ~/.local/share, /Daldevel/RemoteDesktopManager);
+        /// made when missing.
         /// </summary>
         public static string LocalApplicationDirectory
         {
@@ -52,7 +53,9 @@ namespace Daldevel.RemoteDesktopManager.Managers
                     root = Path.Combine(Environment.GetFolderPath(Environment.SpecialFolder.UserProfile), ".local", "share");
                 }
 
-                return Path.Combine(root, "Daldevel", "RemoteDesktopManager");
+                string folder = Path.Combine(root, "Daldevel", "RemoteDesktopManager");
+                Directory.CreateDirectory(folder);
+                return folder;
             }
         }
 

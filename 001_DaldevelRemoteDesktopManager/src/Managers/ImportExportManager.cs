@@ -37,7 +37,8 @@ namespace Daldevel.RemoteDesktopManager.Managers
             try
             {
                 fileName = FileManager.GetFullPath(fileName);
-                exporter = (DataSourceExporter)SerializationManager.LoadObjectFromFile(fileName, typeof(DataSourceExporter));
+                // Invalid XML gives null rather than an exception: it takes the same message.
+                exporter = (DataSourceExporter)SerializationManager.LoadObjectFromFile(fileName, typeof(DataSourceExporter)) ?? throw new InvalidDataException(fileName);
             }
             catch (Exception ex)
             {

@@ -6,7 +6,8 @@ namespace Daldevel.RemoteDesktopManager.Managers
 {
     /// <summary>
     /// Finds the private key an entry uses: the key of the entry it links to (by ID), else of the
-    /// private-vault entry named by its search string, else its own; and puts it into the entry.
+    /// private-vault entry named by its search string, else its own; with none of its own, its
+    /// credential entry's, then the personal one; and puts it into the entry.
     /// </summary>
     public static class PrivateKeyManager
     {
@@ -48,8 +49,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
         {
             if (!string.IsNullOrEmpty(connection.PrivateKeyConnectionID))
             {
-                Guid id = connection.PrivateKeyConnectionID.ToGuid();
-                return DataSourceManager.FromConnection(connection)?.Engine.Find(id) ?? PrivateConnectionManager.Engine?.Find(id);
+                return Find(connection, connection.PrivateKeyConnectionID);
             }
 
             if (!string.IsNullOrEmpty(connection.PrivateKeySearchString))
@@ -59,7 +59,19 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 return id == null ? null : PrivateConnectionManager.Engine?.Find(id.ToGuid());
             }
 
-            return connection;
+            if (connection.Credentials?.ToPrivateKey() != null)
+            {
+                return connection;
+            }
+
+            Connection credential = string.IsNullOrEmpty(connection.CredentialConnectionID) ? null : Find(connection, connection.CredentialConnectionID);
+            return credential?.Credentials?.ToPrivateKey() != null ? credential : TemplateManager.CreateMyPersonalPrivateKey(true);
+        }
+
+        private static Connection Find(Connection connection, string connectionID)
+        {
+            Guid id = connectionID.ToGuid();
+            return DataSourceManager.FromConnection(connection)?.Engine.Find(id) ?? PrivateConnectionManager.Engine?.Find(id);
         }
     }
 }

@@ -48,8 +48,11 @@ namespace Daldevel.RemoteDesktopManager.UI
 
         public void HideWaitProgress()
         {
-            waitWindow?.Destroy();
-            waitWindow = null;
+            ThreadManager.Invoke(() =>
+            {
+                waitWindow?.Destroy();
+                waitWindow = null;
+            });
         }
 
         public void HideWaitProgress(WaitProgressMode mode) => HideWaitProgress();
@@ -210,11 +213,14 @@ namespace Daldevel.RemoteDesktopManager.UI
 
         public void ShowWaitProgress(string message)
         {
-            HideWaitProgress();
-            waitWindow = new Window(WindowType.Toplevel) { Title = message, TransientFor = MainWindow, Modal = false, Decorated = false };
-            waitWindow.Add(new Label(message) { Margin = 16 });
-            waitWindow.SetPosition(WindowPosition.CenterOnParent);
-            waitWindow.ShowAll();
+            ThreadManager.Invoke(() =>
+            {
+                HideWaitProgress();
+                waitWindow = new Window(WindowType.Toplevel) { Title = message, TransientFor = MainWindow, Modal = false, Decorated = false };
+                waitWindow.Add(new Label(message) { Margin = 16 });
+                waitWindow.SetPosition(WindowPosition.CenterOnParent);
+                waitWindow.ShowAll();
+            });
         }
 
         public void ShowWaitProgress(string message, int delay) => ShowWaitProgress(message);
@@ -351,7 +357,10 @@ namespace Daldevel.RemoteDesktopManager.UI
             }
         }
 
-        private ResponseType Show(MessageType type, ButtonsType buttons, string message)
+        /// <summary>
+        /// The message dialogs are made on the GTK thread, whichever thread asks.
+        /// </summary>
+        private ResponseType Show(MessageType type, ButtonsType buttons, string message) => ThreadManager.InvokeAndReturn(() =>
         {
             MessageShown = true;
             using (var dialog = new MessageDialog(MainWindow, DialogFlags.Modal, type, buttons, false, "{0}", message))
@@ -360,9 +369,9 @@ namespace Daldevel.RemoteDesktopManager.UI
                 dialog.Destroy();
                 return response;
             }
-        }
+        });
 
-        private ResponseType Ask(MessageType type, string message, params (string Text, ResponseType Response)[] buttons)
+        private ResponseType Ask(MessageType type, string message, params (string Text, ResponseType Response)[] buttons) => ThreadManager.InvokeAndReturn(() =>
         {
             MessageShown = true;
             using (var dialog = new MessageDialog(MainWindow, DialogFlags.Modal, type, ButtonsType.None, false, "{0}", message))
@@ -376,7 +385,7 @@ namespace Daldevel.RemoteDesktopManager.UI
                 dialog.Destroy();
                 return response;
             }
-        }
+        });
 
         private class PasswordResult : ISharePasswordResult
         {

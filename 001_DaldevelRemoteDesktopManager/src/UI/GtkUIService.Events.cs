@@ -17,9 +17,9 @@ namespace Daldevel.RemoteDesktopManager.UI
         /// </summary>
         public void ShowWaitingForPortKnock()
         {
-            ThreadManager.Invoke(() => ShowWaitProgress("Waiting for the port knock..."));
+            ShowWaitProgress("Waiting for the port knock...");
             Thread.Sleep(PortKnockWait);
-            ThreadManager.Invoke(HideWaitProgress);
+            HideWaitProgress();
         }
 
         /// <summary>

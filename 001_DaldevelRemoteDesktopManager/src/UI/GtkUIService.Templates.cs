@@ -144,10 +144,7 @@ namespace Daldevel.RemoteDesktopManager.UI
             }
         }
 
-        public void ShowSyncResult(string message)
-        {
-            ThreadManager.Invoke(() => ShowMessage(message));
-        }
+        public void ShowSyncResult(string message) => ShowMessage(message);
 
         public void ExitApplication()
         {

@@ -16,18 +16,15 @@ namespace Daldevel.RemoteDesktopManager.UI
         public DialogResult ShowVPNAutocloseConfirmation(Connection connection)
         {
             string message = string.Format("The VPN of \"{0}\" has been open for {1} minute(s). Close it now?", connection?.Name, connection?.VPN.CloseConnectionAfterTime);
-            return ThreadManager.InvokeAndReturn(() =>
+            switch (Ask(MessageType.Question, message, ("Never", ResponseType.Cancel), ("Keep open", ResponseType.No), ("Close", ResponseType.Ok)))
             {
-                switch (Ask(MessageType.Question, message, ("Never", ResponseType.Cancel), ("Keep open", ResponseType.No), ("Close", ResponseType.Ok)))
-                {
-                    case ResponseType.Ok:
-                        return DialogResult.OK;
-                    case ResponseType.Cancel:
-                        return DialogResult.Cancel;
-                    default:
-                        return DialogResult.None;
-                }
-            });
+                case ResponseType.Ok:
+                    return DialogResult.OK;
+                case ResponseType.Cancel:
+                    return DialogResult.Cancel;
+                default:
+                    return DialogResult.None;
+            }
         }
 
         /// <summary>
@@ -36,7 +33,7 @@ namespace Daldevel.RemoteDesktopManager.UI
         public void ShowWaitingForVPN(int seconds, string customMessage)
         {
             string message = string.IsNullOrEmpty(customMessage) ? "Waiting for the VPN..." : customMessage;
-            ThreadManager.Invoke(() => ShowWaitProgress(message));
+            ShowWaitProgress(message);
             try
             {
                 // On the GTK thread the loop keeps running (and drawing the window) meanwhile.
@@ -51,18 +48,18 @@ namespace Daldevel.RemoteDesktopManager.UI
             }
             finally
             {
-                ThreadManager.Invoke(() => HideWaitProgress());
+                HideWaitProgress();
             }
         }
 
         public bool ShowErrorMessage(string message, bool withDetails)
         {
-            return ThreadManager.InvokeAndReturn(() => ShowErrorMessage(message, (string)null));
+            return ShowErrorMessage(message, (string)null);
         }
 
         public void ShowWarningMessage(string message, bool withDetails)
         {
-            ThreadManager.Invoke(() => ShowWarningMessage(message));
+            ShowWarningMessage(message);
         }
     }
 }

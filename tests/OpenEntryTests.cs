@@ -58,6 +58,20 @@ namespace Tests
             return new Connection { Name = type + " " + Guid.NewGuid().ToString("N").Substring(0, 6), ConnectionType = type, Host = host };
         }
 
+        /// <summary>
+        /// Shows the entry alone in the window's tree, selects it and clicks Sessions > Open.
+        /// </summary>
+        private static void OpenFromMenu(MainWindow window, Connection entry)
+        {
+            Gui.Run(() =>
+            {
+                window.ShowEntries(new[] { entry });
+                window.TreeStore.GetIterFirst(out var iter);
+                window.TreeView.Selection.SelectIter(iter);
+            });
+            Gui.ClickMenu(window, "Sessions", "Open");
+        }
+
         private static int Port(TcpListener listener) => ((IPEndPoint)listener.LocalEndpoint).Port;
 
         [Fact]
@@ -100,13 +114,7 @@ namespace Tests
                 var window = Gui.Run(() => new MainWindow(ApplicationManager.ApplicationName));
                 try
                 {
-                    Gui.Run(() =>
-                    {
-                        window.ShowEntries(new[] { entry });
-                        window.TreeStore.GetIterFirst(out var iter);
-                        window.TreeView.Selection.SelectIter(iter);
-                    });
-                    Gui.ClickMenu(window, "Sessions", "Open");
+                    OpenFromMenu(window, entry);
 
                     Assert.Contains("arg:" + Port(host), Log("x-terminal-emulator"));
                     Assert.Equal("before", File.ReadAllText(dir + "/cmd").Trim());
@@ -265,13 +273,7 @@ namespace Tests
                 Gui.ClickMenu(window, "Entry", "My private key");
                 foreach (var (entry, expected) in new[] { (linked, "/keys/deploy deploy2@host"), (plain, "/keys/mine me@plain") })
                 {
-                    Gui.Run(() =>
-                    {
-                        window.ShowEntries(new[] { entry });
-                        window.TreeStore.GetIterFirst(out var iter);
-                        window.TreeView.Selection.SelectIter(iter);
-                    });
-                    Gui.ClickMenu(window, "Sessions", "Open");
+                    OpenFromMenu(window, entry);
                     try
                     {
                         Assert.Equal(new[] { "arg:-e", "arg:ssh", "arg:-i" }.Concat(expected.Split(' ').Select(a => "arg:" + a)).Append("end"), Log("x-terminal-emulator"));

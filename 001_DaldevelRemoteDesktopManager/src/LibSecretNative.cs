@@ -57,6 +57,6 @@ namespace Daldevel.RemoteDesktopManager
         /// Called without attribute pairs, so the match relies on the schema alone.
         /// </summary>
         [DllImport("libsecret-1.so.0")]
-        public static extern bool secret_password_clear_sync(ref SecretSchema schema, nint cancellable, ref IntPtr error);
+        public static extern bool secret_password_clear_sync(ref SecretSchema schema, nint cancellable, ref IntPtr error, string finishWithNull = null);
     }
 }

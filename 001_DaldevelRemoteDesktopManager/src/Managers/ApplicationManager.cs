@@ -356,8 +356,9 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 switch (Environment.OSVersion.Platform)
                 {
                     case PlatformID.Unix:
+                        return System.Runtime.InteropServices.RuntimeInformation.IsOSPlatform(System.Runtime.InteropServices.OSPlatform.OSX);
                     case PlatformID.MacOSX:
-                    // 128 is accepted alongside Unix and MacOSX.
+                    // 128 is accepted alongside MacOSX.
                     case (PlatformID) 128:
                         return true;
 

@@ -377,7 +377,7 @@ namespace Tests
                 new MigrateCertainCustomImagesResult { Folder = "Icons", Images = new List<CustomImageInfo> { new CustomImageInfo { OriginalByteArray = a } } });
             Gui.Run(() => CustomImageManager.MigrateCustomImages());
             Assert.Contains(MsgResources.MigrationCompleted, ui.Shown);
-            Assert.True(first.HasLinkedImage && second.HasLinkedImage && !first.HasImage && !third.HasLinkedImage);
+            Assert.True(first.HasLinkedImage && second.CustomImageID == first.CustomImageID && !first.HasImage && !third.HasLinkedImage);
             var created = CustomImageManager.Images.Single(i => i.ID.ToString() == first.CustomImageID);
             Assert.Equal(("Icons", md5, a), (created.Group, created.CustomImage.ImageMD5, created.CustomImage.Image));
 
@@ -387,7 +387,7 @@ namespace Tests
             Gui.Run(() => CustomImageManager.MigrateCustomImages());
             Assert.Equal(existing.ID.ToString(), third.CustomImageID);
             Assert.Equal(new[] { "ShowMigrateDuplicateCustomImages", UIResources.lblSystemVaultLowercase }, ui.Shown.SkipWhile(s => s != "ShowMigrateDuplicateCustomImages").Take(2));
-            Assert.Equal(3, CustomImageManager.Images.Length);
+            Assert.Equal(2, CustomImageManager.Images.Length);
 
             // The entries were saved re-pointed.
             dataSource.Engine.Load();

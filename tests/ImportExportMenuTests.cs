@@ -322,13 +322,16 @@ namespace Tests
         public void MigrateCustomImagesMovesAnEntrysImageToTheVault()
         {
             var entry = Save("alpha", "10.0.0.1");
-            entry.Image = Gui.Run(() => new Gdk.Pixbuf(Gdk.Colorspace.Rgb, false, 8, 4, 4).SaveToBuffer("png"));
+            var twin = Save("beta", "10.0.0.2");
+            entry.Image = twin.Image = Gui.Run(() => new Gdk.Pixbuf(Gdk.Colorspace.Rgb, false, 8, 4, 4).SaveToBuffer("png"));
             dataSource.Engine.Save(entry);
+            dataSource.Engine.Save(twin);
 
             Click(null, new object[] { Tuple.Create(DialogResult.OK, 0), new MigrateVaultCustomImagesResult() }, "Entry", "Migrate custom images");
 
+            // The two entries of one image share one vault image.
             Assert.False(entry.HasImage);
-            Assert.Equal(entry.CustomImageID, CustomImageManager.Images.Single().ID.ToString());
+            Assert.Equal(new[] { entry.CustomImageID, twin.CustomImageID }, new[] { CustomImageManager.Images.Single().ID.ToString(), entry.CustomImageID });
         }
     }
 }

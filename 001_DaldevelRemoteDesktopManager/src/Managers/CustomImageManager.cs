@@ -340,7 +340,10 @@ public static class CustomImageManager
                 // per entry, not once per distinct image.
                 foreach (Connection con in customImages.Keys.SelectMany(key => customImages[key]))
                 {
-                    (string? customImageId, Connection? newSystemImage) = FindOrCreateSystemImage(con, folder);
+                    Connection? pendingImage = images.FirstOrDefault(i => i.CustomImage.Image != null && i.CustomImage.Image.SequenceEqual(con.Image));
+                    (string? customImageId, Connection? newSystemImage) = pendingImage != null
+                        ? ((string?)pendingImage.ID.ToString(), (Connection?)null)
+                        : FindOrCreateSystemImage(con, folder);
                     if (!string.IsNullOrEmpty(customImageId))
                     {
                         if (newSystemImage != null)
@@ -387,7 +390,10 @@ public static class CustomImageManager
 
                     foreach (Connection con in customImages[foundKey])
                     {
-                        (string? customImageId, Connection? newSystemImage) = FindOrCreateSystemImage(con, folder);
+                        Connection? pendingImage = images.FirstOrDefault(i => i.CustomImage.Image != null && i.CustomImage.Image.SequenceEqual(con.Image));
+                        (string? customImageId, Connection? newSystemImage) = pendingImage != null
+                            ? ((string?)pendingImage.ID.ToString(), (Connection?)null)
+                            : FindOrCreateSystemImage(con, folder);
                         if (!string.IsNullOrEmpty(customImageId))
                         {
                             if (newSystemImage != null)
@@ -523,9 +529,8 @@ public static class CustomImageManager
         Connection newConnection = new Connection();
         newConnection.ID = Guid.NewGuid();
         newConnection.ConnectionType = ConnectionType.SystemVaultImage;
-        // The new vault image takes the entry's bytes and hash, which lets later entries with the
-        // same MD5 match it. It is only in the search list once saved, so in one run, identical
-        // images found in different key groups may each create their own copy.
+        // The new vault image takes the entry's bytes and hash. It is only in the search list once
+        // saved, so the callers reuse an image created earlier in the same run themselves.
         newConnection.CustomImage.Image = image.Image;
         newConnection.CustomImage.ImageMD5 = image.ImageMD5;
         newConnection.Group = folder;

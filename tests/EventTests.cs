@@ -45,6 +45,10 @@ namespace Tests
             Assert.Empty(OptionManager.OptionExtension.EventHash);
             Assert.Throws<UserCancelConnectionException>(() => service.CheckEventSecurityWarning(entry));
 
+            // With no root connection to defer to, nothing is asked.
+            ConnectionManager.DataSourceSettings.RiskyEvents = RiskyEvents.CheckRootConnection;
+            service.CheckEventSecurityWarning(entry);
+
             ConnectionManager.DataSourceSettings.RiskyEvents = RiskyEvents.Disable;
             Assert.True(service.ExecuteOnBeforeConnect(Entry(ConnectionEventType.Message, "never"), null));
             Assert.DoesNotContain("never", ui.Shown);
@@ -86,6 +90,14 @@ namespace Tests
             Assert.False(EventManager.ExecuteOnBeforeConnect(null, null));
             Assert.True(EventManager.ExecuteOnBeforeConnect(Entry(ConnectionEventType.None, null), null));
             EngineCurrencyManager.DataSourceEngine.SetConnections(new Connection[0]);
+
+            // A text-variable event asks for its value in the modal prompt.
+            var asks = Entry(ConnectionEventType.EnterTextVariable, null);
+            asks.Events.BeforeConnectionPromptMessage = "Which site?";
+            asks.Events.BeforeConnectionMessagePromptMode = EventMessagePromptMode.Modal;
+            ScriptedUIService.Install(new PromptVariableResult { Variable = "north" });
+            Assert.True(EventManager.ExecuteOnConnectionInit(asks));
+            Assert.Equal((true, "north"), asks.Events.BeforeConnectionPromptVariable);
         }
 
         [Fact]

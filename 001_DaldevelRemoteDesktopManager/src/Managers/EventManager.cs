@@ -38,8 +38,8 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 }
 
                 // Resolution order: Default counts as Enable, CheckRootConnection defers to the
-                // root connection's own setting, and every other value is used as stored.
-                return ConnectionManager.DataSourceSettings.RiskyEvents == RiskyEvents.CheckRootConnection 
+                // root connection's own setting when one exists, and every other value is used as stored.
+                return ConnectionManager.DataSourceSettings.RiskyEvents == RiskyEvents.CheckRootConnection && RootConnectionManager.HasRootConnection
                     ? RootConnectionManager.RootConnection.RiskyEvents 
                     : ConnectionManager.DataSourceSettings.RiskyEvents;
             }
@@ -406,7 +406,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
                     return string.IsNullOrEmpty(events.BeforeConnectionPromptMessage) && string.IsNullOrEmpty(events.BeforeConnectionPassCode) || UIService.PromptBeforeConnectionMessage(events);
 
                 case EventMessagePromptMode.Modal:
-                    if (connection.Events.BeforeConnectionEvent == ConnectionEventType.Message)
+                    if (connection.Events.BeforeConnectionEvent == ConnectionEventType.EnterTextVariable)
                     {
                         var result = UIService.PromptBeforeConnectionMessageWithVariable(events, EventMessagePromptMode.Modal);
 

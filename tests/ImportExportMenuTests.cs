@@ -126,6 +126,10 @@ namespace Tests
         [Fact]
         public void HtmlOverviewOfAnImportedEntryDecryptsWithItsPasswordInNode()
         {
+            // An empty data source has its overview too.
+            Click(PathOf("empty.html"), new object[] { "pw" }, "Import/Export", "Export HTML overview");
+            Assert.True(File.Exists(PathOf("empty.html")));
+
             File.WriteAllText(PathOf("lin.remmina"), "[remmina]\nname=lin\nserver=lin01:5901\nprotocol=VNC\n");
             Assert.True(ImportExportManager.ImportOrLinkFiles(new[] { PathOf("lin.remmina") }, null, false));
             var entry = dataSource.Engine.Connections.Single();

@@ -1194,8 +1194,10 @@ namespace Daldevel.RemoteDesktopManager.Managers
 		/// <returns>The warnings to display for the connection.</returns>
 		private static OverviewWarning[] GenerateWarnings(Connection connection, HtmlExportParameters parameters)
 		{
-			// Throws if the list is empty, because GenerateEntryModel passes FirstOrDefault and
-			// the connection is dereferenced here without a check.
+			// An empty list makes GenerateEntryModel pass a null connection, which yields no
+			// warnings.
+			if (connection == null)
+				return Array.Empty<OverviewWarning>();
 			if (connection.ConnectionType == ConnectionType.PAM)
 			{
 				return GeneratePamWarnings(connection);

@@ -49,13 +49,18 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
             //create a temporary html file
             var tempHtmlFile = Path.GetTempFileName();
-            File.WriteAllText(tempHtmlFile, html);
+            try
+            {
+                File.WriteAllText(tempHtmlFile, html);
 
-            ZipHelper.CreateZipFileFromFile(tempHtmlFile, fileName, fileNameWithoutExtension, password, OptionManager.OptionSensitive.UseZipCryptoCompression);
-
-            // The temporary file holds the plain HTML and is deleted once the zip is written. An
-            // exception in the zip step would leave it on disk.
-            File.Delete(tempHtmlFile);
+                ZipHelper.CreateZipFileFromFile(tempHtmlFile, fileName, fileNameWithoutExtension, password, OptionManager.OptionSensitive.UseZipCryptoCompression);
+            }
+            finally
+            {
+                // The temporary file holds the plain HTML and is deleted once the zip step ends,
+                // whether or not it succeeded.
+                File.Delete(tempHtmlFile);
+            }
 
             connections.ForEach(c => LogManager.LogConnectionExported(c, LogConnectionExportedFormat.HtmlZipEncrypted));
        }

@@ -140,12 +140,16 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 var readHandbook = connectionExportSettings.IncludeDocumentation && HandbookManager.IsSupported && attachmentsItems != null && connectionHandbookPages != null;
 
                 // On a Hub data source with both attachments and documentation requested, both are
-                // gathered here and the method returns early. On this path the LogExport step at
-                // the end is never reached.
+                // gathered here and the method returns early. On this path the LogExport step is
+                // done here as well.
                 if (DataSourceManager.IsHub && readAttachments && readHandbook)
                 {
                     connectionHandbookPages.AddRange(PrepareHubHandbooksForExport(connectionList));
                     attachmentsItems.AddRange(PrepareHubAttachmentsForExport(connectionList, true));
+                    if (connectionExportSettings.LogExport)
+                    {
+                        connections.ForEach(c => { LogManager.LogConnectionExported(c); });
+                    }
                     return true;
                 }
 

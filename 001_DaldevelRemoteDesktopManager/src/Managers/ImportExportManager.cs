@@ -61,7 +61,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
             var engine = EngineCurrencyManager.CurrentUIEngine;
 
-            connectionsFinal.Select(c =>
+            connectionsFinal = connectionsFinal.Select(c =>
             {
                 if (c.AllowPasswordVariable)
                 {
@@ -69,7 +69,9 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 }
 
                 return c;
-            }).ForEach(c =>
+            }).ToList();
+
+            connectionsFinal.ForEach(c =>
             {
                 c.AllowPasswordVariable = false;
             });

@@ -132,9 +132,8 @@ namespace Daldevel.RemoteDesktopManager.Managers
             {
                 return null;
             }
-            // Reads ConnectionSubType from the connection itself, not Tools.ConnectionSubType as
-            // the other lookups do.
-            return SessionToolTypeManager.GetTypeID(connection.Tools.ConnectionType, connection.ConnectionSubType);
+            // Reads Tools.ConnectionSubType, as the other lookups do.
+            return SessionToolTypeManager.GetTypeID(connection.Tools.ConnectionType, connection.Tools.ConnectionSubType);
         }
 
         /// <summary>

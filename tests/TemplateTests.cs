@@ -191,7 +191,8 @@ namespace Tests
             var kept = new Connection { Name = "kept", ConnectionType = ConnectionType.Ssh, Group = "A" };
             var gone = new Connection { Name = "gone", ConnectionType = ConnectionType.Ssh };
             var moved = new Connection { Name = "moved", ConnectionType = ConnectionType.Ssh, Group = "A;B" };
-            foreach (var c in new[] { kept, gone, moved })
+            var braced = new Connection { Name = "web {prod}", ConnectionType = ConnectionType.Ssh, Group = "C" };
+            foreach (var c in new[] { kept, gone, moved, braced })
             {
                 dataSource.Engine.Save(c);
             }
@@ -208,6 +209,7 @@ namespace Tests
                 kept.Host = "updated";
                 action.UpdatedConnections.Add(kept);
                 action.DeletedConnections.Add(gone);
+                action.MovedConnections.Add(braced);
                 action.MovedConnections.Add(moved);
             });
             var descriptors = (List<SyncTypeDescriptor>)typeof(SyncTypeManager).GetField("descriptors", BindingFlags.NonPublic | BindingFlags.Static).GetValue(null);
@@ -225,7 +227,7 @@ namespace Tests
             Assert.Equal(1, descriptor.Runs);
             dataSource.Engine.Load();
             string[] names = dataSource.Engine.Connections.Select(c => c.Name).OrderBy(n => n).ToArray();
-            Assert.Equal(new[] { "kept", "moved", "new", "sync" }, names);
+            Assert.Equal(new[] { "kept", "moved", "new", "sync", "web {prod}" }, names);
             Assert.Equal("updated", dataSource.Engine.FindByName("kept").Host);
             Assert.Equal(@"Old\A;Old\B", dataSource.Engine.FindByName("moved").Group);
             Assert.NotNull(SyncTypeManager.GetLastSynchronizationDate(sync.ID));

@@ -94,8 +94,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 			if (!SecurityRoleManager.CanExecute(connection))
 			{
 				// A caller without role rights can go on only with approved temporary access; any
-				// other result, including one not listed, just ends the switch and lets the sync
-				// go on.
+				// other result, including one not listed, ends the synchronization.
 				switch (TemporaryAccessManager.ValidateTemporaryAccess(connection, AccessRequestAction.Synchronize, userMustEnterAReason: true, showMessage: true, bypass: false))
 				{
 					case TemporaryAccessResult.InvalidUser:
@@ -104,6 +103,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 					case TemporaryAccessResult.TemporaryAccessApproved:
 						break;
 					case TemporaryAccessResult.ActionNotPermittedByPolicy:
+					default:
 						return;
 				}
 			}
@@ -367,7 +367,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 							con.CreationSource = string.Empty;
 							ConnectionManager.SaveConnection(dataSourceEngine, con);
 
-							string message = string.Format(string.Format(BusinessResources.LogMessage_SyncMovedConnectionXToY, con.GetNameExpanded(), action.Source.Sync.EntryMismatchDestinationGroup), con.GetNameExpanded());
+							string message = string.Format(BusinessResources.LogMessage_SyncMovedConnectionXToY, con.GetNameExpanded(), action.Source.Sync.EntryMismatchDestinationGroup);
 							LogManager.LogConnectionInformation(new LogConnectionInformationInfo(action.Source, ConnectionManager.DataSourceID, action.Source.RepositoryID, message), true);
 							log.AddMessage(message);
 						}

@@ -119,9 +119,9 @@ namespace RemoteDesktopManager.AddOn
             this.lastVersion = string.Empty;
             this.lastVersionDescription = string.Empty;
             this.changeHistory = string.Empty;
-            // LanguageID starts empty while its DefaultValue is "EN", so an empty value is written
-            // to XML and "EN" is omitted.
-            this.languageID = string.Empty;
+            // LanguageID starts as "EN" to match its DefaultValue("EN"), so an omitted value
+            // reads back as "EN".
+            this.languageID = "EN";
             this.InstalledVersion = string.Empty;
             this.name = string.Empty;
             this.sourcesUrl = string.Empty;

@@ -951,10 +951,11 @@ namespace Daldevel.RemoteDesktopManager.Managers
             private Image smallImage { get; set; } = null;
 
             /// <summary>
-            /// Shared by both fallbacks: once either the large or the small fallback has run, the
-            /// other one returns null for this instance.
+            /// Used by the large fallback: once it has run, it returns null for this instance.
             /// </summary>
             private bool isInitialized { get; set; } = false;
+
+            private bool isSmallInitialized { get; set; } = false;
 
             /// <summary>
             /// Gives the no-image icon at most once per instance; the flag stops the fallback from
@@ -978,18 +979,18 @@ namespace Daldevel.RemoteDesktopManager.Managers
             }
 
             /// <summary>
-            /// Same once-only rule as the large fallback, and it reads and sets the same flag.
+            /// Same once-only rule as the large fallback, using its own flag.
             /// </summary>
             private Image GetInternalNoImageSmall()
             {
-                if (isInitialized)
+                if (isSmallInitialized)
                 {
                     return null;
                 }
 
                 // Set before the lookup so a call that comes back into this instance returns null
                 // at once.
-                isInitialized = true;
+                isSmallInitialized = true;
 
                 return ImageResources.GetSmallImage(SvgNames.NoImage, this);
             }

@@ -7,7 +7,7 @@ using System.Xml.Serialization;
 namespace Daldevel.RemoteDesktopManager.Business.Options;
 
 /// <summary>
-/// Third piece of Option: the settings the constructor fills, the terminal palette, and the
+/// The settings the constructor fills, the terminal palette, and the
 /// settings other parts of the program read or change.
 /// </summary>
 public partial class Option

@@ -10,7 +10,7 @@ using Daldevel.Utils;
 namespace Daldevel.RemoteDesktopManager.Managers
 {
     /// <summary>
-    /// The members the other pieces call: the .rdm protection pair, file parsers (.rdp, .remmina),
+    /// The members the other files of the class call: the .rdm protection pair, file parsers (.rdp, .remmina),
     /// linked files, saving an import into the current data source, and the CSV helpers.
     /// </summary>
     public static partial class ImportExportManager

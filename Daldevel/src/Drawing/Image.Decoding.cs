@@ -12,7 +12,7 @@ namespace Daldevel.Drawing
     /// </summary>
     public partial class Image : INativeImage
     {
-        public static string CommandHistory = "PFN2Zy..............................................bbM";
+        public static string FallbackIconBase64 = "PFN2Zy..............................................bbM";
 
         /// <summary>
         /// Nothing in this class assigns it, so it stays null.
@@ -23,7 +23,7 @@ namespace Daldevel.Drawing
         {
             get
             {
-                return Image.FromBase64(CommandHistory);
+                return Image.FromBase64(FallbackIconBase64);
             }
         }
 
@@ -53,12 +53,12 @@ namespace Daldevel.Drawing
                 if (!isPng)
                 {
                     // Auto detect the image format if the png header is here
-                    var backup = data.CanSeek ? data.Position : 0;
+                    var originalPosition = data.CanSeek ? data.Position : 0;
                     var bytes = new byte[8];
                     var n = data.Read(bytes, 0, 8);
                     if (data.CanSeek)
                     {
-                        data.Position = backup;
+                        data.Position = originalPosition;
                     }
                     else if (n > 0)
                     {
@@ -106,13 +106,13 @@ namespace Daldevel.Drawing
                 }
                 else
                 {
-                    using (var r_image = System.Drawing.Image.FromStream(data))
+                    using (var sourceImage = System.Drawing.Image.FromStream(data))
                     {
                         using (MemoryStream mem = new MemoryStream())
                         {
                             // Re-encodes any format System.Drawing reads as PNG so a single PNG
                             // loader path serves both branches.
-                            r_image.Save(mem, System.Drawing.Imaging.ImageFormat.Png);
+                            sourceImage.Save(mem, System.Drawing.Imaging.ImageFormat.Png);
 
                             if (mem.Length == 0)
                                 return null;

@@ -953,7 +953,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
             /// <summary>
             /// Used by the large fallback: once it has run, it returns null for this instance.
             /// </summary>
-            private bool isInitialized { get; set; } = false;
+            private bool isLargeInitialized { get; set; } = false;
 
             private bool isSmallInitialized { get; set; } = false;
 
@@ -966,14 +966,14 @@ namespace Daldevel.RemoteDesktopManager.Managers
             {
                 // A second call returns null, so LargeImage stays null and the named lookup is
                 // tried again on the next read.
-                if (isInitialized)
+                if (isLargeInitialized)
                 {
                     return null;
                 }
 
                 // Set before the call below, so if that call comes back into this method for the
                 // same instance it returns null at once.
-                isInitialized = true;
+                isLargeInitialized = true;
 
                 return ImageResources.GetLargeImage(SvgNames.NoImage, this);
             }

@@ -13,8 +13,7 @@ namespace Daldevel.Drawing
         /// </summary>
         public static string ToHtml(Color color)
         {
-            var colorCode = "#" + color.R.ToString("X2") + color.G.ToString("X2") + color.B.ToString("X2");
-            return colorCode;
+            return "#" + color.R.ToString("X2") + color.G.ToString("X2") + color.B.ToString("X2");
         }
 
         /// <summary>

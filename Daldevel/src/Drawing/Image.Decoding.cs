@@ -69,7 +69,7 @@ namespace Daldevel.Drawing
 
                     var pngHeader = new byte[]
                     {
-                        (byte)0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A
+                        0x89, 0x50, 0x4E, 0x47, 0x0D, 0x0A, 0x1A, 0x0A
                     };
                     // Both 8-byte arrays are read with the same byte order, so equal values mean
                     // identical headers.

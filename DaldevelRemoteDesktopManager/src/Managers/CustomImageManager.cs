@@ -342,7 +342,7 @@ public static class CustomImageManager
                 {
                     Connection? pendingImage = images.FirstOrDefault(i => i.CustomImage.Image != null && i.CustomImage.Image.SequenceEqual(con.Image));
                     (string? customImageId, Connection? newSystemImage) = pendingImage != null
-                        ? ((string?)pendingImage.ID.ToString(), (Connection?)null)
+                        ? (pendingImage.ID.ToString(), null)
                         : FindOrCreateSystemImage(con, folder);
                     if (!string.IsNullOrEmpty(customImageId))
                     {
@@ -392,7 +392,7 @@ public static class CustomImageManager
                     {
                         Connection? pendingImage = images.FirstOrDefault(i => i.CustomImage.Image != null && i.CustomImage.Image.SequenceEqual(con.Image));
                         (string? customImageId, Connection? newSystemImage) = pendingImage != null
-                            ? ((string?)pendingImage.ID.ToString(), (Connection?)null)
+                            ? (pendingImage.ID.ToString(), null)
                             : FindOrCreateSystemImage(con, folder);
                         if (!string.IsNullOrEmpty(customImageId))
                         {

@@ -218,7 +218,7 @@ public static partial class ImageResources
         return image2;
     }
 
-    public static Image? GetLargeImage(string name, ImageInfo? initiallizedImageInfo = null)
+    public static Image? GetLargeImage(string name, ImageInfo? initializedImageInfo = null)
     {
         Image? image = GetSvgImage(name, LARGE_SIZE);
         if (image != null)
@@ -226,7 +226,7 @@ public static partial class ImageResources
             return image;
         }
 
-        ImageInfo? imageInfo = initiallizedImageInfo ?? GetImage(name);
+        ImageInfo? imageInfo = initializedImageInfo ?? GetImage(name);
         // A name with no ImageInfo gets an empty one registered, so the null branch below is not
         // reached through this path.
         imageInfo ??= AddImages(name);
@@ -237,15 +237,13 @@ public static partial class ImageResources
         }
         else
         {
-            var retVal = imageInfo.LargeImage;
-            return retVal;
+            return imageInfo.LargeImage;
         }
     }
 
     public static Image? GetMediumImage(string name)
     {
-        Image? image = GetSvgImage(name, MEDIUM_SIZE);
-        return image;
+        return GetSvgImage(name, MEDIUM_SIZE);
     }
 
     public static Stream? GetManifestResource(string? manifestName)
@@ -274,7 +272,7 @@ public static partial class ImageResources
         return stream;
     }
 
-    public static Image? GetSmallImage(string name, ImageInfo? initiallizedImageInfo = null)
+    public static Image? GetSmallImage(string name, ImageInfo? initializedImageInfo = null)
     {
 
         Image? image = GetSvgImage(name, SMALL_SIZE);
@@ -285,7 +283,7 @@ public static partial class ImageResources
         }
 
 
-        ImageInfo? imageInfo = initiallizedImageInfo ?? GetImage(name);
+        ImageInfo? imageInfo = initializedImageInfo ?? GetImage(name);
 
         imageInfo ??= AddImages(name);
 
@@ -523,8 +521,7 @@ public static partial class ImageResources
             return;
         }
 
-        var keyName = new SvgImageSource(svgName, color, effect, originalSize);
-        image.Tag = keyName;
+        image.Tag = new SvgImageSource(svgName, color, effect, originalSize);
 
         svgImages.Add(key!, image);
     }
@@ -541,8 +538,7 @@ public static partial class ImageResources
             return;
         }
 
-        var keyName = new SvgImageSource(svgName, imagePaletteType, effect, originalSize);
-        image.Tag = keyName;
+        image.Tag = new SvgImageSource(svgName, imagePaletteType, effect, originalSize);
 
         svgImages.Add(key, image);
     }
@@ -555,9 +551,7 @@ public static partial class ImageResources
             return null;
         }
 
-        var image = SvgConverterService!.Convert(raw, $"{(palette == ImagePaletteType.None ? string.Empty : palette.ToString())}{svgName}{scaleSize}x{scaleSize}", scaleSize);
-
-        return image;
+        return SvgConverterService!.Convert(raw, $"{(palette == ImagePaletteType.None ? string.Empty : palette.ToString())}{svgName}{scaleSize}x{scaleSize}", scaleSize);
     }
 
     private static Image? GetImageNamed(string name)

@@ -16,10 +16,9 @@ namespace Daldevel.RemoteDesktopManager.Services
         public Core.Graphics.ImageList LargeImageList => ImageManager.LargeImageList;
 
         /// <summary>
-        /// Fixed index, always 2, not read from ImageManager; it has to stay in step with the image
-        /// lists it is used against.
+        /// The built-in running-entry image's index in the image lists.
         /// </summary>
-        public int RunningImageIndex => 2;
+        public int RunningImageIndex => ImageManager.RunningImageIndex;
 
         public string ServiceName => "ImageService";
 

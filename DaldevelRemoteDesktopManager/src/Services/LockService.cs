@@ -58,7 +58,7 @@ namespace Daldevel.RemoteDesktopManager.Services
 
         /// <summary>Gets the <c>IntegratedValue</c>.</summary>
         /// <returns>The <b>IntegratedValue</b> string.</returns>
-        public string IntegratedValue => "[INTEGRATED]";
+        public string IntegratedValue => Managers.LockManager.IntegratedValue;
 
         /// <summary>Gets the <c>Locked</c>.</summary>
         public bool IsLocked => Managers.LockManager.IsLocked;

@@ -20,7 +20,7 @@ namespace Daldevel.RemoteDesktopManager
         Task CloseNotificationAsync(uint id);
         Task<string[]> GetCapabilitiesAsync();
         Task<(string, string, string, string)> GetServerInformationAsync();
-        // Only the id (the signal's first value): a struct handler crashes Mono when the signal arrives (Tmds.DBus #155).
+        // Only the id (the signal's first value): a struct handler crashes Mono when the signal arrives.
         Task<IDisposable> WatchNotificationClosedAsync(Action<uint> handler);
         Task<IDisposable> WatchActionInvokedAsync(Action<(uint id, string action_key)> handler);
     }

@@ -48,10 +48,10 @@ namespace Daldevel.RemoteDesktopManager
         /// and last.
         /// </summary>
         [DllImport("libsecret-1.so.0")]
-        public static extern bool secret_password_store_sync(ref SecretSchema schema, string collection, string label, string password, nint cancellable, ref IntPtr error, string attributeStringName, string attributeStringKey, string finishWithNull = null);
+        public static extern bool secret_password_store_sync(ref SecretSchema schema, string collection, string label, string password, nint cancellable, ref IntPtr error, string attributeName, string attributeValue, string finishWithNull = null);
 
         [DllImport("libsecret-1.so.0")]
-        public static extern string secret_password_lookup_sync(ref SecretSchema schema, nint cancellable, ref IntPtr error, string attributeStringName, string attributeStringKey, string finishWithNull = null);
+        public static extern string secret_password_lookup_sync(ref SecretSchema schema, nint cancellable, ref IntPtr error, string attributeName, string attributeValue, string finishWithNull = null);
 
         /// <summary>
         /// Called without attribute pairs, so the match relies on the schema alone.

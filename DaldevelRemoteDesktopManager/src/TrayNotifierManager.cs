@@ -92,8 +92,8 @@ namespace Daldevel.RemoteDesktopManager
                 {
                     if (image is not null && image.Tag is SvgImageSource svgImageSource && string.IsNullOrEmpty(svgImageSource.SvgName) == false)
                     {
-                        string s = ImageResources.GetSvgRaw(svgImageSource.SvgName, svgImageSource.ImagePaletteType);
-                        Stream stream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(s));
+                        string svg = ImageResources.GetSvgRaw(svgImageSource.SvgName, svgImageSource.ImagePaletteType);
+                        Stream stream = new MemoryStream(System.Text.Encoding.UTF8.GetBytes(svg));
 
                         Exception exception = null;
 
@@ -118,14 +118,14 @@ namespace Daldevel.RemoteDesktopManager
                 }
                 else
                 {
-                    pixbuf = (Gdk.Pixbuf)image;
+                    pixbuf = image;
                 }
 
                 try
                 {
                     // Passing the last id makes the server replace that notification instead of
                     // stacking a new one. 0 asks for a new one.
-                    uint notificationId = await proxy.NotifyAsync(
+                    lastNotificationId = await proxy.NotifyAsync(
                         ApplicationManager.Descriptor.ApplicationName,
                         lastNotificationId ?? 0,
                         "com.daldevel.remotedesktopmanager",
@@ -143,7 +143,6 @@ namespace Daldevel.RemoteDesktopManager
                             ? -1
                             : OptionManager.Options.NotificationDelay * 1000
                     );
-                    lastNotificationId = notificationId;
                 }
                 catch (DBusException ex)
                 {
@@ -183,10 +182,10 @@ namespace Daldevel.RemoteDesktopManager
 
             var results = new string[tuples.Length * 2];
 
-            for (int some_index = 0, actions_index = 0; some_index < tuples.Length; some_index++, actions_index += 2)
+            for (int tupleIndex = 0, actionIndex = 0; tupleIndex < tuples.Length; tupleIndex++, actionIndex += 2)
             {
-                results[actions_index] = tuples[some_index].Item1;
-                results[actions_index + 1] = tuples[some_index].Item2;
+                results[actionIndex] = tuples[tupleIndex].Item1;
+                results[actionIndex + 1] = tuples[tupleIndex].Item2;
             }
 
             return results;

@@ -34,8 +34,7 @@ namespace Daldevel.RemoteDesktopManager.Business
         {
             // The client owns the handler (true), so disposing the client also disposes the proxy
             // handler.
-            var client = new HttpClient(ProxyManager.CreateProxyHttpClientHandler(), true);
-            return client;
+            return new HttpClient(ProxyManager.CreateProxyHttpClientHandler(), true);
         }
 
         /// <summary>
@@ -647,7 +646,7 @@ namespace Daldevel.RemoteDesktopManager.Business
 
             // Protocol errors come back as responses rather than exceptions, which is why 404 and
             // 403 are status codes here.
-            var webResp = IsResourceModified(url, lastModifiedUtc);
+            var webResp = GetResponseIfModifiedSince(url, lastModifiedUtc);
             if (webResp == null)
                 return null;
 
@@ -751,7 +750,7 @@ namespace Daldevel.RemoteDesktopManager.Business
             }
         }
 
-        private static HttpWebResponse IsResourceModified(string url, DateTime dateTime)
+        private static HttpWebResponse GetResponseIfModifiedSince(string url, DateTime dateTime)
         {
             if (String.IsNullOrEmpty(url))
                 return null;
@@ -768,9 +767,7 @@ namespace Daldevel.RemoteDesktopManager.Business
 
                 ProxyManager.ApplyProxy(request);
 
-                var response = (HttpWebResponse)request.GetResponse();
-
-                return response;
+                return (HttpWebResponse)request.GetResponse();
             }
             catch (WebException webEx)
             {

@@ -173,7 +173,7 @@ namespace Tests
         }
 
         [Fact]
-        public void CiscoAnyCodeVpnStartsOpenConnect()
+        public void CiscoAnyConnectVpnStartsOpenConnect()
         {
             var ui = ScriptedUIService.Install();
             var entry = new Connection { Name = "vpn" };

@@ -174,7 +174,7 @@ public static class VPNManager
 		RegisterDescriptor(new MicrosoftVPNTypeDescriptor());
 		RegisterDescriptor(new CustomVPNTypeDescriptor());
 		RegisterDescriptor(new CiscoVPNTypeDescriptor());
-		RegisterDescriptor(new CiscoAnyCodeVPNTypeDescriptor());
+		RegisterDescriptor(new CiscoAnyConnectVPNTypeDescriptor());
 		RegisterDescriptor(new SonicWallVPNTypeDescriptor());
 		RegisterDescriptor(new AppleVPNTypeDescriptor());
 		RegisterDescriptor(new NativeSshVPNTypeDescriptor());

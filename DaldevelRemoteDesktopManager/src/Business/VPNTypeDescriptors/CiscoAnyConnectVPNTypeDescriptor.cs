@@ -6,7 +6,7 @@ namespace Daldevel.RemoteDesktopManager.Business.VPNTypeDescriptors
     /// <summary>
     /// The Cisco AnyConnect client VPN kind (Cisco_AnyCode), opened as the Cisco kind (OpenConnect).
     /// </summary>
-    public class CiscoAnyCodeVPNTypeDescriptor : VPNTypeDescriptor
+    public class CiscoAnyConnectVPNTypeDescriptor : VPNTypeDescriptor
     {
         public override VPNApplication Application => VPNApplication.Cisco_AnyCode;
 

@@ -211,14 +211,14 @@ public static class VPNManager
 	public static void ApplyInheritedVPN(Connection connection)
 	{
 		Connection[] inheritedGroups = GroupConnectionTypeManager.GetInheritedGroups(connection);
-		foreach (Connection connection2 in inheritedGroups)
+		foreach (Connection group in inheritedGroups)
 		{
 			// Every qualifying group overwrites the one before, so the last match in the array
 			// wins. The clone keeps later edits off the group's own settings. Mode 0 and Private
 			// are not inherited.
-			if (connection2.VPN.Mode != 0 && connection2.VPN.Mode != VpnMode.Private)
+			if (group.VPN.Mode != VpnMode.None && group.VPN.Mode != VpnMode.Private)
 			{
-				connection.VPN = connection2.VPN.Clone();
+				connection.VPN = group.VPN.Clone();
 			}
 		}
 	}
@@ -234,10 +234,10 @@ public static class VPNManager
 		{
 			return false;
 		}
-		VPNConnection vPN = connection.VPN;
-		if (!string.IsNullOrEmpty(vPN.VPNGroupName))
+		VPNConnection vpn = connection.VPN;
+		if (!string.IsNullOrEmpty(vpn.VPNGroupName))
 		{
-			VPNGroupInfo vpnGroupInfo = GetVpnGroupInfo(vPN.VPNGroupName);
+			VPNGroupInfo vpnGroupInfo = GetVpnGroupInfo(vpn.VPNGroupName);
 			// A grouped VPN with no tracked group is treated as already closed: it reports success
 			// and does not call the opener. forceClose skips this.
 			if (vpnGroupInfo == null && !forceClose)
@@ -253,52 +253,52 @@ public static class VPNManager
 			}
 			vpnGroupInfos.Remove(vpnGroupInfo);
 		}
-		VPNOpener vPNOpener = FindOpener(vPN.Application, vPN.ApplicationSubType);
-		if (vPNOpener == null)
+		VPNOpener opener = FindOpener(vpn.Application, vpn.ApplicationSubType);
+		if (opener == null)
 		{
 			return false;
 		}
 		BeforeVpnClose(connection);
-		bool num = vPNOpener.Close(vPN.VPNName, connection);
-		if (num)
+		bool closed = opener.Close(vpn.VPNName, connection);
+		if (closed)
 		{
 			LogManager.LogVPNClosed(connection, connection);
 			// Walk backward because matching entries are removed while iterating.
-			for (int num2 = vpnAutoCloseTimerInfoList.Count - 1; num2 >= 0; num2--)
+			for (int i = vpnAutoCloseTimerInfoList.Count - 1; i >= 0; i--)
 			{
-				VPNAutoCloseTimerInfo vPNAutoCloseTimerInfo = vpnAutoCloseTimerInfoList[num2];
-				if (vPNAutoCloseTimerInfo.VPNConnection.ID == connection.ID)
+				VPNAutoCloseTimerInfo timerInfo = vpnAutoCloseTimerInfoList[i];
+				if (timerInfo.VPNConnection.ID == connection.ID)
 				{
-					vpnAutoCloseTimerInfoList.Remove(vPNAutoCloseTimerInfo);
-					vPNAutoCloseTimerInfo.Clear();
+					vpnAutoCloseTimerInfoList.Remove(timerInfo);
+					timerInfo.Clear();
 				}
 			}
-			if (OfflineManager.IsOffline && vPN.GoOnlineOnDisconnect)
+			if (OfflineManager.IsOffline && vpn.GoOnlineOnDisconnect)
 			{
 				// GoOnlineOnDisconnectDelay is in seconds. For example, 5 waits 5000 ms. The
 				// continuation runs on a thread pool thread, and CloseVPN returns without waiting
 				// for it.
-				Task.Delay(vPN.GoOnlineOnDisconnectDelay * 1000).ContinueWith(delegate
+				Task.Delay(vpn.GoOnlineOnDisconnectDelay * 1000).ContinueWith(delegate
 				{
 					OfflineManager.GoOnline();
 				});
 			}
 			AfterVpnClose(connection);
 		}
-		return num;
+		return closed;
 	}
 
 	public static bool CloseVPN(VpnResult vpnResult, bool forceClose = false)
 	{
-		VPNOpener vPNOpener = FindOpener(vpnResult.Application, vpnResult.ApplicationSubType);
-		if (vPNOpener == null)
+		VPNOpener opener = FindOpener(vpnResult.Application, vpnResult.ApplicationSubType);
+		if (opener == null)
 		{
 			return false;
 		}
-		Connection vPNConnection = vpnResult.VPNConnection;
-		if (vPNConnection != null && !string.IsNullOrEmpty(vPNConnection.VPN.VPNGroupName))
+		Connection vpnConnection = vpnResult.VPNConnection;
+		if (vpnConnection != null && !string.IsNullOrEmpty(vpnConnection.VPN.VPNGroupName))
 		{
-			VPNGroupInfo vpnGroupInfo = GetVpnGroupInfo(vPNConnection.VPN.VPNGroupName);
+			VPNGroupInfo vpnGroupInfo = GetVpnGroupInfo(vpnConnection.VPN.VPNGroupName);
 			if (vpnGroupInfo == null && !forceClose)
 			{
 				return true;
@@ -310,28 +310,28 @@ public static class VPNManager
 			}
 			vpnGroupInfos.Remove(vpnGroupInfo);
 		}
-		BeforeVpnClose(vPNConnection);
-		bool num = vPNOpener.Close(vpnResult.Name, vPNConnection);
-		if (num)
+		BeforeVpnClose(vpnConnection);
+		bool closed = opener.Close(vpnResult.Name, vpnConnection);
+		if (closed)
 		{
-			LogManager.LogVPNClosed(vpnResult.Owner, vPNConnection);
-			for (int num2 = vpnAutoCloseTimerInfoList.Count - 1; num2 >= 0; num2--)
+			LogManager.LogVPNClosed(vpnResult.Owner, vpnConnection);
+			for (int i = vpnAutoCloseTimerInfoList.Count - 1; i >= 0; i--)
 			{
-				VPNAutoCloseTimerInfo vPNAutoCloseTimerInfo = vpnAutoCloseTimerInfoList[num2];
-				if (vPNConnection != null && vPNAutoCloseTimerInfo.VPNConnection.ID == vpnResult.Owner.ID)
+				VPNAutoCloseTimerInfo timerInfo = vpnAutoCloseTimerInfoList[i];
+				if (vpnConnection != null && timerInfo.VPNConnection.ID == vpnResult.Owner.ID)
 				{
-					vpnAutoCloseTimerInfoList.Remove(vPNAutoCloseTimerInfo);
-					vPNAutoCloseTimerInfo.Clear();
+					vpnAutoCloseTimerInfoList.Remove(timerInfo);
+					timerInfo.Clear();
 				}
 			}
 			// This overload goes online at once, with no delay.
-			if (OfflineManager.IsOffline && vPNConnection != null && vPNConnection.VPN.GoOnlineOnDisconnect)
+			if (OfflineManager.IsOffline && vpnConnection != null && vpnConnection.VPN.GoOnlineOnDisconnect)
 			{
 				OfflineManager.GoOnline();
 			}
 		}
-		AfterVpnClose(vPNConnection);
-		return num;
+		AfterVpnClose(vpnConnection);
+		return closed;
 	}
 
 	public static void EndUpdate()
@@ -366,10 +366,10 @@ public static class VPNManager
 		List<string> list = new List<string>();
 		foreach (Connection connection in connections)
 		{
-			string vPNGroupName = connection.VPN.VPNGroupName;
-			if (!string.IsNullOrEmpty(vPNGroupName) && !list.Exists((string s) => s == vPNGroupName))
+			string vpnGroupName = connection.VPN.VPNGroupName;
+			if (!string.IsNullOrEmpty(vpnGroupName) && !list.Exists((string s) => s == vpnGroupName))
 			{
-				list.Add(vPNGroupName);
+				list.Add(vpnGroupName);
 			}
 		}
 		return list.ToArray();
@@ -390,31 +390,31 @@ public static class VPNManager
 		{
 			return originalTypeDescriptor;
 		}
-		MicrosoftVPNTypeDescriptor result = new MicrosoftVPNTypeDescriptor();
+		MicrosoftVPNTypeDescriptor defaultDescriptor = new MicrosoftVPNTypeDescriptor();
 		Connection[] inheritedGroups = GroupConnectionTypeManager.GetInheritedGroups(connection);
 		// Walk from the end of the array backward and return the first group that sets a concrete
 		// application. A group connection skips its own group. With no match, a new Microsoft
 		// descriptor is the default.
-		for (int num = inheritedGroups.Length - 1; num > -1; num--)
+		for (int i = inheritedGroups.Length - 1; i > -1; i--)
 		{
-			Connection connection2 = inheritedGroups[num];
-			if (connection2 == null || (connection.ConnectionType == ConnectionType.Group && connection2.Group == connection.Group))
+			Connection group = inheritedGroups[i];
+			if (group == null || (connection.ConnectionType == ConnectionType.Group && group.Group == connection.Group))
 			{
 				continue;
 			}
-			if (connection2.VPN.Application != VpnApplication.Inherited && connection2.VPN.Mode != VpnMode.Private)
+			if (group.VPN.Application != VpnApplication.Inherited && group.VPN.Mode != VpnMode.Private)
 			{
 				VPNTypeDescriptor[] descriptors = Descriptors;
-				foreach (VPNTypeDescriptor vPNTypeDescriptor in descriptors)
+				foreach (VPNTypeDescriptor descriptor in descriptors)
 				{
-					if (vPNTypeDescriptor.Application == connection2.VPN.Application && vPNTypeDescriptor.ApplicationSubType == connection2.VPN.ApplicationSubType)
+					if (descriptor.Application == group.VPN.Application && descriptor.ApplicationSubType == group.VPN.ApplicationSubType)
 					{
-						return vPNTypeDescriptor;
+						return descriptor;
 					}
 				}
 			}
 		}
-		return result;
+		return defaultDescriptor;
 	}
 
 	public static Connection GetInheritedVPNConnection(Connection connection, Connection[] inheritedGroups = null, ConnectionEngine engine = null)
@@ -445,22 +445,22 @@ public static class VPNManager
 			}
 			// Inherited groups are skipped. The first group with any other application decides the
 			// result, and types that carry no linked entry give null.
-			for (int num = inheritedGroups.Length - 1; num >= 0; num--)
+			for (int i = inheritedGroups.Length - 1; i >= 0; i--)
 			{
-				Connection connection2 = inheritedGroups[num];
-				switch (connection2.VPN.Application)
+				Connection group = inheritedGroups[i];
+				switch (group.VPN.Application)
 				{
 				case VpnApplication.Inherited:
 					break;
 				case VpnApplication.VPNLink:
-					return engine.FindConnection(connection2.VPN.VPNLinkWindowsID);
+					return engine.FindConnection(group.VPN.VPNLinkWindowsID);
 				case VpnApplication.ExistingGateway:
-					return engine.FindConnection(connection2.VPN.ExistingGatewayID);
+					return engine.FindConnection(group.VPN.ExistingGatewayID);
 				case VpnApplication.ExistingSession:
 				case VpnApplication.ExistingSSH:
 				case VpnApplication.ExistingProxyTunnel:
 				case VpnApplication.JumpHost:
-					return engine.FindConnection(connection2.VPN.ExistingSessionID);
+					return engine.FindConnection(group.VPN.ExistingSessionID);
 				default:
 					return null;
 				}
@@ -492,12 +492,12 @@ public static class VPNManager
 			{
 				inheritedGroups = GroupConnectionTypeManager.GetInheritedGroups(connection, true, engine);
 			}
-			for (int num = inheritedGroups.Length - 1; num >= 0; num--)
+			for (int i = inheritedGroups.Length - 1; i >= 0; i--)
 			{
-				Connection connection2 = inheritedGroups[num];
-				if (connection2.VPN.VPNCredentialConnectionID != "1310CF82-6FAB-4B7A-9EEA-3E2E451CA2CF")
+				Connection group = inheritedGroups[i];
+				if (group.VPN.VPNCredentialConnectionID != "1310CF82-6FAB-4B7A-9EEA-3E2E451CA2CF")
 				{
-					return engine.FindConnection(connection2.VPN.VPNCredentialConnectionID);
+					return engine.FindConnection(group.VPN.VPNCredentialConnectionID);
 				}
 			}
 			return null;
@@ -517,12 +517,12 @@ public static class VPNManager
 			return connection.VPN.Mode;
 		}
 		Connection[] inheritedGroups = GroupConnectionTypeManager.GetInheritedGroups(connection);
-		for (int num = inheritedGroups.Length - 1; num >= 0; num--)
+		for (int i = inheritedGroups.Length - 1; i >= 0; i--)
 		{
-			Connection connection2 = inheritedGroups[num];
-			if (connection2.VPN.Mode != VpnMode.Private)
+			Connection group = inheritedGroups[i];
+			if (group.VPN.Mode != VpnMode.Private)
 			{
-				return connection2.VPN.Mode;
+				return group.VPN.Mode;
 			}
 		}
 		return connection.VPN.Mode;
@@ -570,20 +570,20 @@ public static class VPNManager
 
 	public static bool IsOpened(Connection connection)
 	{
-		VPNTypeDescriptor vPNTypeDescriptor = Find(connection.VPN.Application, connection.VPN.ApplicationSubType);
-		return vPNTypeDescriptor?.IsOpened(connection) ?? false;
+		VPNTypeDescriptor descriptor = Find(connection.VPN.Application, connection.VPN.ApplicationSubType);
+		return descriptor?.IsOpened(connection) ?? false;
 	}
 
 	public static bool IsSupported(VPNConnection connection)
 	{
-		VPNTypeDescriptor vPNTypeDescriptor = Find(connection.Application, connection.ApplicationSubType);
-		return vPNTypeDescriptor != null && SupportService.IsSupported(vPNTypeDescriptor);
+		VPNTypeDescriptor descriptor = Find(connection.Application, connection.ApplicationSubType);
+		return descriptor != null && SupportService.IsSupported(descriptor);
 	}
 
 	public static bool IsSupported(VpnApplication type, string subType)
 	{
-		VPNTypeDescriptor vPNTypeDescriptor = Find(type, subType);
-		return vPNTypeDescriptor != null && SupportService.IsSupported(vPNTypeDescriptor);
+		VPNTypeDescriptor descriptor = Find(type, subType);
+		return descriptor != null && SupportService.IsSupported(descriptor);
 	}
 
 	public static VpnResult OpenVPN(Connection connection, OpenConnectionParameter parameter = null)
@@ -592,22 +592,22 @@ public static class VPNManager
 		{
 			return null;
 		}
-		VPNConnection vPN = connection.VPN;
-		// ValidateTemporaryAccess returning nonzero means no temporary grant. The open is refused
+		VPNConnection vpn = connection.VPN;
+		// ValidateTemporaryAccess not returning Approved means no temporary grant. The open is refused
 		// only when both the role check and the temporary grant fail.
-		if (!SecurityRoleManager.CanExecute(connection) && TemporaryAccessManager.ValidateTemporaryAccess(connection, AccessRequestAction.Execute) != 0)
+		if (!SecurityRoleManager.CanExecute(connection) && TemporaryAccessManager.ValidateTemporaryAccess(connection, AccessRequestAction.Execute) != TemporaryAccessResult.Approved)
 		{
 			LogManager.LogDebug("OpenVPN: Need execute permission the entry");
 			UIManager.ShowErrorMessage(MsgResources.UnableToExecuteAction);
 			return null;
 		}
 		CredentialTypeManager.PrepareCredentials(connection, connection.VPN.VPNCredentialConnectionID, CredentialRepositoryDestination.VpnCredentialConnection, connection.VPN.PrivateVaultSearchString);
-		if (!string.IsNullOrEmpty(vPN.ExistingSessionID))
+		if (!string.IsNullOrEmpty(vpn.ExistingSessionID))
 		{
-			Connection connection2 = EngineCurrencyManager.CurrentUIEngine.FindConnection(vPN.ExistingSessionID);
+			Connection linkedSession = EngineCurrencyManager.CurrentUIEngine.FindConnection(vpn.ExistingSessionID);
 			// The linked entry counts as executable if the current UI engine allows it, a
 			// temporary grant exists, or the global engine's copy allows it.
-			if (!SecurityRoleManager.CanExecute(connection2) && TemporaryAccessManager.ValidateTemporaryAccess(connection2, AccessRequestAction.Execute) != 0 && !SecurityRoleManager.CanExecute(EngineCurrencyManager.GlobalEngine.FindConnection(vPN.ExistingSessionID)))
+			if (!SecurityRoleManager.CanExecute(linkedSession) && TemporaryAccessManager.ValidateTemporaryAccess(linkedSession, AccessRequestAction.Execute) != TemporaryAccessResult.Approved && !SecurityRoleManager.CanExecute(EngineCurrencyManager.GlobalEngine.FindConnection(vpn.ExistingSessionID)))
 			{
 				LogManager.LogDebug("OpenVPN: Need execute permission on linked entry");
 				UIManager.ShowErrorMessage(MsgResources.UnableToExecuteAction);
@@ -616,17 +616,17 @@ public static class VPNManager
 		}
 		// The linked gateway has no temporary-access path. Only the role check in either engine is
 		// tried.
-		if (!string.IsNullOrEmpty(vPN.ExistingGatewayID) && !SecurityRoleManager.CanExecute(EngineCurrencyManager.CurrentUIEngine.FindConnection(vPN.ExistingGatewayID)) && !SecurityRoleManager.CanExecute(EngineCurrencyManager.GlobalEngine.FindConnection(vPN.ExistingGatewayID)))
+		if (!string.IsNullOrEmpty(vpn.ExistingGatewayID) && !SecurityRoleManager.CanExecute(EngineCurrencyManager.CurrentUIEngine.FindConnection(vpn.ExistingGatewayID)) && !SecurityRoleManager.CanExecute(EngineCurrencyManager.GlobalEngine.FindConnection(vpn.ExistingGatewayID)))
 		{
 			LogManager.LogDebug("OpenVPN: Need execute permission on linked gateway");
 			UIManager.ShowErrorMessage(MsgResources.UnableToExecuteAction);
 			return null;
 		}
-		string vPNLinkLinuxID = vPN.VPNLinkLinuxID;
-		if (!string.IsNullOrEmpty(vPNLinkLinuxID))
+		string vpnLinkId = vpn.VPNLinkLinuxID;
+		if (!string.IsNullOrEmpty(vpnLinkId))
 		{
-			Connection connection3 = EngineCurrencyManager.CurrentUIEngine.FindConnection(vPNLinkLinuxID);
-			if (!SecurityRoleManager.CanExecute(connection3) && TemporaryAccessManager.ValidateTemporaryAccess(connection3, AccessRequestAction.Execute) != 0 && !SecurityRoleManager.CanExecute(EngineCurrencyManager.GlobalEngine.FindConnection(vPNLinkLinuxID)))
+			Connection linkedEntry = EngineCurrencyManager.CurrentUIEngine.FindConnection(vpnLinkId);
+			if (!SecurityRoleManager.CanExecute(linkedEntry) && TemporaryAccessManager.ValidateTemporaryAccess(linkedEntry, AccessRequestAction.Execute) != TemporaryAccessResult.Approved && !SecurityRoleManager.CanExecute(EngineCurrencyManager.GlobalEngine.FindConnection(vpnLinkId)))
 			{
 				LogManager.LogDebug("OpenVPN: Need execute permission on linked entry");
 				UIManager.ShowErrorMessage(MsgResources.UnableToExecuteAction);
@@ -635,15 +635,15 @@ public static class VPNManager
 		}
 		// The credential entry is looked up in the UI engine first, then the global one. An ID
 		// that finds no entry does not block the open.
-		Connection connection4 = EngineCurrencyManager.CurrentUIEngine.FindConnection(vPN.VPNCredentialConnectionID) ?? EngineCurrencyManager.GlobalEngine.FindConnection(vPN.VPNCredentialConnectionID);
-		if (!string.IsNullOrEmpty(vPN.VPNCredentialConnectionID) && connection4 != null && !SecurityRoleManager.CanExecute(connection4))
+		Connection credentialEntry = EngineCurrencyManager.CurrentUIEngine.FindConnection(vpn.VPNCredentialConnectionID) ?? EngineCurrencyManager.GlobalEngine.FindConnection(vpn.VPNCredentialConnectionID);
+		if (!string.IsNullOrEmpty(vpn.VPNCredentialConnectionID) && credentialEntry != null && !SecurityRoleManager.CanExecute(credentialEntry))
 		{
 			LogManager.LogDebug("OpenVPN: Need execute permission on linked credential");
 			return null;
 		}
 		LogManager.LogDebug("OpenVPN: Finding Opener");
-		VPNOpener vPNOpener = FindOpener(vPN.Application, vPN.ApplicationSubType);
-		if (vPNOpener == null)
+		VPNOpener opener = FindOpener(vpn.Application, vpn.ApplicationSubType);
+		if (opener == null)
 		{
 			LogManager.LogDebug("OpenVPN: Opener is Null");
 			return null;
@@ -652,9 +652,9 @@ public static class VPNManager
 		DefaultBoolean forceLocalHost = DefaultBoolean.False;
 		// The port is set on the entry before Open so the opener and session use it. The value is
 		// -1 when no dynamic port applies.
-		int num = PrepareDynamicPort(connection, vPN, ref forceLocalHost);
+		int dynamicPort = PrepareDynamicPort(connection, vpn, ref forceLocalHost);
 		LogManager.LogDebug("OpenVPN: vpnOpener.Open");
-		VpnResult vpnResult = vPNOpener.Open(connection, parameter);
+		VpnResult vpnResult = opener.Open(connection, parameter);
 		if (vpnResult != null)
 		{
 			LogManager.LogDebug("OpenVPN: Result is Not Null");
@@ -666,14 +666,14 @@ public static class VPNManager
 				LogManager.LogDebug("OpenVPN: Result is not opened or is ready");
 				return vpnResult;
 			}
-			if (vPN.GoOfflineOnConnect)
+			if (vpn.GoOfflineOnConnect)
 			{
 				LogManager.LogDebug("OpenVPN: Going offline on connect");
 				OfflineManager.GoOffline(EngineCurrencyManager.DataSourceEngine, ignoreExceptions: true);
 				LogManager.LogDebug("OpenVPN: Gone offline");
 			}
 			LogManager.LogVPNOpened(connection, vpnResult.Name);
-			if (!string.IsNullOrEmpty(vPN.VPNGroupName))
+			if (!string.IsNullOrEmpty(vpn.VPNGroupName))
 			{
 				// Register the group only after a real open, so CloseVPN finds the count it must
 				// release.
@@ -682,13 +682,13 @@ public static class VPNManager
 			LogManager.LogDebug("OpenVPN: Calling AfterVPNOpen");
 			AfterVpnOpen(connection, vpnResult.VPNConnection);
 			// Zero or less means no auto-close timer.
-			if (vPN.CloseConnectionAfterTime > 0)
+			if (vpn.CloseConnectionAfterTime > 0)
 			{
-				VPNAutoCloseTimerInfo vPNAutoCloseTimerInfo = new VPNAutoCloseTimerInfo(connection);
-				vpnAutoCloseTimerInfoList.Add(vPNAutoCloseTimerInfo);
-				vPNAutoCloseTimerInfo.Start();
+				VPNAutoCloseTimerInfo timerInfo = new VPNAutoCloseTimerInfo(connection);
+				vpnAutoCloseTimerInfoList.Add(timerInfo);
+				timerInfo.Start();
 			}
-			vpnResult.DynamicPort = num;
+			vpnResult.DynamicPort = dynamicPort;
 			vpnResult.ForceLocalhost = forceLocalHost;
 		}
 		LogManager.LogDebug("OpenVPN: Returning result");
@@ -724,7 +724,7 @@ public static class VPNManager
 		}
 		else
 		{
-			connection.Terminal.UseSSHGateway = value != 0;
+			connection.Terminal.UseSSHGateway = value != SSHGatewayMode.None;
 			// Closed is stored in place of None, so the flag alone carries "off".
 			connection.Terminal.SSHGatewayMode = ((value == SSHGatewayMode.None) ? SSHGatewayMode.Closed : value);
 		}
@@ -732,12 +732,12 @@ public static class VPNManager
 
 	public static bool SupportCredentials(VpnApplication vpnApplication, string applicationSubType)
 	{
-		VPNTypeDescriptor vPNTypeDescriptor = Find(vpnApplication, applicationSubType);
-		if (vPNTypeDescriptor == null)
+		VPNTypeDescriptor descriptor = Find(vpnApplication, applicationSubType);
+		if (descriptor == null)
 		{
 			return false;
 		}
-		return vPNTypeDescriptor.SupportCredentials;
+		return descriptor.SupportCredentials;
 	}
 
 	public static IsOnlineParameter ToVPNIsOnlineParameter(Connection connection)
@@ -764,11 +764,11 @@ public static class VPNManager
 
 	private static void AddVpnGroupInfo(Connection connection, VpnResult vpnResult)
 	{
-		string vPNGroupName = connection.VPN.VPNGroupName;
-		VPNGroupInfo vpnGroupInfo = GetVpnGroupInfo(vPNGroupName);
+		string vpnGroupName = connection.VPN.VPNGroupName;
+		VPNGroupInfo vpnGroupInfo = GetVpnGroupInfo(vpnGroupName);
 		if (vpnGroupInfo == null)
 		{
-			vpnGroupInfos.Add(new VPNGroupInfo(vPNGroupName, vpnResult));
+			vpnGroupInfos.Add(new VPNGroupInfo(vpnGroupName, vpnResult));
 		}
 		else
 		{
@@ -786,14 +786,14 @@ public static class VPNManager
 		{
 			return;
 		}
-		VPNConnection vPN = connection.VPN;
-		if (vPN.EnableAutoDetectIsOnlineVPN == DefaultBoolean.True || vPN.Mode is VpnMode.DefaultInternet or VpnMode.Proxy or VpnMode.AutoDetect)
+		VPNConnection vpn = connection.VPN;
+		if (vpn.EnableAutoDetectIsOnlineVPN == DefaultBoolean.True || vpn.Mode is VpnMode.DefaultInternet or VpnMode.Proxy or VpnMode.AutoDetect)
 		{
 			ToVPNIsOnlineParameter(connection);
 		}
-		if (vPN.VPNConnectionWaitType == VpnConnectionWaitType.Online || vPN.VPNConnectionWaitType == VpnConnectionWaitType.OnlineAndTimer)
+		if (vpn.VPNConnectionWaitType == VpnConnectionWaitType.Online || vpn.VPNConnectionWaitType == VpnConnectionWaitType.OnlineAndTimer)
 		{
-			switch (vPN.Application)
+			switch (vpn.Application)
 			{
 			// These tunnel types return here without any wait.
 			case VpnApplication.ExistingGateway:
@@ -803,32 +803,32 @@ public static class VPNManager
 				return;
 			}
 			// Existing sessions that are themselves VPN types are not waited on either.
-			if ((vPN.Application == VpnApplication.ExistingSession || vPN.Application == VpnApplication.ExistingSSH || vPN.Application == VpnApplication.ExistingProxyTunnel) && ConnectionDefinitionManager.IsVPNType(openedVpnConnection))
+			if ((vpn.Application == VpnApplication.ExistingSession || vpn.Application == VpnApplication.ExistingSSH || vpn.Application == VpnApplication.ExistingProxyTunnel) && ConnectionDefinitionManager.IsVPNType(openedVpnConnection))
 			{
 				return;
 			}
 			// The base wait is 500 ms. An entry value of -1 defers to the global option, 0 adds
 			// nothing, and a positive value adds that many seconds. For example, 3 gives 3500 ms.
-			int num = 500;
-			if (vPN.ExistingSessionWaitTime > -1)
+			int waitMilliseconds = 500;
+			if (vpn.ExistingSessionWaitTime > -1)
 			{
-				if (vPN.ExistingSessionWaitTime > 0)
+				if (vpn.ExistingSessionWaitTime > 0)
 				{
-					num += vPN.ExistingSessionWaitTime * 1000;
+					waitMilliseconds += vpn.ExistingSessionWaitTime * 1000;
 				}
 			}
-			else if (vPN.ExistingSessionWaitTime == -1 && OptionManager.Options.VPNExistingSessionWaitTime > 0)
+			else if (vpn.ExistingSessionWaitTime == -1 && OptionManager.Options.VPNExistingSessionWaitTime > 0)
 			{
-				num += OptionManager.Options.VPNExistingSessionWaitTime * 1000;
+				waitMilliseconds += OptionManager.Options.VPNExistingSessionWaitTime * 1000;
 			}
 			// Longer waits show a dialog. Short ones just sleep.
-			if (num > 1000)
+			if (waitMilliseconds > 1000)
 			{
-				ShowWaitVPN(num, vPN.WaitVPNCustomMessage);
+				ShowWaitVPN(waitMilliseconds, vpn.WaitVPNCustomMessage);
 			}
 			else
 			{
-				UIService.Sleep(num);
+				UIService.Sleep(waitMilliseconds);
 			}
 		}
 	}
@@ -871,18 +871,18 @@ public static class VPNManager
 		{
 			return -1;
 		}
-		VPNTypeDescriptor vPNTypeDescriptor = Find(vpnConnection.Application, vpnConnection.ApplicationSubType);
+		VPNTypeDescriptor descriptor = Find(vpnConnection.Application, vpnConnection.ApplicationSubType);
 		// Types without dynamic port support keep their fixed port and return -1.
-		if (vPNTypeDescriptor != null && vPNTypeDescriptor.SupportDynamicPort)
+		if (descriptor != null && descriptor.SupportDynamicPort)
 		{
 			// The port is drawn from 10000 to 65535. Zero or less means none was found, so nothing
 			// is changed.
-			int num = PortManager.RandomPort(10000, 65535);
-			if (num <= 0)
+			int port = PortManager.RandomPort(10000, 65535);
+			if (port <= 0)
 			{
 				return -1;
 			}
-			vPNTypeDescriptor.SetDynamicPort(connection, num);
+			descriptor.SetDynamicPort(connection, port);
 			ConnectionTypeDescriptor connectionTypeDescriptor = ConnectionTypeManager.Find(connection);
 			if (connectionTypeDescriptor != null)
 			{
@@ -892,9 +892,9 @@ public static class VPNManager
 				{
 					forceLocalHost = DefaultBoolean.True;
 				}
-				connectionTypeDescriptor.SetHostPort(connection, num);
+				connectionTypeDescriptor.SetHostPort(connection, port);
 			}
-			return num;
+			return port;
 		}
 		return -1;
 	}
@@ -904,10 +904,10 @@ public static class VPNManager
 		descriptors.Add(descriptor);
 		// A descriptor without an opener is still listed and found by Find, but OpenVPN and
 		// CloseVPN cannot act on it.
-		VPNOpener vPNOpener = descriptor.CreateOpener();
-		if (vPNOpener != null)
+		VPNOpener opener = descriptor.CreateOpener();
+		if (opener != null)
 		{
-			openers.Add(vPNOpener);
+			openers.Add(opener);
 		}
 	}
 }

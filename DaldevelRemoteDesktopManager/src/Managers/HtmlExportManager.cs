@@ -118,8 +118,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 		{
 			PrepareTemplates(parameters);
 			OverviewModel model = GenerateEntryModel(connections, title, parameters);
-			var result = registeredTemplates["Template"](model);
-			return result;
+			return registeredTemplates["Template"](model);
 		}
 
 		public static string Sealed(Connection connection, HtmlExportParameters parameters)
@@ -140,8 +139,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 			// Templates are prepared after the model is built; either order works because the
 			// model does not depend on them.
 			PrepareTemplates(parameters);
-			var result = registeredTemplates["Sealed"](model);
-			return result;
+			return registeredTemplates["Sealed"](model);
 		}
 
 		public static string ExportDataGridView(DataGridViewTemplateModel model)
@@ -162,7 +160,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 		/// <param name="connection">The connection to extract Base64 from.</param>
 		public static string GetImageFromConnection(Connection connection)
 		{
-			string iconInBase64Svg = null;
+			string iconMarkup = null;
 
 			if (connection == null)
 				return null;
@@ -174,7 +172,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 			}
 			if (connection.HasImage && !string.IsNullOrEmpty(connection.ImageMD5))
 			{
-				iconInBase64Svg = ImageToBase64WithHtmlTag(GetLargeImage(connection));
+				iconMarkup = ImageToBase64WithHtmlTag(GetLargeImage(connection));
 			} 
 			else
 			{
@@ -187,39 +185,39 @@ namespace Daldevel.RemoteDesktopManager.Managers
 					var color = ImageManager.GetColorFromImageName(connection.ImageName);
 					if (color != null)
 					{
-						iconInBase64Svg = ImageResources.GetSvgRaw(connection.GetSvgName(), (Color)color);
+						iconMarkup = ImageResources.GetSvgRaw(connection.GetSvgName(), color);
 					}
 				}
 
 				// it's a custom svg
-				if (iconInBase64Svg == null)
+				if (iconMarkup == null)
 				{
-					iconInBase64Svg = ImageResources.GetCustomSvgRaw(connection.GetSvgName(), CustomImageManager.GetCustomImageColorHex(connection.ImageName));
+					iconMarkup = ImageResources.GetCustomSvgRaw(connection.GetSvgName(), CustomImageManager.GetCustomImageColorHex(connection.ImageName));
 				}
 
 				// Any non-empty SVG returns here, so the later palette and large-image fallbacks
 				// run only when the custom lookup yields null or empty.
-				if (!string.IsNullOrEmpty(iconInBase64Svg))
+				if (!string.IsNullOrEmpty(iconMarkup))
 				{
-					return iconInBase64Svg;
+					return iconMarkup;
 				}
 
-				if (iconInBase64Svg == null)
+				if (iconMarkup == null)
 				{
-					iconInBase64Svg = ImageResources.GetSvgRaw(connection.GetSvgName(), connectionDescriptor?.ImagePaletteType ?? ImagePaletteType.Palette1);
+					iconMarkup = ImageResources.GetSvgRaw(connection.GetSvgName(), connectionDescriptor?.ImagePaletteType ?? ImagePaletteType.Palette1);
 				}
 
-				if (string.IsNullOrEmpty(iconInBase64Svg))
+				if (string.IsNullOrEmpty(iconMarkup))
 				{
 					var largeCustomImage = CustomImageManager.LoadCustomLargeImage(connection.ImageName);
 					if (largeCustomImage != null)
 					{
-						iconInBase64Svg = ImageToBase64WithHtmlTag(largeCustomImage);
+						iconMarkup = ImageToBase64WithHtmlTag(largeCustomImage);
 					}
 				}
 			}
 
-			return iconInBase64Svg;
+			return iconMarkup;
 		}
 
 		/// <summary>
@@ -286,9 +284,9 @@ namespace Daldevel.RemoteDesktopManager.Managers
 					return string.Empty;
 			}
 
-			StringBuilder row = new StringBuilder();
+			StringBuilder table = new StringBuilder();
 
-			row.Append("<div class=\"table-holder\">")
+			table.Append("<div class=\"table-holder\">")
 				.Append("<table class=\"data-section\">")
 					.Append("<thead><tr>")
 					.Append(string.Join("\r\n", cols.Select(col => "<th>" + col + "</th>")))
@@ -303,7 +301,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 				.Append("</table>")
 				.Append("</div>");
 
-			return row.ToString();
+			return table.ToString();
 		}
 
 		/// <summary>
@@ -322,8 +320,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 			{
 				// A formatting failure is logged and the exception text is returned as the cell
 				// value instead of throwing.
-				var dateToString = dateTime.Value.ToString(FormatManager.GetDateFormat(longDateFormat));
-				result = dateToString;
+				result = dateTime.Value.ToString(FormatManager.GetDateFormat(longDateFormat));
 			}
 			catch (Exception ex)
 			{
@@ -654,8 +651,8 @@ namespace Daldevel.RemoteDesktopManager.Managers
 			// replaced with localized UI text.
 			if (!parameters.Password.IsNullOrEmpty())
 			{
-				var crypto = ManifestManager.GetText("Daldevel.RemoteDesktopManager.Resources.Javascript.jsencryption.js");
-				result = crypto
+				var decryptionScript = ManifestManager.GetText("Daldevel.RemoteDesktopManager.Resources.Javascript.jsencryption.js");
+				result = decryptionScript
 					.Replace("%PleaseEnterThePassword%", UIResources.lblPleaseEnterThePassword)
 					.Replace("%InvalidDecryptionKey%", UIResources.lblInvalidPassword)
 					.Replace("%EnterPassword%", UIResources.lblEnterPassword)
@@ -837,7 +834,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 				}
 			}
 
-			var customFieldTitles = new List<CustomFieldEntity>();
+			var customFields = new List<CustomFieldEntity>();
 			// The fixed fields use IsNullOrEmpty, so a whitespace-only value still gets a row even
 			// though the earlier all-blank check ignores it.
 			if (!string.IsNullOrEmpty(metaInfo.GetCustomField1ValueOrSensitive()))
@@ -847,7 +844,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 				cf.CustomFieldHidden = metaInfo.CustomField1Hidden;
 				cf.CustomFieldType = metaInfo.CustomField1Hidden ? CustomFieldType.Hidden : CustomFieldType.Text;
 				cf.SetCustomFieldValueOrSensitive(metaInfo.GetCustomField1ValueOrSensitive());
-				customFieldTitles.Add(cf);
+				customFields.Add(cf);
 			}
 			if (!string.IsNullOrEmpty(metaInfo.GetCustomField2ValueOrSensitive()))
 			{
@@ -856,7 +853,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 				cf.CustomFieldHidden = metaInfo.CustomField2Hidden;
 				cf.CustomFieldType = metaInfo.CustomField2Hidden ? CustomFieldType.Hidden : CustomFieldType.Text;
 				cf.SetCustomFieldValueOrSensitive(metaInfo.GetCustomField2ValueOrSensitive());
-				customFieldTitles.Add(cf);
+				customFields.Add(cf);
 			}
 			if (!string.IsNullOrEmpty(metaInfo.GetCustomField3ValueOrSensitive()))
 			{
@@ -865,7 +862,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 				cf.CustomFieldHidden = metaInfo.CustomField3Hidden;
 				cf.CustomFieldType = metaInfo.CustomField3Hidden ? CustomFieldType.Hidden : CustomFieldType.Text;
 				cf.SetCustomFieldValueOrSensitive(metaInfo.GetCustomField3ValueOrSensitive());
-				customFieldTitles.Add(cf);
+				customFields.Add(cf);
 			}
 			if (!string.IsNullOrEmpty(metaInfo.GetCustomField4ValueOrSensitive()))
 			{
@@ -874,7 +871,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 				cf.CustomFieldHidden = metaInfo.CustomField4Hidden;
 				cf.CustomFieldType = metaInfo.CustomField4Hidden ? CustomFieldType.Hidden : CustomFieldType.Text;
 				cf.SetCustomFieldValueOrSensitive(metaInfo.GetCustomField4ValueOrSensitive());
-				customFieldTitles.Add(cf);
+				customFields.Add(cf);
 			}
 			if (!string.IsNullOrEmpty(metaInfo.GetCustomField5ValueOrSensitive()))
 			{
@@ -883,7 +880,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 				cf.CustomFieldHidden = metaInfo.CustomField5Hidden;
 				cf.CustomFieldType = metaInfo.CustomField5Hidden ? CustomFieldType.Hidden : CustomFieldType.Text;
 				cf.SetCustomFieldValueOrSensitive(metaInfo.GetCustomField5ValueOrSensitive());
-				customFieldTitles.Add(cf);
+				customFields.Add(cf);
 			}
 
 			// Extra entities are numbered from 6 after the five fixed fields, so the entity at
@@ -901,19 +898,19 @@ namespace Daldevel.RemoteDesktopManager.Managers
 					cfCopy.CustomFieldTitle = string.Format(UIResources.lblCustomFieldTitleX, i + 6);
 				}
 
-				customFieldTitles.Add(cfCopy);
+				customFields.Add(cfCopy);
 			}
 
 			var overviewTable = new OverviewTable();
 			overviewTable.Headers = new[] { UIResources.lblName, UIResources.lblValue };
-			overviewTable.Rows = customFieldTitles.Select(x => new OverviewTable.Entry[] {
+			overviewTable.Rows = customFields.Select(x => new OverviewTable.Entry[] {
 				new OverviewTable.Entry(x.CustomFieldTitle),
 				x.CustomFieldHidden ? new OverviewTable.Entry(x.CustomFieldValueSensitive, parameters.Password, parameters.Mode != HtmlExportMode.ExportedForInterfaceRemotely, false) : new OverviewTable.Entry(x.CustomFieldValue)
 			}).ToArray();
 
 			// Value must be non-empty, since row lists are filtered by Value and "Table" marks a
 			// table that has rows.
-			overviewTable.Value = customFieldTitles.Any() ? "Table" : string.Empty;
+			overviewTable.Value = customFields.Any() ? "Table" : string.Empty;
 			return overviewTable;
 		}
 
@@ -1056,8 +1053,8 @@ namespace Daldevel.RemoteDesktopManager.Managers
 			{
 				// The first helper argument must be an OverviewRow array; anything else, null or
 				// empty writes nothing.
-				var row = parameters.First() as OverviewRow[];
-				if (row == null || !row.Any())
+				var rows = parameters.First() as OverviewRow[];
+				if (rows == null || !rows.Any())
 				{
 					return;
 				}
@@ -1065,7 +1062,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 				// which would otherwise be escaped; it is turned back on after the loop.
 				writer.SuppressEncoding = true;
 
-				foreach (var overviewRow in row)
+				foreach (var overviewRow in rows)
 				{
 					string result;
 
@@ -1169,19 +1166,19 @@ namespace Daldevel.RemoteDesktopManager.Managers
 			// reportID is passed by ref and comes back with "-dark" or "-light" appended, so the
 			// non-embedded CSS asset name differs per theme.
 			var cssText = GetCssReportContent(ref reportID);
-			string cssTest;
+			string cssHtml;
 			// Embedded mode inlines the stylesheet in a style tag; otherwise the CSS goes through
 			// the asset manager under the themed report name.
 			if (parameters.EmbedAsset)
 			{
-				cssTest = $"<style type=\"text/css\">{cssText}</style>";
+				cssHtml = $"<style type=\"text/css\">{cssText}</style>";
 			}
 			else
 			{
-				cssTest = HtmlAssetManager.GetAssetHtmlCss(reportID + ".css", cssText: cssText);
+				cssHtml = HtmlAssetManager.GetAssetHtmlCss(reportID + ".css", cssText: cssText);
 			}
 			HtmlAssetManager.RegisterExternalCss(
-				handlebarOverviewContext, "cssText", cssTest);
+				handlebarOverviewContext, "cssText", cssHtml);
 
 			HtmlAssetManager.RegisterExternalFont(handlebarOverviewContext, "fontText", HtmlAssetManager.GetOpenSansCssFont(parameters.EmbedAsset));
 		}
@@ -1228,12 +1225,12 @@ namespace Daldevel.RemoteDesktopManager.Managers
 				switch (connectionStateInformation.State)
 				{
 					case ConnectionStateType.CheckedOut:
-						var state = ConnectionManager.DataSource.State.GetCheckOut(connection.ID.ToString(), true);
+						var checkOut = ConnectionManager.DataSource.State.GetCheckOut(connection.ID.ToString(), true);
 						// The checkout warning is skipped when the data source returns no checkout
 						// record, even though the state says CheckedOut.
-						if (state != null)
+						if (checkOut != null)
 						{
-							warnings.Add(new OverviewWarning(UserManager.GetUserNameByUserInfoID(state.UserID) + " | " + state.Comment, UIResources.lblCheckedOut, WarningStateColor.Blue));
+							warnings.Add(new OverviewWarning(UserManager.GetUserNameByUserInfoID(checkOut.UserID) + " | " + checkOut.Comment, UIResources.lblCheckedOut, WarningStateColor.Blue));
 						}
 						break;
 					case ConnectionStateType.LockedForEdit:

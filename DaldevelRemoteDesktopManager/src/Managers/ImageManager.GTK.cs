@@ -185,8 +185,8 @@ namespace Daldevel.RemoteDesktopManager.Managers
             {
                 // Selected entries get their own copies so that they are separate objects from the
                 // unselected pair.
-                largeImage = addOnInfo.ImageLarge.Copy() as Drawing.Image;
-                smallImage = addOnInfo.ImageSmall.Copy() as Drawing.Image;
+                largeImage = addOnInfo.ImageLarge.Copy();
+                smallImage = addOnInfo.ImageSmall.Copy();
             }
             else
             {
@@ -858,14 +858,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
         public static Drawing.Image GetImage(string fileName, int defaultWidth)
         {
-            var image = DoGetImage(fileName, defaultWidth);
-
-            if (image != null)
-            {
-                return image;
-            }
-
-            return null;
+            return DoGetImage(fileName, defaultWidth);
         }
 
         public static Drawing.Image GetImageByConnectionID(string connectionID)
@@ -892,7 +885,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
             if (IsSvgBytes(bytes))
             {
                 // SVG from raw bytes is drawn at 32 px scaled for the current DPI.
-                return ConvertSvgToImage(bytes, DpiManager.ScaleSize(32));
+                return ConvertSvgToImage(bytes, DpiManager.ScaleSize(ImageResources.LARGE_SIZE));
             }
 
             // Non-SVG bytes go straight to the Pixbuf constructor, with no exception handling,
@@ -944,8 +937,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
             if (bitmapImage.Width > size || bitmapImage.Height > size)
             {
-                var resizedImage = ImageUtils.ResizeImage(bitmapImage, size, size);
-                return resizedImage;
+                return ImageUtils.ResizeImage(bitmapImage, size, size);
             }
             else
             {
@@ -1024,15 +1016,15 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 key = key + "-" + connectionSubType;
             }
 
-            var imageKey = GetImageIndexFromCache(key, selected);
+            var imageIndex = GetImageIndexFromCache(key, selected);
             // When the subtype key is missing, the bare VPN type key is tried. Both the normal and
             // the selected not-found values count as misses.
-            if(imageKey == NotFoundImageIndex || imageKey == SelectedNotFoundImageIndex)
+            if(imageIndex == NotFoundImageIndex || imageIndex == SelectedNotFoundImageIndex)
             {
                 return GetImageIndexFromCache(ConnectionType.VPN.ToString(), selected);
             }
 
-            return imageKey;
+            return imageIndex;
         }
 
         public static int GetImageIndex(CredentialResolverConnectionType connectionType, string connectionSubType, bool selected)
@@ -1044,13 +1036,13 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 key = key + "-" + connectionSubType;
             }
 
-            var imageKey = GetImageIndexFromCache(key, selected);
-            if (imageKey == NotFoundImageIndex || imageKey == SelectedNotFoundImageIndex)
+            var imageIndex = GetImageIndexFromCache(key, selected);
+            if (imageIndex == NotFoundImageIndex || imageIndex == SelectedNotFoundImageIndex)
             {
                 return GetImageIndexFromCache(ConnectionType.Credential.ToString(), selected);
             }
 
-            return imageKey;
+            return imageIndex;
         }
 
         public static int GetImageIndex(DocumentConnectionType connectionType, string connectionSubType, bool selected)
@@ -1062,13 +1054,13 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 key = key + "-" + connectionSubType;
             }
 
-            var imageKey = GetImageIndexFromCache(key, selected);
-            if (imageKey == NotFoundImageIndex || imageKey == SelectedNotFoundImageIndex)
+            var imageIndex = GetImageIndexFromCache(key, selected);
+            if (imageIndex == NotFoundImageIndex || imageIndex == SelectedNotFoundImageIndex)
             {
                 return GetImageIndexFromCache(ConnectionType.Document.ToString(), selected);
             }
 
-            return imageKey;
+            return imageIndex;
         }
 
         public static int GetImageIndex(ContactConnectionType connectionType, string connectionSubType, bool selected)
@@ -1080,13 +1072,13 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 key = key + "-" + connectionSubType;
             }
 
-            var imageKey = GetImageIndexFromCache(key, selected);
-            if (imageKey == NotFoundImageIndex || imageKey == SelectedNotFoundImageIndex)
+            var imageIndex = GetImageIndexFromCache(key, selected);
+            if (imageIndex == NotFoundImageIndex || imageIndex == SelectedNotFoundImageIndex)
             {
                 return GetImageIndexFromCache(ConnectionType.Contact.ToString(), selected);
             }
 
-            return imageKey;
+            return imageIndex;
         }
 
         public static int GetImageIndex(SyncConnectionType connectionType, string connectionSubType, bool selected)
@@ -1098,13 +1090,13 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 key = key + "-" + connectionSubType;
             }
 
-            var imageKey = GetImageIndexFromCache(key, selected);
-            if (imageKey == NotFoundImageIndex || imageKey == SelectedNotFoundImageIndex)
+            var imageIndex = GetImageIndexFromCache(key, selected);
+            if (imageIndex == NotFoundImageIndex || imageIndex == SelectedNotFoundImageIndex)
             {
                 return GetImageIndexFromCache(ConnectionType.Sync.ToString(), selected);
             }
 
-            return imageKey;
+            return imageIndex;
         }
 
         public static int GetImageIndex(GroupConnectionType connectionType, string connectionSubType, bool selected)
@@ -1116,13 +1108,13 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 key = key + "-" + connectionSubType;
             }
 
-            var imageKey = GetImageIndexFromCache(key, selected);
-            if (imageKey == NotFoundImageIndex || imageKey == SelectedNotFoundImageIndex)
+            var imageIndex = GetImageIndexFromCache(key, selected);
+            if (imageIndex == NotFoundImageIndex || imageIndex == SelectedNotFoundImageIndex)
             {
                 return GetImageIndexFromCache(ConnectionType.Group.ToString(), selected);
             }
 
-            return imageKey;
+            return imageIndex;
         }
 
 
@@ -1156,13 +1148,13 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
             // Keys look like "DataEntry_Web-sub". An entry with zero or several types uses the
             // Document key.
-            var imageKey = GetImageIndexFromCache(key, selected);
-            if (imageKey == NotFoundImageIndex || imageKey == SelectedNotFoundImageIndex)
+            var imageIndex = GetImageIndexFromCache(key, selected);
+            if (imageIndex == NotFoundImageIndex || imageIndex == SelectedNotFoundImageIndex)
             {
                 return GetImageIndexFromCache(ConnectionType.DataEntry.ToString(), selected);
             }
 
-            return imageKey;
+            return imageIndex;
         }
 
         public static int GetImageIndex(DataEntryConnectionType connectionType, string connectionSubType, bool selected)
@@ -1174,13 +1166,13 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 key = key + "-" + connectionSubType;
             }
 
-            var imageKey = GetImageIndexFromCache(key, selected);
-            if (imageKey == NotFoundImageIndex || imageKey == SelectedNotFoundImageIndex)
+            var imageIndex = GetImageIndexFromCache(key, selected);
+            if (imageIndex == NotFoundImageIndex || imageIndex == SelectedNotFoundImageIndex)
             {
                 return GetImageIndexFromCache(ConnectionType.DataEntry.ToString(), selected);
             }
 
-            return imageKey;
+            return imageIndex;
         }
 
         /// <summary>
@@ -1217,7 +1209,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
                 if (customImageConnection != null)
                 {
-                    return GetImageFromImageBytes(customImageConnection.CustomImage.Image, 32);
+                    return GetImageFromImageBytes(customImageConnection.CustomImage.Image, ImageResources.LARGE_SIZE);
                 }
             }
 
@@ -1248,7 +1240,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
             if (connection.HasImage)
             {
-                return GetImageFromImageBytes(connection.Image, 32);
+                return GetImageFromImageBytes(connection.Image, ImageResources.LARGE_SIZE);
             }
 
             switch (connection.ConnectionType)
@@ -1373,7 +1365,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
                 if (customImageConnection != null)
                 {
-                    return GetImageFromImageBytes(customImageConnection.CustomImage.Image, 16);
+                    return GetImageFromImageBytes(customImageConnection.CustomImage.Image, ImageResources.SMALL_SIZE);
                 }
             }
 
@@ -1400,7 +1392,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
             if (connection.HasImage)
             {
-                return GetImageFromImageBytes(connection.Image, 16);
+                return GetImageFromImageBytes(connection.Image, ImageResources.SMALL_SIZE);
             }
 
             switch (connection.ConnectionType)
@@ -1655,9 +1647,9 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
             // The GTK lists are filled in one batch from the finished caches, so a list position
             // equals a cached index.
-            var images = cachedImageDeferredActions.ToArray();
-            SmallImageList.Images.AddRange(cachedSmallImages.ToArray(), images);
-            LargeImageList.Images.AddRange(cachedLargeImages.ToArray(), images);
+            var deferredActions = cachedImageDeferredActions.ToArray();
+            SmallImageList.Images.AddRange(cachedSmallImages.ToArray(), deferredActions);
+            LargeImageList.Images.AddRange(cachedLargeImages.ToArray(), deferredActions);
         }
 
         public static void LoadConnectionImages(Business.Connection[] connections)
@@ -1771,27 +1763,27 @@ namespace Daldevel.RemoteDesktopManager.Managers
                     {
                         if (c.HasImage)
                         {
-                            var imageNormalSize = GetImageFromImageBytes(c.Image, 32);
+                            var largeImage = GetImageFromImageBytes(c.Image, ImageResources.LARGE_SIZE);
                             // Embedded bytes are decoded twice, once at 16 and once at 32, and
                             // cached under the image MD5. No selected copy is made, so a selected
                             // lookup falls back to the type image.
-                            AddImageInCache(GetImageFromImageBytes(c.Image, 16), imageNormalSize, c.ImageMD5);
+                            AddImageInCache(GetImageFromImageBytes(c.Image, ImageResources.SMALL_SIZE), largeImage, c.ImageMD5);
                         }
                         else if (!string.IsNullOrEmpty(c.ImageName))
                         {
-                            var img = CustomImageManager.LoadCustomSmallImage(c.ImageName);
-                            var img2 = CustomImageManager.LoadCustomLargeImage(c.ImageName);
+                            var smallImage = CustomImageManager.LoadCustomSmallImage(c.ImageName);
+                            var largeImage = CustomImageManager.LoadCustomLargeImage(c.ImageName);
                             // Named custom images get a selected copy as well, keyed by the
                             // entry's ImageMD5.
-                            AddImageInCache(img, img2, c.ImageMD5, true);
+                            AddImageInCache(smallImage, largeImage, c.ImageMD5, true);
                         }
                     }
                 }
             }
 
-            var images = cachedImageDeferredActions.ToArray();
-            SmallImageList.Images.AddRange(cachedSmallImages.ToArray(), images);
-            LargeImageList.Images.AddRange(cachedLargeImages.ToArray(), images);
+            var deferredActions = cachedImageDeferredActions.ToArray();
+            SmallImageList.Images.AddRange(cachedSmallImages.ToArray(), deferredActions);
+            LargeImageList.Images.AddRange(cachedLargeImages.ToArray(), deferredActions);
         }
 
         /// <summary>
@@ -1828,8 +1820,8 @@ namespace Daldevel.RemoteDesktopManager.Managers
                     {
                         if (c.HasImage)
                         {
-                            var imageNormalSize = GetImageFromImageBytes(c.Image, 32);
-                            AddImageInCacheAddHoc(GetImageFromImageBytes(c.Image, 16), imageNormalSize, c.ImageMD5);
+                            var largeImage = GetImageFromImageBytes(c.Image, ImageResources.LARGE_SIZE);
+                            AddImageInCacheAddHoc(GetImageFromImageBytes(c.Image, ImageResources.SMALL_SIZE), largeImage, c.ImageMD5);
                         }
                         else if (!string.IsNullOrEmpty(c.ImageName))
                         {
@@ -2034,9 +2026,9 @@ namespace Daldevel.RemoteDesktopManager.Managers
         /// </summary>
         private static Drawing.Image GetDefaultColoredImage(Business.Connection connection, ImageSizeType imageType)
         {
-            var imagePath = GetDefaultSvgName(connection);
+            var svgName = GetDefaultSvgName(connection);
 
-            if (string.IsNullOrEmpty(imagePath))
+            if (string.IsNullOrEmpty(svgName))
             {
                 return null;
             }
@@ -2050,11 +2042,11 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
             if (imageType == ImageSizeType.Small)
             {
-                return ImageResources.GetSvgSmallImage(imagePath, color);
+                return ImageResources.GetSvgSmallImage(svgName, color);
             }
             else
             {
-                return ImageResources.GetSvgLargeImage(imagePath, color);
+                return ImageResources.GetSvgLargeImage(svgName, color);
             }
         }
         /// <summary>
@@ -2063,12 +2055,12 @@ namespace Daldevel.RemoteDesktopManager.Managers
         /// </summary>
         private static string GetFaviconPath(string url)
         {
-            if (!Uri.TryCreate(url, UriKind.Absolute, out var result))
+            if (!Uri.TryCreate(url, UriKind.Absolute, out var uri))
             {
                 return null;
             }
 
-            var prefixUrl = $"{(result.Scheme == "https" ? "https" : "http")}://{result.Host}:{result.Port}/";
+            var prefixUrl = $"{(uri.Scheme == "https" ? "https" : "http")}://{uri.Host}:{uri.Port}/";
 
             var favIconUrl = prefixUrl + "favicon.ico";
 
@@ -2136,9 +2128,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
             var fileExt = Path.GetExtension(fileName);
 
-            var cacheKey = fileExt;
-
-            if (!ShellSmallImageList.Images.ContainsKey(cacheKey))
+            if (!ShellSmallImageList.Images.ContainsKey(fileExt))
             {
                 Drawing.Image smallImage = GetIconFromExtension(fileExt, true, true);
 
@@ -2146,8 +2136,8 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
                 if (smallImage != null && largeImage != null)
                 {
-                    smallImage.ImageName = cacheKey;
-                    largeImage.ImageName = cacheKey;
+                    smallImage.ImageName = fileExt;
+                    largeImage.ImageName = fileExt;
                     ShellSmallImageList.Images.Add(smallImage);
                     ShellLargeImageList.Images.Add(largeImage);
                 }
@@ -2157,7 +2147,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 }
             }
 
-            return ShellSmallImageList.Images.IndexOfKey(cacheKey);
+            return ShellSmallImageList.Images.IndexOfKey(fileExt);
         }
 
         /// <summary>
@@ -2187,15 +2177,15 @@ namespace Daldevel.RemoteDesktopManager.Managers
             }
         }
 
-        private static string MergeFaviconPath(string prefix, string result)
+        private static string MergeFaviconPath(string pageUrl, string href)
         {
-            if (result.StartsWith("http", StringComparison.OrdinalIgnoreCase))
+            if (href.StartsWith("http", StringComparison.OrdinalIgnoreCase))
             {
-                return result;
+                return href;
             }
             else
             {
-                return new Uri(new Uri(prefix), result).ToString();
+                return new Uri(new Uri(pageUrl), href).ToString();
             }
         }
 

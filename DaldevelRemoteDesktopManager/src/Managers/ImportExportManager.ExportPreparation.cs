@@ -23,7 +23,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
             if (ArrayUtils.IsNullOrEmpty(connections) || connections.Length == 0 || connectionList == null || connectionExportSettings == null)
                 return false;
 
-            var groupList = new List<Connection>();
+            var childCopies = new List<Connection>();
 
             ActionManager.ResolveSensitivesAndPasswords(connections);
 
@@ -62,11 +62,11 @@ namespace Daldevel.RemoteDesktopManager.Managers
                     // list, the count is 0 and Group is left as is.
                     if (connectionExportSettings.ExcludeShortcuts && !String.IsNullOrEmpty(connection.Group))
                     {
-                        var qlist = connection.Group.Split(';').ToList();
-                        ArrayUtils.Remove(qlist, x => !string.Equals(x, connection.GroupMain));
-                        if (qlist.Count == 1)
+                        var groupPaths = connection.Group.Split(';').ToList();
+                        ArrayUtils.Remove(groupPaths, x => !string.Equals(x, connection.GroupMain));
+                        if (groupPaths.Count == 1)
                         {
-                            mainConnection.Group = qlist[0];
+                            mainConnection.Group = groupPaths[0];
                         }
                     }
                     if (connectionExportSettings.RemovePermissions)
@@ -96,25 +96,25 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
                     connectionList.Add(mainConnection);
 
-                    // Children are collected in groupList, not connectionList. groupList is read
+                    // Children are collected in childCopies, not connectionList. childCopies is read
                     // only by ExportRelatedConnections, so children reach the export only through
                     // the related step.
                     foreach (var connectionChild in connection.GetChildrenSorted())
                     {
-                        if (connectionChild == null || groupList.Exists(i => i.ID == connectionChild.ID))
+                        if (connectionChild == null || childCopies.Exists(i => i.ID == connectionChild.ID))
                             continue;
 
                         mainConnection = connectionChild.Clone(false, true);
                         // don't export HubSettings
                         mainConnection.Hub = null;
 
-                        groupList.Add(mainConnection);
+                        childCopies.Add(mainConnection);
                     }
                 }
 
                 if (connectionExportSettings.IncludeRelated)
                 {
-                    ExportRelatedConnections(connectionList, groupList, connectionExportSettings.IncludeCredentials);
+                    ExportRelatedConnections(connectionList, childCopies, connectionExportSettings.IncludeCredentials);
                 }
 
                 // The loop runs backwards so RemoveAt does not shift entries that are still to be
@@ -168,18 +168,18 @@ namespace Daldevel.RemoteDesktopManager.Managers
                             if (connection == null || !AttachmentManager.CanAddEditDelete(connection) || !AttachmentManager.CanView(connection))
                                 continue;
 
-                            var dataObject = AttachmentManager.GetAttachments(connection);
+                            var attachments = AttachmentManager.GetAttachments(connection);
                             byte[] bytes;
 
                             // The loop runs backwards because items are removed while iterating.
                             // Unless the user is an admin or vault owner, only documents marked
                             // AllowExport are kept, and the rest are also not read from storage.
-                            for (int i = dataObject.Count - 1; i >= 0; i--)
+                            for (int i = attachments.Count - 1; i >= 0; i--)
                             {
-                                var att = dataObject[i];
+                                var att = attachments[i];
                                 if (att?.Document == null || (!SecurityManager.IsAdminOrVaultOwner && !att.Document.AllowExport))
                                 {
-                                    dataObject.RemoveAt(i);
+                                    attachments.RemoveAt(i);
                                     continue;
                                 }
 
@@ -187,7 +187,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
                                 att.AttachmentData = bytes;
                             }
 
-                            attachmentsItems.AddRange(dataObject);
+                            attachmentsItems.AddRange(attachments);
 
                             // Document entries stored as a file or in the vault keep their content
                             // in an embedded attachment. That attachment is not in the list above,
@@ -226,18 +226,18 @@ namespace Daldevel.RemoteDesktopManager.Managers
                                     continue;
 
                                 connectionHandbookPages.AddRange(handbookPages);
-                                var dataObject = ConnectionManager.DataSource.Attachment.GetPrivateAttachments(connection, PrivateAttachmentType.AttachmentInHandbook);
-                                if (dataObject == null)
+                                var attachments = ConnectionManager.DataSource.Attachment.GetPrivateAttachments(connection, PrivateAttachmentType.AttachmentInHandbook);
+                                if (attachments == null)
                                     continue;
 
                                 // The same export rule as regular attachments applies here, and
                                 // the list is walked backwards for the same removal reason.
-                                for (int i = dataObject.Count - 1; i >= 0; i--)
+                                for (int i = attachments.Count - 1; i >= 0; i--)
                                 {
-                                    var attItem = dataObject[i];
+                                    var attItem = attachments[i];
                                     if (!SecurityManager.IsAdminOrVaultOwner && !attItem.Document.AllowExport)
                                     {
-                                        dataObject.RemoveAt(i);
+                                        attachments.RemoveAt(i);
                                         continue;
                                     }
 

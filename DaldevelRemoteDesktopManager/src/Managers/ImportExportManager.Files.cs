@@ -45,7 +45,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
             var html = HtmlExportManager.Export(connections.ToList(), fileName, htmlExportParameters);
             // The entry name inside the zip is the target file name with an .html extension, so
             // "a.zip" holds "a.html".
-            var fileNameWithoutExtension = Path.ChangeExtension(Path.GetFileName(fileName), "html");
+            var zipEntryName = Path.ChangeExtension(Path.GetFileName(fileName), "html");
 
             //create a temporary html file
             var tempHtmlFile = Path.GetTempFileName();
@@ -53,7 +53,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
             {
                 File.WriteAllText(tempHtmlFile, html);
 
-                ZipHelper.CreateZipFileFromFile(tempHtmlFile, fileName, fileNameWithoutExtension, password, OptionManager.OptionSensitive.UseZipCryptoCompression);
+                ZipHelper.CreateZipFileFromFile(tempHtmlFile, fileName, zipEntryName, password, OptionManager.OptionSensitive.UseZipCryptoCompression);
             }
             finally
             {
@@ -155,9 +155,9 @@ namespace Daldevel.RemoteDesktopManager.Managers
             // zip is created.
             xmlDocument.LoadXml(sbXml.ToString());
             
-            string fileNameWithoutExtension = Path.ChangeExtension(Path.GetFileName(fileName), "xml");
+            string zipEntryName = Path.ChangeExtension(Path.GetFileName(fileName), "xml");
             // OuterXml keeps the UTF-8 declaration that matches the zip entry's bytes.
-            ZipHelper.CreateZipFileFromString(fileName, fileNameWithoutExtension, xmlDocument.OuterXml, password, OptionManager.OptionSensitive.UseZipCryptoCompression);
+            ZipHelper.CreateZipFileFromString(fileName, zipEntryName, xmlDocument.OuterXml, password, OptionManager.OptionSensitive.UseZipCryptoCompression);
 
             connections.ForEach(c => LogManager.LogConnectionExported(c, LogConnectionExportedFormat.XmlEncrypted));
 
@@ -286,19 +286,19 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
                 // Vault targets start with permissions removed (0) and other targets keep them
                 // (1); -1 means the user cancelled and nothing is imported.
-                int result = dbType != DataSourceType.Vault ? 1 : 0;
+                int permissionChoice = dbType != DataSourceType.Vault ? 1 : 0;
                 // Permissions are always stripped when the target has no security support, the
                 // private vault is current, or the data source is a hub; the user is not asked.
                 if (!ConnectionManager.DataSource.IsSecuritySupported || PrivateConnectionManager.IsCurrent || DataSourceManager.IsHub)
                 {
-                    result = 0;
+                    permissionChoice = 0;
                 }
                 else if (!String.IsNullOrEmpty(exports[0].DatabaseID) && exports[0].DatabaseID != DataSourceManager.DBID && dbType != DataSourceType.Vault)
                 {
                     // Only deny rules count here: a denied view, or a denied role override that
                     // carries at least one deny permission. Entries with grant-only permissions
                     // keep the default result without asking.
-                    bool hasRoleAssignment = exports.Any(v =>
+                    bool hasDenyRules = exports.Any(v =>
                     {
                         if (v?.RDMExport?.Connections == null || ArrayUtils.IsNullOrEmpty(v.RDMExport.Connections))
                             return false;
@@ -318,7 +318,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
                         });
                     });
 
-                    if (hasRoleAssignment)
+                    if (hasDenyRules)
                     {
                         // In this dialog Yes keeps the permissions and No removes them. The paste
                         // dialog in GetConnectionFiles puts the two buttons the other way round,
@@ -326,13 +326,13 @@ namespace Daldevel.RemoteDesktopManager.Managers
                         switch (UIManager.ShowYesNoCancelMessage(null, String.Format(MsgResources.TheFileXYouAreImportingIsFromADifferentDatabase, Path.GetFileName(fileName)), MsgResources.KeepConfiguredPermissions, MsgResources.RemovePermissionsFromImportedEntries))
                         {
                             case DialogResult.Yes:
-                                result = 1;
+                                permissionChoice = 1;
                                 break;
                             case DialogResult.No:
-                                result = 0;
+                                permissionChoice = 0;
                                 break;
                             default:
-                                result = -1;
+                                permissionChoice = -1;
                                 break;
                         }
                     }
@@ -340,7 +340,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
                 // A cancelled dialog discards the whole file rather than importing it with partial
                 // permissions.
-                if (result == -1)
+                if (permissionChoice == -1)
                     return Array.Empty<RDMVaultExport>();
 
                 foreach (var vaultExport in exports)
@@ -359,7 +359,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
                         // Stripping resets every override to Inherit and empties the lists, so the
                         // entries take the permissions of the group they land in.
-                        if (result == 0)
+                        if (permissionChoice == 0)
                         {
                             con.Security.RoleOverride = SecurityRoleOverride.Inherit;
                             con.Security.Permissions = Array.Empty<ConnectionPermission>();
@@ -429,19 +429,19 @@ namespace Daldevel.RemoteDesktopManager.Managers
                     if (export == null)
                         return new RDMImport();
                     
-                    Connection[] autosaveConnections = export.Connections;
-                    if (!ArrayUtils.IsNullOrEmpty(autosaveConnections))
+                    Connection[] importedConnections = export.Connections;
+                    if (!ArrayUtils.IsNullOrEmpty(importedConnections))
                     {
                         // Unlike the RDX path, a native file starts with permissions kept whatever
                         // the target type is, and only the rules below can change that.
-                        int result = 1;
+                        int permissionChoice = 1;
                         if (!ConnectionManager.DataSource.IsSecuritySupported || PrivateConnectionManager.IsCurrent || DataSourceManager.IsHub)
                         {
-                            result = 0;
+                            permissionChoice = 0;
                         }
                         else if (!String.IsNullOrEmpty(export.DatabaseID) && export.DatabaseID != DataSourceManager.DBID)
                         {
-                            bool hasRoleAssignment = autosaveConnections.Any(c =>
+                            bool hasDenyRules = importedConnections.Any(c =>
                             {
                                 if (c.Security.ViewOverride == SecurityRoleOverride.Deny || c.Security.ViewOverride == SecurityRoleOverride.DenyThroughInheritance)
                                     return true;
@@ -454,20 +454,20 @@ namespace Daldevel.RemoteDesktopManager.Managers
                                 return false;
                             });
 
-                            if (hasRoleAssignment)
+                            if (hasDenyRules)
                             {
                                 // Here Yes removes the permissions and No keeps them, which is the
                                 // opposite of the RDX dialog above.
                                 switch (UIService.ShowYesNoCancelMessage(ImageResources.GetSvgLargeImage(SvgNames.Import, ImagePaletteType.Default), MsgResources.TheDataYouArePastingIsFromADifferentDatabase, MsgResources.RemovePermissionsFromImportedEntries, MsgResources.KeepConfiguredPermissions))
                                 {
                                     case DialogResult.Yes:
-                                        result = 0;
+                                        permissionChoice = 0;
                                         break;
                                     case DialogResult.No:
-                                        result = 1;
+                                        permissionChoice = 1;
                                         break;
                                     default:
-                                        result = -1;
+                                        permissionChoice = -1;
                                         break;
                                 }
                             }
@@ -475,10 +475,10 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
                         // A cancel drops every file in the list, including ones already read, and
                         // returns an empty import.
-                        if (result == -1)
+                        if (permissionChoice == -1)
                             return new RDMImport();
 
-                        foreach (Connection connection in autosaveConnections)
+                        foreach (Connection connection in importedConnections)
                         {
                             if (String.IsNullOrEmpty(connection.Name) && !String.IsNullOrEmpty(connection.TemplateName))
                             {
@@ -494,7 +494,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
                             if (!string.IsNullOrEmpty(specifiedGroup))
                                 connection.Group = FileUtils.Combine(specifiedGroup, connection.Group, "\\");
 
-                            if (result == 0)
+                            if (permissionChoice == 0)
                             {
                                 connection.Security.RoleOverride = SecurityRoleOverride.Inherit;
                                 connection.Security.Permissions = Array.Empty<ConnectionPermission>();
@@ -515,7 +515,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
                             connectionHandbook.AddRange(export.ConnectionHandbookPages);
                         }
 
-                        connections.AddRange(autosaveConnections);
+                        connections.AddRange(importedConnections);
                     }
                 }
                 else if (FileManager.IsRemminaConfigurationFile(file))

@@ -307,7 +307,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
             // Iterates over a snapshot because the loop appends to list. Entries added during the
             // loop are not themselves scanned, so links are followed one level only. The one
-            // exception is the VPN session's own credential, added at 294.
+            // exception is the VPN session's own credential, added below.
             foreach (Connection c in list.ToArray())
             {
                 AddLinkedConnection(c.CredentialConnectionID, list);
@@ -316,26 +316,26 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 AddLinkedConnection(c.Tools.CredentialConnectionID, list);
                 AddLinkedConnection(c.RunAsConnection.CredentialConnectionID, list);
 
-                var exitingSessionId = c.VPN.ExistingSessionID;
-                if (!string.IsNullOrEmpty(exitingSessionId))
+                var existingSessionId = c.VPN.ExistingSessionID;
+                if (!string.IsNullOrEmpty(existingSessionId))
                 {
-                    var exitingSession = EngineCurrencyManager.DataSourceEngine.FindConnection(exitingSessionId);
+                    var existingSession = EngineCurrencyManager.DataSourceEngine.FindConnection(existingSessionId);
 
                     // Skips sessions already in the list, so the same entry is never exported
                     // twice.
-                    if (exitingSession != null && !list.Exists((item) => item.ID == exitingSession.ID))
+                    if (existingSession != null && !list.Exists((item) => item.ID == existingSession.ID))
                     {
-                        // A clone is exported so that clearing credentials at 291 never touches
+                        // A clone is exported so that clearing credentials below never touches
                         // the live session.
-                        var exitingSessionCopy = exitingSession.Clone(true, true);
-                        list.Add(exitingSessionCopy);
+                        var existingSessionCopy = existingSession.Clone(true, true);
+                        list.Add(existingSessionCopy);
 
                         if (!includeCredentials)
                         {
-                            ClearCredentials(exitingSessionCopy);
+                            ClearCredentials(existingSessionCopy);
                         }
 
-                        AddLinkedConnection(exitingSession.CredentialConnectionID, list);
+                        AddLinkedConnection(existingSession.CredentialConnectionID, list);
                     }
                 }
             }
@@ -352,7 +352,6 @@ namespace Daldevel.RemoteDesktopManager.Managers
         /// </summary>
         private static void FillCsvExportDataForDataEntry(Connection c, Csv csv, List<string> mappings, Dictionary<DataEntryConnectionTypeDescriptor, string[]> dataEntryConnectionTypeDescriptors, int rowCount, CsvRow csvRow) 
         {
-            Connection connection = c;
             c.DataEntry.ConnectionTypes.ForEach(connectionType => {
                 var dataEntryConnectionTypeDescriptor = DataEntryConnectionTypeManager.Find(connectionType.DataEntryConnectionType, connectionType.SubConnectionType);
                 if (dataEntryConnectionTypeDescriptor is DataEntryAlarmConnectionTypeDescriptor 
@@ -362,18 +361,18 @@ namespace Daldevel.RemoteDesktopManager.Managers
                     // When this is the entry's only connection type, the base row the caller
                     // already added would stay empty, so it is removed and replaced by the rows
                     // built below.
-                    if (connection.DataEntry.ConnectionTypes.Count == 1)
+                    if (c.DataEntry.ConnectionTypes.Count == 1)
                     {
                         csv.DeleteLastRow();
                     }
 
-                    int csvRowCount = ImportExportManager.GetCsvRowCount(connection, dataEntryConnectionTypeDescriptor);
+                    int csvRowCount = ImportExportManager.GetCsvRowCount(c, dataEntryConnectionTypeDescriptor);
 
                     for (int i = 0; i < csvRowCount; i++)
                     {
                         var rowInstance = new CsvRow(mappings.Count);
-                        AddBaseCSVRow(connection, rowInstance, csv);
-                        string[] values = dataEntryConnectionTypeDescriptor.GetCsvValues(connection, i);
+                        AddBaseCSVRow(c, rowInstance, csv);
+                        string[] values = dataEntryConnectionTypeDescriptor.GetCsvValues(c, i);
                         // This return leaves only the lambda for the current connection type. The
                         // remaining types of the entry are still processed.
                         if (values == null)
@@ -385,7 +384,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 {
                     // Single-row descriptors are asked for the caller's rowCount index, not for a
                     // loop index of their own.
-                    string[] values = dataEntryConnectionTypeDescriptor.GetCsvValues(connection, rowCount);
+                    string[] values = dataEntryConnectionTypeDescriptor.GetCsvValues(c, rowCount);
                 
                     if (values == null)
                         return;

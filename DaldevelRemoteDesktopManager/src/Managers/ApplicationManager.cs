@@ -166,7 +166,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
             string issuerName = certificate.Issuer + string.Empty;                         //  Issued by (who delivered the certificate)
 
             diagnose += "ISSUED TO : " + issuedName + newline;
-            diagnose += "ISSUER : " + issuerName + string.Empty + newline;
+            diagnose += "ISSUER : " + issuerName + newline;
             diagnose += "EXPIRATION : " + certificate.GetExpirationDateString() + newline;
             diagnose += "THUMBPRINT : " + certificate.Thumbprint + newline;
             diagnose += "REVOCATION MODE : " + chain.ChainPolicy.RevocationMode.ToString() + newline;
@@ -463,7 +463,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
                     break;
             }
 
-            /* Some site have a problem with revocation 45343 */
+            /* Some site have a problem with revocation */
             if (certificate.Subject.Equals("CN=keen.io"))
             {
                 checkRevocation = false;

@@ -240,7 +240,7 @@ public static class CustomImageManager
         if (largeImages.ContainsKey(keyName))
             return largeImages[keyName];
 
-        return LoadSvgImage(imageName, 32, keyName, largeImages);
+        return LoadSvgImage(imageName, ImageResources.LARGE_SIZE, keyName, largeImages);
     }
 
     /// <summary>
@@ -262,7 +262,7 @@ public static class CustomImageManager
         if (smallImages.ContainsKey(keyName))
             return smallImages[keyName];
 
-        return LoadSvgImage(imageName, 16, keyName, smallImages);
+        return LoadSvgImage(imageName, ImageResources.SMALL_SIZE, keyName, smallImages);
     }
 
     /// <summary>
@@ -555,15 +555,15 @@ public static class CustomImageManager
         {
             CustomImageSet imageSet = new CustomImageSet();
 
-            string? averageName = Path.GetFileNameWithoutExtension(file);
+            string? baseName = Path.GetFileNameWithoutExtension(file);
 
-            if (string.IsNullOrEmpty(averageName))
+            if (string.IsNullOrEmpty(baseName))
                 continue;
 
-            string imageName = averageName + DefaultColorName;
+            string imageName = baseName + DefaultColorName;
 
             imageSet.ImageName = imageName;
-            imageSet.ImageMD5 = UnsafeEncryptionManager.CalculateMD5(averageName);
+            imageSet.ImageMD5 = UnsafeEncryptionManager.CalculateMD5(baseName);
             imageSet.SvgImagePath = file;
 
             items.Add(imageSet);

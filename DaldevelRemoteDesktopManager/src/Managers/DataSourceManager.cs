@@ -60,7 +60,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
             // Set only on the paths that give up on two-factor setup. The finally block uses it to
             // reset offline state and refresh the main window after the caller's load has been
             // abandoned.
-            bool setupDone = false;
+            bool setupAbandoned = false;
 
             try
             {
@@ -117,7 +117,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
                     // configuration.
                     if (UIService.ShowQuestionMessage(MsgResources.YouNeedToHaveAGoogleAuthenticatorAccountToLogonDoYouWantToConfigureIt, UIResources.lblConfigure, UIResources.lblCancel) == DialogResult.Cancel)
                     {
-                        setupDone = true;
+                        setupAbandoned = true;
                         return false;
                     }
 
@@ -125,7 +125,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
                     if (!UIService.ConfigureGoogleAuthenticator(twoFactor, false))
                     {
-                        setupDone = true;
+                        setupAbandoned = true;
                         return false;
                     }
                     // The new key is stored only after configuration reports success.
@@ -139,7 +139,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
                     // Unlike the authenticator prompt, any answer other than Yes stops here.
                     if (UIService.ShowQuestionMessage(MsgResources.YouNeedToHaveADuoSetupToLogonDoYouWantToConfigureIt, UIResources.lblConfigure, UIResources.lblCancel) != DialogResult.Yes)
                     {
-                        setupDone = true;
+                        setupAbandoned = true;
                         return false;
                     }
 
@@ -148,7 +148,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
                     if (!UIService.ConfigureDuo(twoFactor, false, TwoFactorUsageMode.Remember))
                     {
-                        setupDone = true;
+                        setupAbandoned = true;
                         return false;
                     }
                 }
@@ -157,7 +157,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
             {
                 // This runs on every exit, including exceptions, but acts only on the abandon
                 // paths above.
-                if (setupDone)
+                if (setupAbandoned)
                 {
                     // When the data source clears its offline cache on load, the security context
                     // and offline data are reset as well, so nothing from the abandoned session
@@ -1254,14 +1254,13 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
             foreach (var ds in dataSources)
             {
-                var tempDS = ds;
-                if (ids.Exists(s => s == tempDS.IDString))
+                if (ids.Exists(s => s == ds.IDString))
                 {
                     mustFixId = true;
                     break;
                 }
 
-                ids.Add(tempDS.IDString);
+                ids.Add(ds.IDString);
             }
 
             if (mustFixId)
@@ -1281,9 +1280,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 return;
             }
 
-            string securityProvider = DefaultSecurityProvider.ProviderName;
-
-            settings.SecurityProviderName = securityProvider;
+            settings.SecurityProviderName = DefaultSecurityProvider.ProviderName;
 
             // A new DBID is an upper-case GUID string, which keeps it consistent with the
             // upper-cased session state lookups.

@@ -52,12 +52,12 @@ namespace Daldevel.RemoteDesktopManager.Managers
             // case.
             if (RiskyEvents == RiskyEvents.EnableByEntry)
             {
-                var hash = OptionManager.OptionExtension.EventHash.ToList();
+                var eventHashes = OptionManager.OptionExtension.EventHash.ToList();
                 // The hash covers the whole serialized Events object, so any edit to any event of
                 // this entry invalidates a remembered approval and the user is asked again.
                 string eventHash = UnsafeEncryptionManager.CreateHash(SerializationManager.SaveObjectToString(connection.Events));
 
-                foreach (EventHash entry in hash)
+                foreach (EventHash entry in eventHashes)
                 {
                     if (entry.ConnectionGuid == connection.ID)
                     {
@@ -66,8 +66,8 @@ namespace Daldevel.RemoteDesktopManager.Managers
                         // answers No.
                         if (eventHash != entry.Hash)
                         {
-                            hash.Remove(entry);
-                            OptionManager.OptionExtension.EventHash = hash.ToArray();
+                            eventHashes.Remove(entry);
+                            OptionManager.OptionExtension.EventHash = eventHashes.ToArray();
                             // The break is required because the list was just modified, and
                             // continuing the foreach would throw. At most one entry per connection
                             // is expected.
@@ -88,9 +88,9 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 // connection through an exception that the caller must handle.
                 if (answer == DialogResult.Yes)
                 {
-                    var eventHashGuid = new EventHash { ConnectionGuid = connection.ID, Hash = eventHash };
-                    hash.Add(eventHashGuid);
-                    OptionManager.OptionExtension.EventHash = hash.ToArray();
+                    var newEventHash = new EventHash { ConnectionGuid = connection.ID, Hash = eventHash };
+                    eventHashes.Add(newEventHash);
+                    OptionManager.OptionExtension.EventHash = eventHashes.ToArray();
                 }
 
                 if (answer == DialogResult.Cancel)

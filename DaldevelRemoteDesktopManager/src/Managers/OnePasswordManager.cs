@@ -66,8 +66,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
             var expandedPath = VariableManager.ExpandVariables(databaseName);
             try
             {
-                var keyChain = new Keychain(expandedPath, password);
-                return keyChain;
+                return new Keychain(expandedPath, password);
             }
             catch (ArgumentException ex)
             {
@@ -404,7 +403,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 return new DuoChoice(result.DuoDevice, result.DuoFactor, false);
             }
 
-            public string ProvideDuoPasscode(DuoDevice dvice)
+            public string ProvideDuoPasscode(DuoDevice device)
             {
                 var code = ProvideTwoFactor(false, PasswordManagerAccessTwoFactorMode.DuoPasscode);
 

@@ -264,7 +264,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
                 if (!process.HasExited)
                 {
-                    if (process.MainWindowHandle == new IntPtr(0))
+                    if (process.MainWindowHandle == IntPtr.Zero)
                     {
                         Process.Start("pkill", "-P " + process.Id).WaitForExit(); process.Kill();
                     }
@@ -617,12 +617,12 @@ namespace Daldevel.RemoteDesktopManager.Managers
                             // CloseVpnWhenSessionCloses closes with no prompt and no force; in
                             // last-reachable mode the user is asked, and a yes also forces the
                             // close.
-                            bool promptForClose = vpnConnection != null && vpnConnection.CloseMode == VPNCloseMode.CloseVpnWhenSessionCloses;
+                            bool closeVpn = vpnConnection != null && vpnConnection.CloseMode == VPNCloseMode.CloseVpnWhenSessionCloses;
                             bool forceClose = false;
                             //do not prompt if the VPN settings user legacy mode is selected
                             if (vpnConnection != null && vpnConnection.CloseMode == VPNCloseMode.CloseVPNOnlyWhenLastReachableSessionCloses)
                             {
-                                promptForClose = false;
+                                closeVpn = false;
                                 bool hasOtherOpenedConnectionReachableWithSameVPNGroupName = false;
 
                                 // Looks only at connections open in embedded views, since
@@ -660,16 +660,16 @@ namespace Daldevel.RemoteDesktopManager.Managers
                                 if (!hasOtherOpenedConnectionReachableWithSameVPNGroupName)
                                 {
                                     // The VPN is not more used so ask to close
-                                    promptForClose = UIManager.ShowConfirmationMessage(string.Format(MsgResources.ConfirmCloseVPN, vpnResult.Name));
+                                    closeVpn = UIManager.ShowConfirmationMessage(string.Format(MsgResources.ConfirmCloseVPN, vpnResult.Name));
                                 }
 
-                                if (promptForClose)
+                                if (closeVpn)
                                 {
                                     forceClose = true;
                                 }
                             }
 
-                            if (promptForClose)
+                            if (closeVpn)
                             {
                                 VPNManager.CloseVPN(vpnResult, forceClose);
                             }
@@ -726,12 +726,12 @@ namespace Daldevel.RemoteDesktopManager.Managers
             {
                 if (connectionWatcher.ConnectionResult is JumpedConnectionResult)
                 {
-                    ConnectionWatcher parentConnectionResult = Find(((JumpedConnectionResult)connectionWatcher.ConnectionResult).Parent.Connection.ID);
-                    if (parentConnectionResult != null)
+                    ConnectionWatcher parentWatcher = Find(((JumpedConnectionResult)connectionWatcher.ConnectionResult).Parent.Connection.ID);
+                    if (parentWatcher != null)
                     {
-                        if (!parentConnectionResult.ConnectionResult.IsClosed)
+                        if (!parentWatcher.ConnectionResult.IsClosed)
                         {
-                            ThreadManager.Invoke(parentConnectionResult.ConnectionResult.Close);
+                            ThreadManager.Invoke(parentWatcher.ConnectionResult.Close);
                             return;
                         }
                     }
@@ -781,12 +781,12 @@ namespace Daldevel.RemoteDesktopManager.Managers
                     vpnConnection = connection.VPN;
                 }
 
-                bool promptForClose = vpnConnection != null && vpnConnection.CloseMode == VPNCloseMode.CloseVpnWhenSessionCloses;
+                bool closeVpn = vpnConnection != null && vpnConnection.CloseMode == VPNCloseMode.CloseVpnWhenSessionCloses;
                 bool forceClose = false;
                 //do not prompt if the VPN settings user legacy mode is selected
                 if (vpnConnection != null && vpnConnection.CloseMode == VPNCloseMode.CloseVPNOnlyWhenLastReachableSessionCloses)
                 {
-                    promptForClose = false;
+                    closeVpn = false;
                     bool hasOtherOpenedConnectionReachableWithSameVPNGroupName = false;
 
                     foreach (OpenedConnection openedConnection in OpenedConnections)
@@ -818,16 +818,16 @@ namespace Daldevel.RemoteDesktopManager.Managers
                     if (!hasOtherOpenedConnectionReachableWithSameVPNGroupName)
                     {
                         // The VPN is not more used so ask to close
-                        promptForClose = UIService.ShowConfirmationMessage(string.Format(MsgResources.ConfirmCloseVPN, vpnResult.Name));
+                        closeVpn = UIService.ShowConfirmationMessage(string.Format(MsgResources.ConfirmCloseVPN, vpnResult.Name));
                     }
 
-                    if (promptForClose)
+                    if (closeVpn)
                     {
                         forceClose = true;
                     }
                 }
 
-                if (promptForClose)
+                if (closeVpn)
                 {
                     VPNManager.CloseVPN(vpnResult, forceClose);
                 }

@@ -226,25 +226,25 @@ namespace Daldevel.RemoteDesktopManager.Managers
                 // only when the tool has a legacy parent.
                 data = VariableManager.ReplaceVariables(data, sessionTool, 0, true); 
             }
-            Connection sessionTool2 = SerializationManager.LoadObjectFromString<Connection>(data);
-            if (sessionTool2 == null)
+            Connection resolvedTool = SerializationManager.LoadObjectFromString<Connection>(data);
+            if (resolvedTool == null)
             {
                 return null;
             }
             // Restore runs before the credential copy, so the target connection's user name,
             // domain and password always end up on the copy.
-            connectionSubData.Restore(sessionTool2);
-            sessionTool2.Tools.UserName = connection.Tools.UserName;
-            sessionTool2.Tools.Domain = connection.Tools.Domain;
-            sessionTool2.Tools.Password = connection.Tools.Password;
+            connectionSubData.Restore(resolvedTool);
+            resolvedTool.Tools.UserName = connection.Tools.UserName;
+            resolvedTool.Tools.Domain = connection.Tools.Domain;
+            resolvedTool.Tools.Password = connection.Tools.Password;
 
             // Deserialization may produce a different ID. The original ID is kept only for tools
             // with a legacy parent.
             if (sessionTool.ParentLegacy != null)
             {
-                sessionTool2.ID = sessionTool.ID;
+                resolvedTool.ID = sessionTool.ID;
             }
-            return sessionTool2;
+            return resolvedTool;
         }
 
         /// <summary>

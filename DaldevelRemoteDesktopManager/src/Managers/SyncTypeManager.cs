@@ -273,7 +273,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 				return null;
 			}
 
-			BaseConnectionDataSource dataSourceEngine = engine.DataSource;
+			BaseConnectionDataSource dataSource = engine.DataSource;
 
 			SyncConnectionLog log = new SyncConnectionLog();
 
@@ -282,7 +282,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 			// items in the same loop are skipped.
 			ThreadManager.Invoke(() =>
 			{
-				dataSourceEngine.BeginBatch();
+				dataSource.BeginBatch();
 
 				try
 				{
@@ -291,7 +291,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 						// Add new connections found
 						foreach (var con in action.AddedItemIDConnections)
 						{
-							ConnectionManager.SaveConnection(dataSourceEngine, con);
+							ConnectionManager.SaveConnection(dataSource, con);
 							string message = string.Format(BusinessResources.LogMessage_SyncAddedItemIDConnectionX, con.GetNameExpanded());
 							LogManager.LogConnectionInformation(new LogConnectionInformationInfo(action.Source, ConnectionManager.DataSourceID, action.Source.RepositoryID, message), true);
 							log.AddMessage(message);
@@ -305,15 +305,15 @@ namespace Daldevel.RemoteDesktopManager.Managers
 							// removed from its parent and the parent is saved.
 							if (con.ParentLegacy == null)
 							{
-								var subConnections = dataSourceEngine.Engine.FindSubConnections(con);
-								ConnectionManager.DeleteConnection(dataSourceEngine, con);
-								subConnections.ForEach(c => ConnectionManager.DeleteConnection(dataSourceEngine, c));
+								var subConnections = dataSource.Engine.FindSubConnections(con);
+								ConnectionManager.DeleteConnection(dataSource, con);
+								subConnections.ForEach(c => ConnectionManager.DeleteConnection(dataSource, c));
 							}
 							else
 							{
 								Connection parent = con.ParentLegacy;
 								parent.RemoveChildLegacy(con);
-								ConnectionManager.SaveConnection(dataSourceEngine, parent);
+								ConnectionManager.SaveConnection(dataSource, parent);
 							}
 
 							string message = string.Format(BusinessResources.LogMessage_SyncDeletedConnectionX, con.GetNameExpanded());
@@ -333,7 +333,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 								Connection parent = con.ParentLegacy;
 								ActionManager.UnParentSubConnections(engine, new Connection[1] { con });
 								parent.RemoveChildLegacy(con);
-								ConnectionManager.SaveConnection(dataSourceEngine, parent);
+								ConnectionManager.SaveConnection(dataSource, parent);
 							}
 
 							// Each group the entry belongs to is rebuilt under the mismatch
@@ -365,7 +365,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 							// Clearing CreationSource detaches the entry from the synchronizer
 							// that created it.
 							con.CreationSource = string.Empty;
-							ConnectionManager.SaveConnection(dataSourceEngine, con);
+							ConnectionManager.SaveConnection(dataSource, con);
 
 							string message = string.Format(BusinessResources.LogMessage_SyncMovedConnectionXToY, con.GetNameExpanded(), action.Source.Sync.EntryMismatchDestinationGroup);
 							LogManager.LogConnectionInformation(new LogConnectionInformationInfo(action.Source, ConnectionManager.DataSourceID, action.Source.RepositoryID, message), true);
@@ -390,7 +390,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 								con.StatusMessage = action.Source.Sync.EntryMismatchExpirationMessage;
 							}
 
-							ConnectionManager.SaveConnection(dataSourceEngine, con);
+							ConnectionManager.SaveConnection(dataSource, con);
 
 							string message = string.Format(BusinessResources.LogMessage_SyncExpiredConnectionX, con.GetNameExpanded());
 							LogManager.LogConnectionInformation(new LogConnectionInformationInfo(action.Source, ConnectionManager.DataSourceID, action.Source.RepositoryID, message), true);
@@ -400,7 +400,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 						// Save updates
 						foreach (Connection con in action.UpdatedConnections)
 						{
-							ConnectionManager.SaveConnection(dataSourceEngine, con);
+							ConnectionManager.SaveConnection(dataSource, con);
 
 							string message = string.Format(BusinessResources.LogMessage_SyncUpdatedConnectionX, con.GetNameExpanded());
 							LogManager.LogConnectionInformation(new LogConnectionInformationInfo(action.Source, ConnectionManager.DataSourceID, action.Source.RepositoryID, message), true);
@@ -415,7 +415,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 								continue;
 							}
 
-							ConnectionManager.SaveConnection(dataSourceEngine, con);
+							ConnectionManager.SaveConnection(dataSource, con);
 
 							string message = string.Format(BusinessResources.LogMessage_SyncAddedConnectionX, con.GetNameExpanded());
 							LogManager.LogConnectionInformation(new LogConnectionInformationInfo(action.Source, ConnectionManager.DataSourceID, action.Source.RepositoryID, message), true);
@@ -429,7 +429,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 				}
 				finally
 				{
-					dataSourceEngine.EndBatch();
+					dataSource.EndBatch();
 
 					// The VPN of the first action's source is the only one considered. Immediate
 					// mode closes it without asking; Confirm mode asks, and a yes also closes
@@ -524,7 +524,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
 			Task.Factory.StartNew(() =>
 			{
-				bool refreshedPermanentAccesses = false;
+				bool refreshedTemporaryAccesses = false;
 
 				Running = true;
 
@@ -548,10 +548,10 @@ namespace Daldevel.RemoteDesktopManager.Managers
 							// only when some synchronizer fails the role check. Access is checked
 							// silently here, with no reason prompt, and unapproved synchronizers
 							// are skipped.
-							if (!refreshedPermanentAccesses)
+							if (!refreshedTemporaryAccesses)
 							{
 								TemporaryAccessManager.RefreshCache(false);
-								refreshedPermanentAccesses = true;
+								refreshedTemporaryAccesses = true;
 							}
 
 							if (TemporaryAccessManager.ValidateTemporaryAccess(connection, AccessRequestAction.Synchronize, userMustEnterAReason: false, showMessage: false, bypass: false) != TemporaryAccessResult.TemporaryAccessApproved)
@@ -646,7 +646,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 					TemplateManager.FailOnTemplateGroup = true;
 				}
 
-				SetLastSychronizationDate(connection);
+				SetLastSynchronizationDate(connection);
 
 				// Runs with FailOnTemplateGroup set when the descriptor lacks template group
 				// support; the finally block clears it again, so an exception from Sync cannot
@@ -665,7 +665,7 @@ namespace Daldevel.RemoteDesktopManager.Managers
 			}
 		}
 
-		private static void SetLastSychronizationDate(Connection connection)
+		private static void SetLastSynchronizationDate(Connection connection)
 		{
 			// A date is recorded only for IDs found among the current synchronizers; an older
 			// entry for the ID is replaced, so each ID keeps one date.

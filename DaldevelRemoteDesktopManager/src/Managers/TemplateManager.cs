@@ -1050,37 +1050,37 @@ namespace Daldevel.RemoteDesktopManager.Managers
         /// </summary>
         public static void RekeyMyPersonnalFiles(byte[] oldMasterKey, byte[] newMasterKey)
         {
-            string defaultCredentialFile = null;
-            string privateKeyFile = null;
-            string privilegedAccount = null;
+            string defaultCredentialFileText = null;
+            string privateKeyFileText = null;
+            string privilegedAccountFileText = null;
 
-            string yoCredentialData = null;
-            string yoPrivateKeyData = null;
-            string yoPrivilegedAccountData = null;
+            string credentialData = null;
+            string privateKeyData = null;
+            string privilegedAccountData = null;
 
             if (File.Exists(GetMyPersonalCredentialsFileName()))
             {
-                defaultCredentialFile = File.ReadAllText(GetMyPersonalCredentialsFileName());
+                defaultCredentialFileText = File.ReadAllText(GetMyPersonalCredentialsFileName());
             }
 
             if (File.Exists(GetMyPersonalPrivateKeyFileName()))
             {
-                privateKeyFile = File.ReadAllText(GetMyPersonalPrivateKeyFileName());
+                privateKeyFileText = File.ReadAllText(GetMyPersonalPrivateKeyFileName());
             }
 
             if (File.Exists(GetMyPrivilegedAccountFileName()))
             {
-                privilegedAccount = File.ReadAllText(GetMyPrivilegedAccountFileName());
+                privilegedAccountFileText = File.ReadAllText(GetMyPrivilegedAccountFileName());
             }
 
             if (oldMasterKey != null)
             {
-                if (!string.IsNullOrEmpty(defaultCredentialFile))
+                if (!string.IsNullOrEmpty(defaultCredentialFileText))
                 {
-                    yoCredentialData = defaultCredentialFile;
+                    credentialData = defaultCredentialFileText;
                     try
                     {
-                        yoCredentialData = Managed.DecryptWithKeyAsUtf8String(defaultCredentialFile, oldMasterKey);
+                        credentialData = Managed.DecryptWithKeyAsUtf8String(defaultCredentialFileText, oldMasterKey);
                     }
                     catch(DaldevelCryptoException)
                     {
@@ -1088,9 +1088,9 @@ namespace Daldevel.RemoteDesktopManager.Managers
                         {
                             // This fallback unprotects with the current
                             // UnsafeAdvancedEncryptionManager.Masterkey, not with oldMasterKey. If
-                            // that also throws, yoCredentialData keeps the raw file text that was
+                            // that also throws, credentialData keeps the raw file text that was
                             // assigned before the try.
-                            yoCredentialData = ImportExportHelper.Unprotect(defaultCredentialFile, Daldevel.Cryptography.Utils.EncodeToBase64String(UnsafeAdvancedEncryptionManager.Masterkey))?.Data;
+                            credentialData = ImportExportHelper.Unprotect(defaultCredentialFileText, Daldevel.Cryptography.Utils.EncodeToBase64String(UnsafeAdvancedEncryptionManager.Masterkey))?.Data;
                         }
                         catch (DaldevelCryptoException crypto)
                         {
@@ -1099,19 +1099,19 @@ namespace Daldevel.RemoteDesktopManager.Managers
                     }
                 }
 
-                if (!string.IsNullOrEmpty(privateKeyFile))
+                if (!string.IsNullOrEmpty(privateKeyFileText))
                 {
-                    yoPrivateKeyData = privateKeyFile;
+                    privateKeyData = privateKeyFileText;
                     try
                     {
-                        yoPrivateKeyData = Managed.DecryptWithKeyAsUtf8String(privateKeyFile, oldMasterKey);
+                        privateKeyData = Managed.DecryptWithKeyAsUtf8String(privateKeyFileText, oldMasterKey);
 
                     }
                     catch (DaldevelCryptoException)
                     {
                         try
                         {
-                            yoPrivateKeyData = ImportExportHelper.Unprotect(privateKeyFile, Daldevel.Cryptography.Utils.EncodeToBase64String(UnsafeAdvancedEncryptionManager.Masterkey))?.Data;
+                            privateKeyData = ImportExportHelper.Unprotect(privateKeyFileText, Daldevel.Cryptography.Utils.EncodeToBase64String(UnsafeAdvancedEncryptionManager.Masterkey))?.Data;
                         }
                         catch (DaldevelCryptoException crypto)
                         {
@@ -1120,19 +1120,19 @@ namespace Daldevel.RemoteDesktopManager.Managers
                     }
                 }
 
-                if (!string.IsNullOrEmpty(privilegedAccount))
+                if (!string.IsNullOrEmpty(privilegedAccountFileText))
                 {
-                    yoPrivilegedAccountData = privilegedAccount;
+                    privilegedAccountData = privilegedAccountFileText;
                     try
                     {
-                        yoPrivilegedAccountData = Managed.DecryptWithKeyAsUtf8String(privilegedAccount, oldMasterKey);
+                        privilegedAccountData = Managed.DecryptWithKeyAsUtf8String(privilegedAccountFileText, oldMasterKey);
 
                     }
                     catch (DaldevelCryptoException)
                     {
                         try
                         {
-                            yoPrivilegedAccountData = ImportExportHelper.Unprotect(privilegedAccount, Daldevel.Cryptography.Utils.EncodeToBase64String(UnsafeAdvancedEncryptionManager.Masterkey))?.Data;
+                            privilegedAccountData = ImportExportHelper.Unprotect(privilegedAccountFileText, Daldevel.Cryptography.Utils.EncodeToBase64String(UnsafeAdvancedEncryptionManager.Masterkey))?.Data;
                         }
                         catch (DaldevelCryptoException crypto)
                         {
@@ -1143,21 +1143,21 @@ namespace Daldevel.RemoteDesktopManager.Managers
             }
             else
             {
-                yoCredentialData = defaultCredentialFile;
-                yoPrivateKeyData = privateKeyFile;
-                yoPrivilegedAccountData = privilegedAccount;
+                credentialData = defaultCredentialFileText;
+                privateKeyData = privateKeyFileText;
+                privilegedAccountData = privilegedAccountFileText;
             }
 
 
             if (newMasterKey != null)
             {
-                if (!string.IsNullOrEmpty(yoCredentialData))
+                if (!string.IsNullOrEmpty(credentialData))
                 {
                     try
                     {
                         // When encryption throws, the exception is only logged and the decrypted
                         // text stays in the variable, so it is what gets written to disk below.
-                        yoCredentialData = Managed.EncryptWithKeyAsBase64String(yoCredentialData, newMasterKey);
+                        credentialData = Managed.EncryptWithKeyAsBase64String(credentialData, newMasterKey);
                     }
                     catch (DaldevelCryptoException crypto)
                     {
@@ -1165,11 +1165,11 @@ namespace Daldevel.RemoteDesktopManager.Managers
                     }
                 }
 
-                if (!string.IsNullOrEmpty(yoPrivateKeyData))
+                if (!string.IsNullOrEmpty(privateKeyData))
                 {
                     try
                     {
-                        yoPrivateKeyData = Managed.EncryptWithKeyAsBase64String(yoPrivateKeyData, newMasterKey);
+                        privateKeyData = Managed.EncryptWithKeyAsBase64String(privateKeyData, newMasterKey);
                     }
                     catch (DaldevelCryptoException crypto)
                     {
@@ -1177,11 +1177,11 @@ namespace Daldevel.RemoteDesktopManager.Managers
                     }
                 }
 
-                if (!string.IsNullOrEmpty(yoPrivilegedAccountData))
+                if (!string.IsNullOrEmpty(privilegedAccountData))
                 {
                     try
                     {
-                        yoPrivilegedAccountData = Managed.EncryptWithKeyAsBase64String(yoPrivilegedAccountData, newMasterKey);
+                        privilegedAccountData = Managed.EncryptWithKeyAsBase64String(privilegedAccountData, newMasterKey);
                     }
                     catch (DaldevelCryptoException crypto)
                     {
@@ -1192,14 +1192,14 @@ namespace Daldevel.RemoteDesktopManager.Managers
 
             // Writing is keyed on whether the file was read (non-null), not on whether decryption
             // or encryption succeeded, so a file read here is always rewritten.
-            if (defaultCredentialFile != null)
-                File.WriteAllText(GetMyPersonalCredentialsFileName(), yoCredentialData);
+            if (defaultCredentialFileText != null)
+                File.WriteAllText(GetMyPersonalCredentialsFileName(), credentialData);
 
-            if (privateKeyFile != null)
-                File.WriteAllText(GetMyPersonalPrivateKeyFileName(), yoPrivateKeyData);
+            if (privateKeyFileText != null)
+                File.WriteAllText(GetMyPersonalPrivateKeyFileName(), privateKeyData);
 
-            if (privilegedAccount != null)
-                File.WriteAllText(GetMyPrivilegedAccountFileName(), yoPrivilegedAccountData);
+            if (privilegedAccountFileText != null)
+                File.WriteAllText(GetMyPrivilegedAccountFileName(), privilegedAccountData);
         }
 
         public static void RemoveLocalTemplate(Connection connection, bool save = true)

@@ -42,16 +42,16 @@ namespace Daldevel.RemoteDesktopManager.Managers
             {
                 campaign = TrackingManager.CampaignDefault;
             }
-            string str = url;
-            string empty = string.Empty;
+            string baseUrl = url;
+            string fragment = string.Empty;
             if (url.Contains("#"))
             {
                 string[] separator = new string[] { "#" };
-                string[] strArrays = url.Split(separator, StringSplitOptions.None);
-                str = strArrays[0];
-                empty = string.Concat("#", strArrays[1]);
+                string[] parts = url.Split(separator, StringSplitOptions.None);
+                baseUrl = parts[0];
+                fragment = string.Concat("#", parts[1]);
             }
-            return string.Format("{0}?utm_source={2}&utm_medium=native&utm_campaign={1}{3}", str, campaign, ApplicationManager.Descriptor.TrackingCode, empty);
+            return string.Format("{0}?utm_source={2}&utm_medium=native&utm_campaign={1}{3}", baseUrl, campaign, ApplicationManager.Descriptor.TrackingCode, fragment);
         }
 
         public static void OpenUrl(string url)

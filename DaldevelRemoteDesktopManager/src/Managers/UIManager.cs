@@ -227,9 +227,9 @@ internal static class UIManager
         return UIService.ShowYesNoQuestionMessage(message);
     }
 
-    internal static DialogResult ShowYesNoQuestionMessage(Image imageName, string message, string yes, string no)
+    internal static DialogResult ShowYesNoQuestionMessage(Image image, string message, string yes, string no)
     {
-        return UIService.ShowYesNoQuestionMessage(imageName, message, yes, no);
+        return UIService.ShowYesNoQuestionMessage(image, message, yes, no);
     }
 
     internal static DialogResult ShowYesNoWarningMessage(string message)

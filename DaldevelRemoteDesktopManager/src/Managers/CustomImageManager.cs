@@ -340,10 +340,7 @@ public static class CustomImageManager
                 // per entry, not once per distinct image.
                 foreach (Connection con in customImages.Keys.SelectMany(key => customImages[key]))
                 {
-                    Connection? pendingImage = images.FirstOrDefault(i => i.CustomImage.Image != null && i.CustomImage.Image.SequenceEqual(con.Image));
-                    (string? customImageId, Connection? newSystemImage) = pendingImage != null
-                        ? (pendingImage.ID.ToString(), null)
-                        : FindOrCreateSystemImage(con, folder);
+                    (string? customImageId, Connection? newSystemImage) = FindOrCreateSystemImage(con, folder, images);
                     if (!string.IsNullOrEmpty(customImageId))
                     {
                         if (newSystemImage != null)
@@ -390,10 +387,7 @@ public static class CustomImageManager
 
                     foreach (Connection con in customImages[foundKey])
                     {
-                        Connection? pendingImage = images.FirstOrDefault(i => i.CustomImage.Image != null && i.CustomImage.Image.SequenceEqual(con.Image));
-                        (string? customImageId, Connection? newSystemImage) = pendingImage != null
-                            ? (pendingImage.ID.ToString(), null)
-                            : FindOrCreateSystemImage(con, folder);
+                        (string? customImageId, Connection? newSystemImage) = FindOrCreateSystemImage(con, folder, images);
                         if (!string.IsNullOrEmpty(customImageId))
                         {
                             if (newSystemImage != null)
@@ -455,8 +449,15 @@ public static class CustomImageManager
     /// anyway, 2 skips. Returns (id, null) when reusing, (id, new image) when one must be saved,
     /// and (null, null) when the entry should be left unchanged.
     /// </summary>
-    static (string?, Connection?) FindOrCreateSystemImage(Connection image, string? folder)
+    static (string?, Connection?) FindOrCreateSystemImage(Connection image, string? folder, List<Connection> newImages)
     {
+        // A vault image made earlier in this run, not saved yet, is reused as it is.
+        Connection? newImage = newImages.FirstOrDefault(i => i.CustomImage.Image != null && i.CustomImage.Image.SequenceEqual(image.Image));
+        if (newImage != null)
+        {
+            return (newImage.ID.ToString(), null);
+        }
+
         // Search in database if there is already some image with the same MD5 hash
         foreach (Connection connection in EngineCurrencyManager.GlobalEngine.GlobalCustomImages)
         {
@@ -530,7 +531,7 @@ public static class CustomImageManager
         newConnection.ID = Guid.NewGuid();
         newConnection.ConnectionType = ConnectionType.SystemVaultImage;
         // The new vault image takes the entry's bytes and hash. It is only in the search list once
-        // saved, so the callers reuse an image created earlier in the same run themselves.
+        // saved; until then the check at the top finds it.
         newConnection.CustomImage.Image = image.Image;
         newConnection.CustomImage.ImageMD5 = image.ImageMD5;
         newConnection.Group = folder;

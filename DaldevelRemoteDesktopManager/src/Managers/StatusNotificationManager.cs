@@ -37,19 +37,25 @@ namespace Daldevel.RemoteDesktopManager.Managers
         /// </summary>
         private static void OnNotificationTimerOnElapsed(object sender, ElapsedEventArgs args)
         {
-            if (Queue.Count <= 0)
+            NotificationEvent result;
+            lock (Queue)
             {
-                NotificationTimer.Stop();
-                return;
+                if (Queue.Count <= 0)
+                {
+                    NotificationTimer.Stop();
+                    return;
+                }
+
+                result = Queue.Peek();
             }
 
-            if (Queue.Count > 0 && Queue.Peek() is var result)
+            if (result?.RemovalDateTime.Ticks <= DateTime.Now.Ticks)
             {
-                if (result?.RemovalDateTime.Ticks <= DateTime.Now.Ticks)
+                RemoveStatusNotification(result.ContextId, result.MessageId);
+                lock (Queue)
                 {
-                    RemoveStatusNotification(result.ContextId, result.MessageId);
                     Queue.Dequeue();
-                } 
+                }
             }
 
             // Restarting resets the interval, so the next check comes a full second after this
@@ -75,12 +81,16 @@ namespace Daldevel.RemoteDesktopManager.Managers
         {
             var (contextId, messageId) = UIService.PushStatusNotification(message);
 
-            Queue.Enqueue(new NotificationEvent(contextId, messageId, DateTime.Now.AddSeconds(time)));
-
-            // Restarts polling, since the timer stops itself once the queue drains.
-            if (!NotificationTimer.Enabled)
+            // The timer's tick runs on a pool thread; the queue and the timer's stop are shared with it.
+            lock (Queue)
             {
-                NotificationTimer.Start();
+                Queue.Enqueue(new NotificationEvent(contextId, messageId, DateTime.Now.AddSeconds(time)));
+
+                // Restarts polling, since the timer stops itself once the queue drains.
+                if (!NotificationTimer.Enabled)
+                {
+                    NotificationTimer.Start();
+                }
             }
         } 
 

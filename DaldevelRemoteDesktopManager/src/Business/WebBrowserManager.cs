@@ -646,7 +646,7 @@ namespace Daldevel.RemoteDesktopManager.Business
 
             // Protocol errors come back as responses rather than exceptions, which is why 404 and
             // 403 are status codes here.
-            var webResp = GetResponseIfModifiedSince(url, lastModifiedUtc);
+            using var webResp = GetResponseIfModifiedSince(url, lastModifiedUtc);
             if (webResp == null)
                 return null;
 

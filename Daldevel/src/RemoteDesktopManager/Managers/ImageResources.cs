@@ -211,8 +211,11 @@ public static partial class ImageResources
         // This line throws if SvgConverterService has not been set, because this method, unlike
         // GetSvgImage, does not return null when it is missing.
         var image2 = SvgConverterService!.Convert(svg, imageName, size);
-        // The effect is recorded in the cache entry and the image tag, but it is not applied to
-        // the image here.
+        if (effect != ImageEffect.None)
+        {
+            image2 = SvgConverterService.ApplyEffect(image2, color, effect);
+        }
+
         AddToCache(image2, key, svgName, color, effect, originalSize);
 
         return image2;
@@ -446,6 +449,11 @@ public static partial class ImageResources
         var size = DpiManager.ScaleSize(originalSize, deviceDPI);
         var imageName = $"{ImagePaletteManager.ToHexColor(color)}{svgName}{size}x{size}";
         var newImage = SvgConverterService.Convert(svg, imageName, size);
+        if (effect != ImageEffect.None)
+        {
+            newImage = SvgConverterService.ApplyEffect(newImage, color, effect);
+        }
+
         AddToCache(newImage, key, svgName, color, effect, originalSize);
 
         return newImage;
